@@ -1,0 +1,340 @@
+namespace SECMGUI
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Drives one ACV sweep. At each potential step it sends a full parameter block, reads current
+    /// and potential pairs, and plots the impedance results.
+    /// </summary>
+    internal class ACVProc : OperateObject
+    {
+        private SECMMainForm mainForm;
+        private SecmForm sf;
+        private FormConfig fc;
+        private System.Windows.Forms.Timer zedgraph_refresh;
+        private Thread reading;
+        private ACVDefault instance;
+        private Dictionary<string, float> dict;
+        private AutoResetEvent StopEvent = new AutoResetEvent(false);
+        private AutoResetEvent OutTimeEvent = new AutoResetEvent(false);
+        private float max_sensitivity = 1f;
+        private List<float> potential = new List<float>();
+        private List<float> indataX = new List<float>();
+        private List<float> indataY = new List<float>();
+        private double[] senList = new double[14];
+        private float V = 1f;
+        private Dictionary<float, float> frequence_sensitivity = new Dictionary<float, float>();
+        private bool Stopped;
+
+        public override void SetForm(SECMMainForm amain, IForm asf)
+        {
+            this.dict = ExperimentParameter.getDictionary();
+            // The stored sensitivity is raised by one here, and the raised value is what the
+            // settings list shows. If this method runs twice on the same dictionary, the value
+            // goes up by two.
+            this.dict["Sensitivity"] = this.dict["Sensitivity"] + 1f;
+            this.sf = (SecmForm) asf;
+            this.mainForm = amain;
+            FormConfig config = new FormConfig();
+            config.setTitle(TechSetting.getTechData().GetTech());
+            config.setXAxis(TechSetting.getTechData().GetXAxis());
+            config.setYAxis(TechSetting.getTechData().GetYAxis());
+            config.setY2Axis(TechSetting.getTechData().GetY2Axis());
+            config.setIsX2(false);
+            config.setYresult(TechSetting.getTechData().GetResult1());
+            config.setY2result(TechSetting.getTechData().GetResult2());
+            config.setIsY2(false);
+            this.instance = TechniqueData.getACVDefault();
+            this.sf.CreateGraphToACV(config);
+            this.sf.setTech();
+            this.sf.setLable(" ");
+            foreach (KeyValuePair<string, float> pair in this.dict)
+            {
+                if (!pair.Key.Equals("TechCode") && !pair.Key.Equals("ParaNumber"))
+                {
+                    if (pair.Key.Equals("Sensitivity"))
+                    {
+                        this.sf.setLable(pair.Key.ToString() + "=" + GlobalParameter.sensitivity_list[(int) pair.Value]);
+                    }
+                    else
+                    {
+                        this.sf.setLable(pair.Key.ToString() + " = " + pair.Value.ToString());
+                    }
+                }
+            }
+        }
+
+        public override void PaintProc()
+        {
+            this.zedgraph_refresh = new System.Windows.Forms.Timer();
+            this.zedgraph_refresh.Tick += new EventHandler(this.TimerProcess);
+            this.zedgraph_refresh.Interval = 100;
+            this.zedgraph_refresh.Stop();
+            this.zedgraph_refresh.Start();
+            this.StopEvent.Reset();
+            this.OutTimeEvent.Reset();
+            TechniqueData.setStopped(false);
+            this.sf.setRun(true);
+            this.reading = new Thread(new ThreadStart(this.ReadingProc));
+            this.reading.Start();
+        }
+
+        private void ReadingProc()
+        {
+            // The parsed value is thrown away. The call only fails early if the frequency text is
+            // not a number.
+            float.Parse(this.instance.getFrequency());
+            float num = this.dict["Sensitivity"];
+            float num2 = float.Parse(this.instance.getInitprotential());
+            float num3 = float.Parse(this.instance.getFinalprotential());
+            float num4 = float.Parse(this.instance.getIncrprotential());
+            // The step count is cut toward zero. Initial 0, final 1 and step 0.3 give 3, so 4
+            // points are sent: 0, 0.3, 0.6 and 0.9. A step of zero gives a float infinity or NaN
+            // before the int cast.
+            int num5 = (int) ((num3 - num2) / num4);
+            for (int i = 0; i <= num5; i++)
+            {
+                // Stop only sets this flag, so the sweep ends after the point in progress, not in
+                // the middle of it.
+                if (this.Stopped)
+                {
+                    break;
+                }
+                this.IMP(num2 + (num4 * i), num);
+            }
+            this.StopEvent.Set();
+        }
+
+        private void IMP(float apotential, float sensitivity)
+        {
+            List<double> current = new List<double>();
+            List<double> potential = new List<double>();
+            Thread.Sleep(100);
+            this.SendSen(apotential, sensitivity);
+            this.read_for_IMP(out current, out potential);
+            acv_Complex_impedance impedance = new acv_Complex_impedance();
+            double num = 0.0;
+            double num2 = 0.0;
+            double num3 = 0.0;
+            double num4 = 0.0;
+            // The frequency for the impedance calculation is read from the dictionary, not from
+            // the ACV defaults that SendSen sends.
+            this.dict = ExperimentParameter.getDictionary();
+            float frequency = (float)this.dict["Frequency"];
+            impedance.complex_impedance(current, current.Count, potential, frequency, ref num, ref num2, ref num3, ref num4);
+            this.sf.addPoint(apotential, num);
+            this.sf.addPointACV(apotential, num3);
+            this.sf.addPoint_for_IMP(apotential, num2);
+            Console.WriteLine("freq + amplitude + phase:" + frequency + " " + num + " " + num4);
+        }
+
+        private void SendSen(float potential, float sensitivity)
+        {
+            List<float> list = new List<float>();
+            list.Add(5000f);
+            list.Add(GlobalParameter.ParaNumber);
+            list.Add(GlobalParameter.UseDummyResistor);
+            list.Add(GlobalParameter.IRparameter);
+            list.Add((float) this.instance.getListBox1SelectedIndex());
+            list.Add((float) this.instance.getListBox2SelectedIndex());
+            list.Add((float) this.instance.getListBox3SelectedIndex());
+            list.Add((float) this.instance.getListBox4SelectedIndex());
+            list.Add((float) this.instance.getListBox5SelectedIndex());
+            list.Add(0f);
+            list.Add(0f);
+            list.Add(0f);
+            list.Add(3f);
+            list.Add(0f);
+            list.Add(potential);
+            float num = float.Parse(this.instance.getAmplitude());
+            list.Add(num);
+            float num2 = float.Parse(this.instance.getFrequency());
+            list.Add(num2);
+            float num3 = float.Parse(this.instance.getSampleperiod());
+            float num4 = 0f;
+            // Below 1000 the sample period is halved, and the extra field is set to the halved
+            // period times the frequency. For example, a period of 0.02 at 100 gives 0.01 and 1.
+            // At 1000 or above, the full period is sent and the field is 0.
+            if (num2 < 1000.0)
+            {
+                num3 /= 2f;
+                num4 = num3 * num2; 
+            }
+            list.Add(num3);
+            list.Add(sensitivity);
+            list.Add(400f);
+            list.Add(num4);
+            list.Add(2f);
+            list.Add(0.001f);
+            list.Add(0f);
+            // The order of the fields is the device's layout. Adding, removing or moving an entry
+            // changes the meaning of every field after it.
+            ConfigData.ic.WriteFile(list);
+        }
+
+        private List<float> read_for_sensitivity()
+        {
+            int number = 0;
+            byte[] buffer = new byte[0x200];
+            List<float> list = new List<float>();
+            while (true)
+            {
+                number = ConfigData.ic.ReadFileSync(ref buffer);
+                if (number != 0)
+                {
+                    this.OutTimeEvent.Set();
+                    return list;
+                }
+                float num2 = BitConverter.ToSingle(buffer, 4);
+                if (num2 == 0f)
+                {
+                    return list;
+                }
+                // Records here are 8 bytes long. Only the first float of each is kept; the second
+                // is read and discarded.
+                for (int i = 8; i < (((int) num2 * 4) + 4); i += 8)
+                {
+                    float item = BitConverter.ToSingle(buffer, i);
+                    BitConverter.ToSingle(buffer, i + 4);
+                    list.Add(item);
+                }
+            }
+        }
+
+        private void read_for_IMP(out List<double> current, out List<double> potential)
+        {
+            int number = 0;
+            byte[] buffer = new byte[0x200];
+            current = new List<double>();
+            potential = new List<double>();
+            while (true)
+            {
+                number = ConfigData.ic.ReadFileSync(ref buffer);
+                if (number != 0)
+                {
+                    this.OutTimeEvent.Set();
+                    return;
+                }
+                float num2 = BitConverter.ToSingle(buffer, 4);
+                if (num2 == 0f)
+                {
+                    return;
+                }
+                // Each 8-byte record is one current and potential pair. A timeout returns whatever
+                // was collected so far, which may be empty.
+                for (int i = 8; i < (((int) num2 * 4) + 4); i += 8)
+                {
+                    float num4 = BitConverter.ToSingle(buffer, i);
+                    float num5 = BitConverter.ToSingle(buffer, i + 4);
+                    current.Add((double) num4);
+                    potential.Add((double) num5);
+                }
+            }
+        }
+
+        private bool condition1_for_choosing_sensitivity(List<float> current,int i)
+        {
+            // Max and Min throw on an empty list, for example when the first read times out.
+            return ((current.Max() < (this.senList[i] * 8.0))
+                && (current.Min() > (this.senList[i] * -8.0)));
+        }
+
+        private bool condition2_for_choosing_sensitivity(List<float> current,int i,float fact)
+        {
+            return (((current.Max() - current.Min())) > (this.senList[i] * fact));
+        }
+
+        /// <summary>
+        /// Returns -1 if the signal is out of range at sensitivity 1, or 1 if it fits and its
+        /// spread is large enough. Otherwise it raises the level until a check passes and returns
+        /// the level before that one, or 13 if none passes.
+        /// </summary>
+        public float ChooseSensitivityOnCurrent(float freq_to_sent,float fact)
+        {
+            int i;
+            // The first argument is sent as the potential field, even though its name suggests a
+            // frequency.
+            this.SendSen(freq_to_sent, 1f);
+            List<float> current = this.read_for_sensitivity();
+            bool flag = this.condition1_for_choosing_sensitivity(current, 1);
+            bool flag2 = this.condition2_for_choosing_sensitivity(current, 1, fact);
+            if (!flag)
+            {
+                return -1f;
+            }
+            if (flag && flag2)
+            {
+                return 1f;
+            }
+            i = 2;
+            while (i < 14)
+            {       
+                Console.WriteLine("---------");
+                Console.WriteLine("freq:" + freq_to_sent + " s:" + i);
+                this.SendSen(freq_to_sent, (float) i);
+                current = this.read_for_sensitivity();
+                flag = this.condition1_for_choosing_sensitivity(current, i);
+                flag2 = this.condition2_for_choosing_sensitivity(current, i, fact);
+                Console.WriteLine("max:" + current.Max());
+                Console.WriteLine("min:" + current.Min());
+                Console.WriteLine("max-min:" + (current.Max() - current.Min()));
+                Console.WriteLine("sen*fact:" + (this.senList[i] * fact));
+                Console.WriteLine("sen:" + this.senList[i]);
+                Console.WriteLine("fact:" + fact);
+                Console.WriteLine("s*8.0" + (this.senList[i] * 8.0));
+                Console.WriteLine("cond 1:" + flag);
+                Console.WriteLine("cond 2:" + flag2);
+                if (((flag && flag2) || !(flag)))
+                {
+                    return (float) (i - 1);
+                }
+                i++;
+            }
+            return (float) (i - 1);
+        }
+
+        private void TimerProcess(object myObject, EventArgs myEventArgs)
+        {
+            // A zero timeout polls the events without blocking the UI thread, unlike the 10 ms
+            // waits in the other techniques.
+            if (this.StopEvent.WaitOne(0, true))
+            {
+                this.mainForm.ExperBtn(true, false, false);
+                this.mainForm.setStop();
+                this.sf.setRun(false);
+                this.zedgraph_refresh.Stop();
+                // The flag is cleared once the sweep has ended, so the next run is not stopped at
+                // once.
+                this.Stopped = false;
+            }
+            if (this.OutTimeEvent.WaitOne(0, true))
+            {
+                this.zedgraph_refresh.Stop();
+                MessageBox.Show("连接错误");
+                this.mainForm.ExperBtn(true, false, false);
+            }
+            this.sf.refresh_zedgraph();
+        }
+
+        public override void Stop()
+        {
+            this.Stopped = true;
+        }
+
+        public override void Pause()
+        {
+        }
+
+        public override void Resume()
+        {
+        }
+
+        private void resumecmd()
+        {
+        }  
+    }
+}

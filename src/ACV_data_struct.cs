@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+namespace SECMGUI
+{
+    /// <summary>
+    /// One point: potential with amplitude and phase plus the same response as real and imaginary
+    /// parts.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    class ACV_data_struct
+    {
+        public float potential;
+        public float amplitude;
+        public float phase;
+        public float real_part;
+        public float imaginary_part;
+    }
+}

@@ -1,0 +1,545 @@
+using System;
+using System.Collections.Generic;
+
+using System.Windows.Forms;
+
+using System.Threading;
+
+using ZedGraph;
+
+namespace SECMGUI
+{
+    /// <summary>
+    /// Runs a linear-sweep experiment: a reader thread decodes packets and plots them, while a UI
+    /// timer redraws the graph and reacts to the end or a timeout.
+    /// </summary>
+    class LSVControl:ExpControl
+    {
+        private LSVFileControl lsv_file = new LSVFileControl();
+
+        private SECMMainForm mainForm;
+        private SecmForm sf;
+
+        private Thread reading;
+        private System.Windows.Forms.Timer zedgraph_refresh;
+        /// <summary>
+        /// AutoResetEvents: a successful WaitOne in TimerProcess clears the signal, so each
+        /// end-of-run or timeout is handled once.
+        /// </summary>
+        private EventWaitHandle StopEvent = new AutoResetEvent(false);
+        private EventWaitHandle OutTimeEvent = new AutoResetEvent(false);
+
+        /// <summary>
+        /// Filled only when ReadingProc ends, so Save during a run still sees the previous run's
+        /// data.
+        /// </summary>
+        private List<LSV_data_struct> all_data_list = new List<LSV_data_struct>();
+        /// <summary>
+        /// Second-electrode curves for overlays; it gets a curve only for files whose WE2Mode is
+        /// not off, so its indices need not match draw_list.
+        /// </summary>
+        private List<PointPairList> draw_list_1 = new List<PointPairList>();
+        private List<PointPairList> draw_list = new List<PointPairList>();
+
+        private TechData current_tech;
+
+        private PeakDefault peak_data = new PeakDefault();
+
+        private FormConfig fc = new FormConfig();
+        private LSVParameter lsv = new LSVParameter();
+        private LSV_parameter_struct parameter_struct;
+
+        private float Qtime;
+
+        /// <summary>
+        /// Save writes all_data_list, the sweep settings and the peak data to a binary file through
+        /// FileSaveLoad.
+        /// </summary>
+        public override void Save(string path)
+        {
+            lsv_file.save_export_init(all_data_list, this.lsv, this.peak_data);
+
+            List<List<float>> out_data = new List<List<float>>();
+            List<float> out_data_head = new List<float>();
+
+            lsv_file.experiment_data_to_save_bin(ref out_data, ref out_data_head);
+
+            FileSaveLoad save_load = new FileSaveLoad();
+
+            save_load.savedata(out_data, out_data_head, current_tech, path);
+        }
+
+        /// <summary>
+        /// Export uses the state set by the last Save's save_export_init, so an Export with no
+        /// earlier Save works on whatever lsv_file already holds.
+        /// </summary>
+        public override void Export(string path)
+        {
+            List<List<float>> out_data = new List<List<float>>();
+            List<one_line_in_export> head_data = new List<one_line_in_export>();
+
+            lsv_file.experiment_data_to_export_data(ref out_data, ref head_data);
+
+            FileSaveLoad save_load = new FileSaveLoad();
+
+            save_load.exportdata(out_data, head_data, current_tech, path);
+        }
+
+        /// <summary>
+        /// The loaded settings must be stored in TechniqueData before SetForm, because get_fc reads
+        /// them back to decide whether a Y2 axis is shown.
+        /// </summary>
+        public override void Load(List<float> data, SECMMainForm secm_main, IForm m_sf)
+        {
+            all_data_list = new List<LSV_data_struct>();
+            lsv_file.load_bin(data, ref this.lsv, ref this.all_data_list, ref this.peak_data);
+            TechniqueData.setLSVParameter(lsv);
+            this.SetForm(secm_main, m_sf);
+
+            lsv_filter_data lf = new lsv_filter_data();
+            lf.set_lsv_data(all_data_list, sf);
+            lf.filter_y1_data_load();
+
+            if (fc.getIsY2() == true)
+            {
+                lf.filter_y2_data_load();
+            }
+
+            sf.refresh_zedgraph();
+            sf.set_peak(this.peak_data);
+            sf.peak();
+        }
+
+        /// <summary>
+        /// The first file sets the shared settings, form config and labels; later files add only
+        /// their curves.
+        /// </summary>
+        public override void OnOverlay(List<List<float>> all_data, SECMMainForm secm_main, OverlayForm of)
+        {
+            of.setTech(TechSetting.getTechData().GetTechName());
+
+            List<LSV_data_struct> now_data_list = new List<LSV_data_struct>();
+
+            // The peak data of every loaded file overwrites the same field, so the last file's
+            // peak data is kept.
+            lsv_file.load_bin(all_data[0], ref this.lsv, ref now_data_list, ref this.peak_data);
+            this.lsv_struct_to_draw_list(this.lsv, now_data_list);
+
+            TechniqueData.setLSVParameter(lsv);
+
+            this.get_fc();
+            of.set_fc(fc);
+
+            lsv_right_view right_view = new lsv_right_view(lsv);
+
+
+            List<one_line_in_right_view> lists = right_view.get_right_view_list();
+            // Shows one label per setting, in English or Chinese depending on the current
+            // language.
+            for (int i = 0; i < lists.Count; i++)
+            {
+                if (ALLConfig.current_language == ALLConfig.language_mode.EN)
+                {
+                    of.setLable(lists[i].get_caption_name_en() + " = " + lists[i].get_value());
+                }
+                else
+                {
+                    of.setLable(lists[i].get_caption_name_ch() + " = " + lists[i].get_value());
+                }
+            }
+
+            // Starts at 1 because all_data[0] was drawn above; with one file this loop does
+            // nothing.
+            for (int i = 1; i < all_data.Count; i++)
+            {
+                LSVParameter ls = new LSVParameter();
+                now_data_list = new List<LSV_data_struct>();
+                lsv_file.load_bin(all_data[i], ref ls, ref now_data_list, ref this.peak_data);
+                this.lsv_struct_to_draw_list(ls, now_data_list);
+            }
+
+            of.add_curve(this.draw_list);
+            of.add_curve_we2(this.draw_list_1);
+
+            of.overlay();
+        }
+
+        /// <summary>
+        /// Adds one current_1 curve to draw_list for every file, and one current_2 curve to
+        /// draw_list_1 only when that file's WE2Mode is not off.
+        /// </summary>
+        private void lsv_struct_to_draw_list(LSVParameter lsv, List<LSV_data_struct> in_data)
+        {
+            PointPairList list = new PointPairList();
+            PointPairList list_2 = new PointPairList();
+
+            for (int i = 0; i < in_data.Count; i++)
+            {
+                if ((int)lsv.WE2Mode != (int)Config.WE2MODE.off)
+                {
+                    list_2.Add((double)in_data[i].potential, (double)in_data[i].current_2);
+                }
+                list.Add((double)in_data[i].potential, (double)in_data[i].current_1);
+            }
+
+            if ((int)lsv.WE2Mode != (int)Config.WE2MODE.off)
+            {
+                this.draw_list_1.Add(list_2);
+            }
+            this.draw_list.Add(list);
+        }
+
+        /// <summary>
+        /// Unlike OnOverlay, adds every file including index 0 and leaves the form config and
+        /// labels unchanged; curves collect on top of earlier calls because both lists are never
+        /// cleared.
+        /// </summary>
+        public override void AddOverlay(List<List<float>> all_data, SECMMainForm secm_main, OverlayForm of)
+        {
+            List<LSV_data_struct> now_data_list = new List<LSV_data_struct>();
+
+            for (int i =0; i<all_data.Count; i++)
+            {
+                LSVParameter ls = new LSVParameter();
+                now_data_list = new List<LSV_data_struct>();
+                lsv_file.load_bin(all_data[i], ref ls, ref now_data_list, ref this.peak_data);
+                this.lsv_struct_to_draw_list(ls, now_data_list);
+            }
+
+            of.add_curve(this.draw_list);
+            of.add_curve_we2(this.draw_list_1);
+
+
+            of.overlay();
+        }
+
+        public override void set_peak(PeakDefault peak)
+        {
+            peak_data = peak;
+        }
+
+        public PeakDefault get_peak_data()
+        {
+            return this.peak_data;
+        }
+
+        public override void SetForm(SECMMainForm amain, IForm asf)
+        {
+            // The cast fails at run time if the form passed in is not a SecmForm.
+            this.sf = (SecmForm)asf;
+            this.mainForm = amain;
+            SecmForm.is_enable_close check_when_close = new SecmForm.is_enable_close(GlobalParameter.experiment_state.is_enable_closed);
+
+            // Must run before CreateGraph, since it refreshes lsv and fc from the current
+            // technique settings.
+            get_fc();
+
+            sf.setControl(this);
+            sf.CreateGraph(fc);
+            sf.setTech();
+            sf.setLable(" ");
+
+            lsv_right_view right_view = new lsv_right_view(lsv);
+
+            this.show_right_viewer(right_view.get_right_view_list());
+        }
+
+        private void get_fc()
+        {
+            current_tech = TechSetting.getTechData();
+            lsv = TechniqueData.getLSVParameter();
+
+            fc.setTitle(current_tech.GetTech());
+            fc.setXAxis(current_tech.GetXAxis());
+            fc.setYAxis(current_tech.GetYAxis());
+            fc.setIsX2(false);
+            fc.setYresult(current_tech.GetResult1());
+            fc.setY2result(current_tech.GetResult2());
+            // Any WE2 mode except off turns on the second Y axis; an unlisted value leaves the
+            // earlier IsY2 setting unchanged.
+            switch ((int)lsv.WE2Mode)
+            {
+                case (int)Config.WE2MODE.cons:
+                    fc.setIsY2(true);
+                    break;
+                case (int)Config.WE2MODE.sync:
+                    fc.setIsY2(true);
+                    break;
+                case (int)Config.WE2MODE.off:
+                    fc.setIsY2(false);
+                    break;
+                case (int)Config.WE2MODE.gene:
+                    fc.setIsY2(true);
+                    break;
+                case (int)Config.WE2MODE.diff:
+                    fc.setIsY2(true);
+                    break;
+            }
+        }
+
+        private void show_right_viewer(List<one_line_in_right_view> rv)
+        {
+            for (int i = 0; i < rv.Count; i++)
+            {
+                if (ALLConfig.current_language == ALLConfig.language_mode.EN)
+                {
+                    sf.setLable(rv[i].get_caption_name_en() + " = " + rv[i].get_value());
+                }
+                else
+                {
+                    sf.setLable(rv[i].get_caption_name_ch() + " = " + rv[i].get_value());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs on the UI thread every 100 ms, or every 50 ms after Resume; each WaitOne can block
+        /// for up to 10 ms.
+        /// </summary>
+        private void TimerProcess(Object myObject, EventArgs myEventArgs)
+        {
+            if (StopEvent.WaitOne(10, true))
+            {
+                // A normal end is reported as last_packet and a read timeout as stop, so the state
+                // machine can tell them apart.
+                GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.last_packet);
+                sf.setRun(false);
+                zedgraph_refresh.Stop();
+            }
+
+            if (OutTimeEvent.WaitOne(10, true))
+            {
+                GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.stop);
+                sf.setRun(false);
+                zedgraph_refresh.Stop();
+            }
+
+            sf.refresh_zedgraph();
+        }
+
+        /// <summary>
+        /// Writes the stop command without checking the result of OpenFile or WriteFile.
+        /// </summary>
+        public override void Stop()
+        {
+            ConfigData.ic.OpenFile();
+            Data_stream command = new Data_stream();
+            send_command c = new send_command((float)Config.CMD.CMD_STOP);
+            Protocol_Analysis_up protocol = new Protocol_Analysis_up();
+            protocol.encode_send_command(c, ref command);
+            ConfigData.ic.WriteFile(command);
+
+        }
+
+        public override void Pause()
+        {
+            ConfigData.ic.OpenFile();
+            Data_stream command = new Data_stream();
+            send_command c = new send_command((float)Config.CMD.CMD_PAUSE);
+            Protocol_Analysis_up protocol = new Protocol_Analysis_up();
+            protocol.encode_send_command(c, ref command);
+            ConfigData.ic.WriteFile(command);
+        }
+
+        /// <summary>
+        /// The old timer is stopped and replaced so that only one timer calls TimerProcess; events
+        /// are reset before the reader thread starts so leftover signals do not end the run at
+        /// once.
+        /// </summary>
+        public override void Resume()
+        {
+            zedgraph_refresh.Stop();
+            zedgraph_refresh = new System.Windows.Forms.Timer();
+            zedgraph_refresh.Tick += new EventHandler(TimerProcess);
+            zedgraph_refresh.Interval = 50;
+            zedgraph_refresh.Stop();
+            zedgraph_refresh.Start();
+            StopEvent.Reset();
+            OutTimeEvent.Reset();
+
+            resumecmd();
+
+            // A new reader starts with an empty list, so after a resume all_data_list holds only
+            // the points received after resuming.
+            reading = new Thread(new ThreadStart(this.ReadingProc));
+            reading.Start();
+        }
+
+        private void resumecmd()
+        {
+            ConfigData.ic.OpenFile();
+            Data_stream command = new Data_stream();
+            send_command c = new send_command((float)Config.CMD.CMD_CONTINUE);
+            Protocol_Analysis_up protocol = new Protocol_Analysis_up();
+            protocol.encode_send_command(c, ref command);
+            ConfigData.ic.WriteFile(command);
+        }
+
+        /// <summary>
+        /// Sends CMD_RESUME to begin a run, while resumecmd sends CMD_CONTINUE after a pause.
+        /// </summary>
+        private void start()
+        {
+            ConfigData.ic.OpenFile();
+            Data_stream command = new Data_stream();
+            send_command c = new send_command((float)Config.CMD.CMD_RESUME);
+            Protocol_Analysis_up protocol = new Protocol_Analysis_up();
+            protocol.encode_send_command(c, ref command);
+            ConfigData.ic.WriteFile(command);
+        }
+
+        /// <summary>
+        /// Timer first, then the start command, then the quiet-time wait, then the reader thread.
+        /// </summary>
+        public override void PaintProc()
+        {
+            zedgraph_refresh = new System.Windows.Forms.Timer();
+            zedgraph_refresh.Tick += new EventHandler(TimerProcess);
+            zedgraph_refresh.Interval = 100;
+            zedgraph_refresh.Stop();
+            zedgraph_refresh.Start();
+            StopEvent.Reset();
+            OutTimeEvent.Reset();
+
+            start();
+
+            // Blocks the calling thread for Qtime seconds, for example 2.5 gives 2500 ms; Qtime is
+            // only read in this file, so it stays zero unless set elsewhere.
+            Thread.Sleep((int)(Qtime*1000));
+
+            TechniqueData.setStopped(false);
+            sf.setRun(true);
+
+            reading = new Thread(new ThreadStart(this.ReadingProc));
+            reading.Start();
+        }
+
+        /// <summary>
+        /// Reads 512-byte packets in a loop until a read fails, which signals a timeout, or
+        /// decoding returns false, which ends the run normally.
+        /// </summary>
+        private void ReadingProc()
+        {
+            List<LSV_data_struct> data_list = new List<LSV_data_struct>();
+
+            lsv_filter_data lf = new lsv_filter_data();
+            
+
+            while (true)
+            {
+                byte[] b = new byte[512];
+                int ret = ConfigData.ic.ReadFileSync(ref b);
+                if (ret != 0)
+                {
+                    this.OutTimeEvent.Set();
+                    break;
+                }
+
+                LSV_data_stream stream = new LSV_data_stream();
+                stream.size = 512;
+                stream.buffer = b;
+                Protocol_Analysis_up p = new Protocol_Analysis_up();
+                if (!p.decode_LSV_data(ref data_list, stream))
+                {
+                    break;
+                }
+
+                // The same growing data_list is passed each time; the filter cursors make sure
+                // only new points are plotted.
+                lf.set_lsv_data(data_list, sf);
+
+
+                lf.filter_y1_data();
+
+                if (fc.getIsY2() == true)
+                {
+                    lf.filter_y2_data();
+                }
+
+            }
+            // Published only after the loop ends, then StopEvent tells the UI timer the run is
+            // over.
+            this.all_data_list = data_list;
+            this.StopEvent.Set();
+        }
+
+        protected override void refresh_ir_dr_from_gui()
+        {
+            send_parameter();
+        }
+
+        /// <summary>
+        /// Creates the shared IRData the first time it is needed, then sets its sensitivity from
+        /// the current sweep settings.
+        /// </summary>
+        protected override void set_sensitivity()
+        {
+
+            if (GlobalParameter.irdata != null)
+            {
+                GlobalParameter.irdata.setSensitivity(TechniqueData.getLSVParameter().Sensitivity);
+            }
+            else
+            {
+                GlobalParameter.irdata = new IRData();
+                GlobalParameter.irdata.setSensitivity(TechniqueData.getLSVParameter().Sensitivity);
+            }
+        }
+
+
+        private void parameter_to_protocol(ref Data_stream lsv_stream)
+        {
+            LSV_struct lsv = new LSV_struct(TechniqueData.getLSVParameter());
+            Protocol_Analysis_up protocol = new Protocol_Analysis_up();
+            protocol.encode_LSV_struct(lsv, ref lsv_stream);
+        }
+
+        private void send_protocol(Data_stream lsv_stream)
+        {
+            ConfigData.ic.WriteFile(lsv_stream);
+        }
+
+        /// <summary>
+        /// Reads the instrument's reply to the parameter block; its result field becomes the error
+        /// code.
+        /// </summary>
+        public int read_for_protocol()
+        {
+            Data_stream lsv_stream = new Data_stream();
+            ConfigData.ic.ReadFile(ref lsv_stream);
+            LSV_parameter_struct parameter_struct = new LSV_parameter_struct();
+
+            Protocol_Analysis_up protocol = new Protocol_Analysis_up();
+            protocol.decode_LSV_paramter_struct(ref parameter_struct, lsv_stream);
+
+            this.parameter_struct = parameter_struct;
+
+            return ((int)parameter_struct.result);
+        }
+
+        /// <summary>
+        /// Order matters: set the sensitivity, open the device, send the settings, then read the
+        /// reply; if OpenFile fails, nothing is sent.
+        /// </summary>
+        public Err_Code send_parameter()
+        {
+            set_sensitivity();
+
+            Data_stream lsv_stream = new Data_stream();
+
+            int ret = ConfigData.ic.OpenFile();
+            if (ret != 0)
+            {
+                return Err_Code.create_code_disconnectted();
+            }
+
+            parameter_to_protocol(ref lsv_stream);
+            send_protocol(lsv_stream);
+
+
+            return new Err_Code(read_for_protocol());
+        }
+
+        
+    }
+}

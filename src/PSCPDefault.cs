@@ -1,0 +1,247 @@
+using System;
+using System.Windows.Forms;
+
+namespace SECMGUI
+{
+    /// <summary>
+    /// Holds the form state for a scan mode that has no measurement settings, only motor and scan
+    /// movement values. It keeps the same set of control fields as the other holders so one form
+    /// routine can save and restore any of them.
+    /// </summary>
+    public class PSCPDefault
+    {
+        /// <summary>
+        /// The movement values are stored as unparsed text, and each one is null until its setter
+        /// has been called.
+        /// </summary>
+        private String Motorselection,
+                       Scandirection,
+                       Scandistance,
+                       Distanceincrement,
+                       Incrementinterval,
+                       Quiettime;
+
+        /// <summary>
+        /// These fields mirror the shared controls by their designer names. They are only
+        /// meaningful alongside the form that restores them.
+        /// </summary>
+        private String TextBox10Text;
+        private Boolean TextBox10Enabled;
+        private String TextBox11Text;
+        private Boolean TextBox11Enabled;
+        private String ComboBox1Text;
+        private Boolean ComboBox1Enabled;
+        /// <summary>
+        /// The radio flags are independent, so more than one can be true, or none.
+        /// </summary>
+        private Boolean RadioButton0Checked;
+        private Boolean RadioButton1Checked;
+        private Boolean RadioButton2Checked;
+        private Boolean RadioButton3Checked;
+        private Boolean RadioButton4Checked;
+        private Boolean CheckBox1Checked;
+        /// <summary>
+        /// Index 0 is the starting value and selects the first item. No range checking is done
+        /// here.
+        /// </summary>
+        private int ListBox1SelectedIndex;
+        private int ListBox2SelectedIndex;
+        private int ListBox3SelectedIndex;
+        private int ListBox4SelectedIndex;
+        private int ListBox5SelectedIndex;
+
+        public void setTextBox10Text(String aTextBox10Text)
+        {
+            this.TextBox10Text = aTextBox10Text;
+        }
+        public String getTextBox10Text()
+        {
+            return this.TextBox10Text;
+        }
+        public void setTextBox10Enabled(Boolean aTextBox10Enabled)
+        {
+            this.TextBox10Enabled = aTextBox10Enabled;
+        }
+        public Boolean getTextBox10Enabled()
+        {
+            return this.TextBox10Enabled;
+        }
+        public void setTextBox11Text(String aTextBox11Text)
+        {
+            this.TextBox11Text = aTextBox11Text;
+        }
+        public String getTextBox11Text()
+        {
+            return this.TextBox11Text;
+        }
+        public void setTextBox11Enabled(Boolean aTextBox11Enabled)
+        {
+            this.TextBox11Enabled = aTextBox11Enabled;
+        }
+        public Boolean getTextBox11Enabled()
+        {
+            return this.TextBox11Enabled;
+        }
+        public void setComboBox1Text(String aComboBox1Text)
+        {
+            this.ComboBox1Text = aComboBox1Text;
+        }
+        public String getComboBox1Text()
+        {
+            return this.ComboBox1Text;
+        }
+        public void setComboBox1Enabled(Boolean aComboBox1Enabled)
+        {
+            this.ComboBox1Enabled = aComboBox1Enabled;
+        }
+        public Boolean getComboBox1Enabled()
+        {
+            return this.ComboBox1Enabled;
+        }
+        public void setRadioButton0Checked(Boolean aRadioButton0Checked)
+        {
+            this.RadioButton0Checked = aRadioButton0Checked;
+        }
+        public Boolean getRadioButton0Checked()
+        {
+            return this.RadioButton0Checked;
+        }
+        public void setRadioButton1Checked(Boolean aRadioButton1Checked)
+        {
+            this.RadioButton1Checked = aRadioButton1Checked;
+        }
+        public Boolean getRadioButton1Checked()
+        {
+            return this.RadioButton1Checked;
+        }
+        public void setRadioButton2Checked(Boolean aRadioButton2Checked)
+        {
+            this.RadioButton2Checked = aRadioButton2Checked;
+        }
+        public Boolean getRadioButton2Checked()
+        {
+            return this.RadioButton2Checked;
+        }
+        public void setRadioButton3Checked(Boolean aRadioButton3Checked)
+        {
+            this.RadioButton3Checked = aRadioButton3Checked;
+        }
+        public Boolean getRadioButton3Checked()
+        {
+            return this.RadioButton3Checked;
+        }
+        public void setRadioButton4Checked(Boolean aRadioButton4Checked)
+        {
+            this.RadioButton4Checked = aRadioButton4Checked;
+        }
+        public Boolean getRadioButton4Checked()
+        {
+            return this.RadioButton4Checked;
+        }
+        public void setCheckBox1Checked(Boolean aCheckBox1Checked)
+        {
+            this.CheckBox1Checked = aCheckBox1Checked;
+        }
+        public Boolean getCheckBox1Checked()
+        {
+            return this.CheckBox1Checked;
+        }
+        public void setListBox1SelectedIndex(int aListBox1SelectedIndex)
+        {
+            this.ListBox1SelectedIndex = aListBox1SelectedIndex;
+        }
+        public int getListBox1SelectedIndex()
+        {
+            return this.ListBox1SelectedIndex;
+        }
+        public void setListBox2SelectedIndex(int aListBox2SelectedIndex)
+        {
+            this.ListBox2SelectedIndex = aListBox2SelectedIndex;
+        }
+        public int getListBox2SelectedIndex()
+        {
+            return this.ListBox2SelectedIndex;
+        }
+        public void setListBox3SelectedIndex(int aListBox3SelectedIndex)
+        {
+            this.ListBox3SelectedIndex = aListBox3SelectedIndex;
+        }
+        public int getListBox3SelectedIndex()
+        {
+            return this.ListBox3SelectedIndex;
+        }
+        public void setListBox4SelectedIndex(int aListBox4SelectedIndex)
+        {
+            this.ListBox4SelectedIndex = aListBox4SelectedIndex;
+        }
+        public int getListBox4SelectedIndex()
+        {
+            return this.ListBox4SelectedIndex;
+        }
+        public void setListBox5SelectedIndex(int aListBox5SelectedIndex)
+        {
+            this.ListBox5SelectedIndex = aListBox5SelectedIndex;
+        }
+        public int getListBox5SelectedIndex()
+        {
+            return this.ListBox5SelectedIndex;
+        }
+                
+        /// <summary>
+        /// Motor choice is text, so callers must match the exact strings the form produces.
+        /// </summary>
+        public void setMotorselection(String aMotorselection)
+        {
+            this.Motorselection = aMotorselection;
+        }
+        public String getMotorselection()
+        {
+            return this.Motorselection;
+        }
+        public void setScandirection(String aScandirection)
+        {
+            this.Scandirection = aScandirection;
+        }
+        public String getScandirection()
+        {
+            return this.Scandirection;
+        }
+        /// <summary>
+        /// Distance, increment and interval are not checked against each other here. A zero or
+        /// empty increment is stored as is, so any step count worked out from these values must
+        /// guard against it.
+        /// </summary>
+        public void setScandistance(String aScandistance)
+        {
+            this.Scandistance = aScandistance;
+        }
+        public String getScandistance()
+        {
+            return this.Scandistance;
+        }
+        public void setDistanceincrement(String aDistanceincrement)
+        {
+            this.Distanceincrement = aDistanceincrement;
+        }
+        public String getDistanceincrement()
+        {
+            return this.Distanceincrement;
+        }
+        public void setIncrementinterval(String aIncrementinterval)
+        {
+            this.Incrementinterval = aIncrementinterval;
+        }
+        public String getIncrementinterval()
+        {
+            return this.Incrementinterval;
+        }
+        public void setQuiettime(String aQuiettime)
+        {
+            this.Quiettime = aQuiettime;
+        }
+        public String getQuiettime()
+        {
+            return this.Quiettime;
+        }
+    }
+}

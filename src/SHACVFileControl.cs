@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+
+namespace SECMGUI
+{
+    /// <summary>
+    /// Converts AC-voltammetry settings, peak settings and result points to and from a flat float
+    /// list used by the binary save format.
+    /// </summary>
+    class SHACVFileControl
+    {
+        private SHACVParameter m_para;
+        private List<SHACV_data_struct> m_shacv_data;
+        private List<float> m_bin_data;
+        private int m_bin_data_ip;
+        private PeakDefault m_peak_data;
+
+        /// <summary>
+        /// Must be called before either save or export, since both read these three fields.
+        /// </summary>
+        public void save_export_init(List<SHACV_data_struct> shacv_data, SHACVParameter para, PeakDefault peak_data)
+        {
+            m_para = para;
+            m_shacv_data = shacv_data;
+            m_peak_data = peak_data;
+        }
+
+        #region 保存实验过程时需要的函数
+        /// <summary>
+        /// The parameter list must hold the 17 settings first and the 5 peak values after them,
+        /// because load_bin reads them back in that order.
+        /// </summary>
+        public void experiment_data_to_save_bin(ref List<List<float>> data, ref List<float> para)
+        {
+            data_struct_to_list_data(ref data); //转换实验数据
+            bin_parameter_to_list(ref para);//转换参数
+            data_proc_to_list(ref para);
+        }
+
+        private void data_proc_to_list(ref List<float> para)
+        {
+            para.Add(m_peak_data.peak_mode);
+            para.Add(m_peak_data.is_repeort_peak_e);
+            para.Add(m_peak_data.is_repeort_halfpeak_e);
+            para.Add(m_peak_data.is_repeort_peak_i);
+            para.Add(m_peak_data.threshold);
+        }
+
+        /// <summary>
+        /// The order here is the file layout and must match list_to_bin_parameter field for field;
+        /// the first ten entries share their positions with the voltammetry format.
+        /// </summary>
+        private void bin_parameter_to_list(ref List<float> para)
+        {
+            para.Add(m_para.WE2Mode);
+            para.Add(m_para.WE2ConstantPotential);
+            para.Add(m_para.WE2DifferencePotential);
+            para.Add(m_para.WE2Sensitivity);
+            para.Add(m_para.SwapWE2WE1);
+            para.Add(m_para.PotentialFilter);
+            para.Add(m_para.WE1ConvFilter);
+            para.Add(m_para.WE1SingleFilter);
+            para.Add(m_para.WE2ConvFilter);
+            para.Add(m_para.WE2SingleFilter);
+            para.Add(m_para.InitProtential);
+            para.Add(m_para.FinalProtential);
+            para.Add(m_para.IncrProtential);
+            para.Add(m_para.Amplitude);
+            para.Add(m_para.Frequency);
+            para.Add(m_para.SamplePeriod);
+            para.Add(m_para.Sensitivity);
+        }
+
+        /// <summary>
+        /// Every point has 5 values whatever the WE2 mode is, unlike the voltammetry format.
+        /// </summary>
+        private void data_struct_to_list_data(ref List<List<float>> data)
+        {
+            for (int i = 0; i < m_shacv_data.Count; i++)
+            {
+                List<float> one = new List<float>();
+                one.Add(m_shacv_data[i].potential);
+                one.Add(m_shacv_data[i].amplitude);
+                one.Add(m_shacv_data[i].imaginary_part);
+                one.Add(m_shacv_data[i].real_part);
+                one.Add(m_shacv_data[i].phase);
+                data.Add(one);
+            }
+        }
+        #endregion
+
+        #region 导出数据需要的函数
+        public void experiment_data_to_export_data(ref List<List<float>> data, ref List<one_line_in_export> para)
+        {
+            data_struct_to_list_data(ref data); //转换实验数据
+            txt_parameter_to_list(ref para);//转换参数
+        }
+
+        private void txt_parameter_to_list(ref List<one_line_in_export> para)
+        {
+            para.Add(new one_line_in_export("Init Protential(V)", "初始电压", m_para.InitProtential.ToString()));
+            para.Add(new one_line_in_export("Final Protential(V)", "终止电压", m_para.FinalProtential.ToString()));
+            para.Add(new one_line_in_export("Increase Protential(V)", "增加电压", m_para.IncrProtential.ToString()));
+            para.Add(new one_line_in_export("Amplitude(V)", "振幅", m_para.Amplitude.ToString()));
+            para.Add(new one_line_in_export("Frequency(Hz)", "频率", m_para.Frequency.ToString()));
+            para.Add(new one_line_in_export("Sample Period(s)", "采样间隔", m_para.SamplePeriod.ToString()));
+            // Sensitivity is stored as a float and used as an index into sensitivity_list, so it
+            // has to be a whole number within that list's range.
+            para.Add(new one_line_in_export("Sensitivity", "电流灵敏度", SECMGUI.GlobalParameter.sensitivity_list[(int)m_para.Sensitivity]));
+            // The English and Chinese labels come from two fixed resources, while the shown value
+            // comes from getRM, so it follows the current interface language.
+            switch ((int)m_para.WE2Mode)
+            {
+                case (int)WE2_MODE.CONSTANT_POTENTIAL:
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), m_para.WE2ConstantPotential.ToString()));
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), SECMGUI.GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
+                    break;
+                case (int)WE2_MODE.DIFFERENCE_SCAN:
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), SECMGUI.GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), m_para.WE2DifferencePotential.ToString()));
+                    break;
+                case (int)WE2_MODE.OPEN_CIRCUIT_POTENTIAL:
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
+                    break;
+                case (int)WE2_MODE.SCAN:
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), SECMGUI.GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
+                    break;
+                default:
+                    break;
+            }
+        }
+        #endregion
+
+        #region 载入二进制文件时需要的函数
+
+        /// <summary>
+        /// Expects the 17 settings, then the 5 peak values, then the points, all in one list; the
+        /// read position is shared across the three steps, so their order cannot change.
+        /// </summary>
+        public void load_bin(List<float> bin_data, ref SHACVParameter shacv, ref List<SHACV_data_struct> data, ref PeakDefault peak_data)
+        {
+            m_bin_data = bin_data;
+            list_to_bin_parameter(ref shacv); //载入二进制文件中的参数
+            list_to_data_proc(ref peak_data);
+            bin_data_to_experiment_data(shacv, ref data);
+        }
+
+        /// <summary>
+        /// Runs after list_to_bin_parameter and goes on from position 17, so the peak values take
+        /// positions 17 to 21.
+        /// </summary>
+        private void list_to_data_proc(ref PeakDefault peak_data)
+        {
+            peak_data.peak_mode = m_bin_data[m_bin_data_ip++];
+            peak_data.is_repeort_peak_e = m_bin_data[m_bin_data_ip++];
+            peak_data.is_repeort_halfpeak_e = m_bin_data[m_bin_data_ip++];
+            peak_data.is_repeort_peak_i = m_bin_data[m_bin_data_ip++];
+            peak_data.threshold = m_bin_data[m_bin_data_ip++];
+        }
+
+        /// <summary>
+        /// Resets the read position, so each load starts at the beginning of the list. A list
+        /// shorter than 17 values throws ArgumentOutOfRangeException.
+        /// </summary>
+        private void list_to_bin_parameter(ref SHACVParameter para)
+        {
+            m_bin_data_ip = 0;
+            para.WE2Mode = m_bin_data[m_bin_data_ip++];
+            para.WE2ConstantPotential = m_bin_data[m_bin_data_ip++];
+            para.WE2DifferencePotential = m_bin_data[m_bin_data_ip++];
+            para.WE2Sensitivity = m_bin_data[m_bin_data_ip++];
+            para.SwapWE2WE1 = m_bin_data[m_bin_data_ip++];
+            para.PotentialFilter = m_bin_data[m_bin_data_ip++];
+            para.WE1ConvFilter = m_bin_data[m_bin_data_ip++];
+            para.WE1SingleFilter = m_bin_data[m_bin_data_ip++];
+            para.WE2ConvFilter = m_bin_data[m_bin_data_ip++];
+            para.WE2SingleFilter = m_bin_data[m_bin_data_ip++];
+            para.InitProtential = m_bin_data[m_bin_data_ip++];
+            para.FinalProtential = m_bin_data[m_bin_data_ip++];
+            para.IncrProtential = m_bin_data[m_bin_data_ip++];
+            para.Amplitude = m_bin_data[m_bin_data_ip++];
+            para.Frequency = m_bin_data[m_bin_data_ip++];
+            para.SamplePeriod = m_bin_data[m_bin_data_ip++];
+            para.Sensitivity = m_bin_data[m_bin_data_ip++];
+        }
+
+        /// <summary>
+        /// Points start at position 22, with 5 values each; for example, 50 remaining values give
+        /// 10 points. The para argument is not read here.
+        /// </summary>
+        private void bin_data_to_experiment_data(SHACVParameter para, ref List<SHACV_data_struct> data)
+        {
+            // Only the start of a point is checked, so a remaining count that is not a multiple of
+            // 5 throws on the last point.
+            while (m_bin_data_ip < m_bin_data.Count) //只要还有数据
+            {
+                SHACV_data_struct one = new SHACV_data_struct();
+                one.potential = m_bin_data[m_bin_data_ip++];
+                one.amplitude = m_bin_data[m_bin_data_ip++];
+                one.imaginary_part = m_bin_data[m_bin_data_ip++];
+                one.real_part = m_bin_data[m_bin_data_ip++];
+                one.phase = m_bin_data[m_bin_data_ip++];
+                data.Add(one);
+            }
+        }
+        #endregion
+    }
+ }
