@@ -138,27 +138,27 @@ namespace SECMGUI
             // keeps the previous IsY2 setting of fc.
             switch (acv.WE2Mode)
             {
-                case ACVParameter.WE2_mode.ConstantPotential:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     {
                         fc.setIsY2(true);
                         break;
                     }  
-                case ACVParameter.WE2_mode.DifferencePotential:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case ACVParameter.WE2_mode.Closed:
+                case (float)ALLConfig.WE2_mode.off:
                     {
                         fc.setIsY2(false);
                         break;
                     }
-                case ACVParameter.WE2_mode.OpenCircuitPotential:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case ACVParameter.WE2_mode.Scan:
+                case (float)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
             }
@@ -303,13 +303,13 @@ namespace SECMGUI
             ZedGraph.PointPairList pplist_1 = new ZedGraph.PointPairList();
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (acv.WE2Mode != ACVParameter.WE2_mode.Closed)
+                if (acv.WE2Mode != (float)ALLConfig.WE2_mode.off)
                 {
                     pplist_1.Add(in_data[i].potential, in_data[i].imaginary_part);
                 }
                 pplist.Add(in_data[i].potential, in_data[i].amplitude);
             }
-            if (acv.WE2Mode != ACVParameter.WE2_mode.Closed)//Nyquist curve
+            if (acv.WE2Mode != (float)ALLConfig.WE2_mode.off)//Nyquist curve
             {
                 draw_list_1.Add(pplist_1);
             }

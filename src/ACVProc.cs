@@ -49,7 +49,7 @@ namespace SECMGUI
             config.setY2result(TechSetting.getTechData().GetResult2());
             config.setIsY2(false);
             this.instance = TechniqueData.getACVDefault();
-            this.sf.CreateGraphToACV(config);
+            this.sf.CreateGraph(config);
             this.sf.setTech();
             this.sf.setLable(" ");
             foreach (KeyValuePair<string, float> pair in this.dict)
@@ -127,7 +127,7 @@ namespace SECMGUI
             float frequency = (float)this.dict["Frequency"];
             impedance.complex_impedance(current, current.Count, potential, frequency, ref num, ref num2, ref num3, ref num4);
             this.sf.addPoint(apotential, num);
-            this.sf.addPointACV(apotential, num3);
+            this.sf.addPoint2(apotential, num3);
             this.sf.addPoint_for_IMP(apotential, num2);
             Console.WriteLine("freq + amplitude + phase:" + frequency + " " + num + " " + num4);
         }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using ZedGraph;
-using Misc_module.Configure;
 
 /**********************************************************************
  * This file is used for SVM4EC BE mode.

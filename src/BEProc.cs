@@ -150,7 +150,7 @@ namespace SECMGUI
                         // 0.1 adds 0.2.
                         num += current1*float.Parse(TechniqueData.getBEDefault().getSampleinterval());
                         sf.addPointTime(potential, num);
-                        sf.addPointforList2(potential, current1);
+                        sf.add_list2(potential, current1);
 
                     }
                 }

@@ -269,7 +269,7 @@ namespace SECMGUI
                     break;
                 }
                 CA_data_stream st = new CA_data_stream();
-                st.size = tr;
+                st.size = (int)tr;
                 st.buffer = idata;
                 Protocol_Analysis_up protocol = new Protocol_Analysis_up();
                 if (protocol.decode_CA_data(ref lr, st) == false)

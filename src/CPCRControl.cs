@@ -293,7 +293,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();             //锁定资源
 
             Data_stream stop_Stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command(AllCommand.CPCR_COMMAND.Stop), ref stop_Stream);//编码停止命令
+            new Protocol_Analysis_up().encode_send_command(new send_command(7001), ref stop_Stream);//编码停止命令
 
             ConfigData.ic.WriteFile(stop_Stream);//发送停止命令
         }
@@ -306,7 +306,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();         //锁定资源
 
             Data_stream stop_Stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command(AllCommand.CPCR_COMMAND.Pause), ref stop_Stream);//编码暂停命令
+            new Protocol_Analysis_up().encode_send_command(new send_command(7002), ref stop_Stream);//编码暂停命令
 
             ConfigData.ic.WriteFile(stop_Stream);//发送暂停命令
         }
@@ -342,7 +342,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream stop_Stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)ALLPacketType.GENERAL_PACKET_TYPE.resume), ref stop_Stream);//编码启动命令
+            new Protocol_Analysis_up().encode_send_command(new send_command(7003), ref stop_Stream);//编码启动命令
             ConfigData.ic.WriteFile(stop_Stream);
 
         }
@@ -353,7 +353,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();
             Data_stream stop_Stream = new Data_stream();
             // The start command is encoded from a CV command code, not a CPCR one.
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)AllCommand.COMMAND_CV.Start), ref stop_Stream);//编码启动命令
+            new Protocol_Analysis_up().encode_send_command(new send_command(7000), ref stop_Stream);//编码启动命令
             ConfigData.ic.WriteFile(stop_Stream);
         }
 
@@ -472,7 +472,7 @@ namespace SECMGUI
 
             // The connection is checked before encoding, so a disconnected device returns an error
             // without writing.
-            if (ConfigData.ic.OpenFile() != TechniqueCrl.USBDEVICE.OPENSUCCESS)
+            if (ConfigData.ic.OpenFile() != 0)
                 return Err_Code.create_code_disconnectted();
             Data_stream CPCR_stream = new Data_stream();
 

@@ -81,7 +81,7 @@ namespace SECMGUI
                 List<float> temp = new List<float>();
                 temp.Add(m_cpcr_data[i].potential);
                 temp.Add(m_cpcr_data[i].current_1);
-                if (m_para.WE2Mode != (int)E_WE2Mode.FLOAT_MODE)
+                if (m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     temp.Add(m_cpcr_data[i].current_2);
                 }
@@ -109,28 +109,28 @@ namespace SECMGUI
             para.Add(new one_line_in_export("Sample Interval(V)", "采样间隔(V)", m_para.SampleInterval.ToString()));
             switch ((int)m_para.WE2Mode)
             {
-                case (int)E_WE2Mode.CONSTANT_POTENTIAL_MODE:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), m_para.WE2ConstantPotential.ToString()));
                     // WE2Sensitivity is used as an index into sensitivity_list, so it must be a
                     // whole number inside that list's range or this throws.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                case (int)E_WE2Mode.DIFFERENT_MODE:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
                     // In difference mode the raw sensitivity number is written, not the
                     // sensitivity_list entry used by the other modes.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), m_para.WE2Sensitivity.ToString()));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), m_para.WE2DifferencePotential.ToString()));
                     break;
-                case (int)E_WE2Mode.OCP_MODE:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case (int)E_WE2Mode.SCAN_MODE:
+                case (int)ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                case (int)E_WE2Mode.FLOAT_MODE:
+                case (int)ALLConfig.WE2_mode.off:
                 default:
                     break;
             }
@@ -193,7 +193,7 @@ namespace SECMGUI
                 CPCR_data_struct t_data = new CPCR_data_struct();
                 t_data.potential = m_bin_data[m_bin_data_ip++];
                 t_data.current_1 = m_bin_data[m_bin_data_ip++];
-                if ((int)para.WE2Mode != (int)E_WE2Mode.FLOAT_MODE)
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     t_data.current_2 = m_bin_data[m_bin_data_ip++];
                 }

@@ -140,13 +140,13 @@ namespace SECMGUI
             {
                 // WE2 points are collected only when the file has a WE2 mode. This keeps
                 // draw_list_1 free of empty curves for single-electrode files.
-                if (cp.WE2Mode != (int)CPParameter.WE2_Mode.null_mode)
+                if (cp.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     temp1.Add(new PointPair(in_data[i].potential, in_data[i].current_2));
                 }
                 temp.Add(new PointPair(in_data[i].potential, in_data[i].current_1));
             }
-            if (cp.WE2Mode != (int)CPParameter.WE2_Mode.null_mode)
+            if (cp.WE2Mode != (int)ALLConfig.WE2_mode.off)
             {
                 draw_list_1.Add(temp1);
             }
@@ -420,19 +420,19 @@ namespace SECMGUI
             {
                 default:
                     break;
-                case (int)(CPParameter.WE2_Mode.constant_potential):
+                case (int)(ALLConfig.WE2_mode.constant_potential):
                     fc.setIsY2(true);
                     break;
-                case (int)(CPParameter.WE2_Mode.potential_difference):
+                case (int)(ALLConfig.WE2_mode.different_scan):
                     fc.setIsY2(true);
                     break;
-                case (int)(CPParameter.WE2_Mode.null_mode):
+                case (int)(ALLConfig.WE2_mode.off):
                     fc.setIsY2(false);
                     break;
-                case (int)(CPParameter.WE2_Mode.open_circuit):
+                case (int)(ALLConfig.WE2_mode.open_circuit_potential):
                     fc.setIsY2(true);
                     break;
-                case (int)(CPParameter.WE2_Mode.scan):
+                case (int)(ALLConfig.WE2_mode.scan):
                     fc.setIsY2(true);
                     break;
             }

@@ -74,7 +74,7 @@ namespace SECMGUI
 				list.Add(this.m_cp_data[i].current_1);
 				// This width rule must match the one in bin_data_to_experiment_data, or every
 				// sample after the first is read with a shift.
-				if ((int)this.m_para.WE2Mode != (int)CPParameter.cp_mode.single_end)
+				if ((int)this.m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
 				{
 					list.Add(this.m_cp_data[i].current_2);
 				}
@@ -103,23 +103,23 @@ namespace SECMGUI
 			// nothing, so the length of the table depends on the mode.
 			switch ((int)this.m_para.WE2Mode)
 			{
-			case (int)CPParameter.cp_mode.scan:
+			case (int)ALLConfig.WE2_mode.scan:
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));
 				return;
-			case (int)CPParameter.cp_mode.constant:
+			case (int)ALLConfig.WE2_mode.constant_potential:
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), this.m_para.WE2ConstantPotential.ToString()));
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));
 				return;
-			case (int)CPParameter.cp_mode.difference:
+			case (int)ALLConfig.WE2_mode.different_scan:
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
 				// In this mode the raw sensitivity number is written, whereas the other modes look
 				// it up as text in sensitivity_list.
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), this.m_para.WE2Sensitivity.ToString()));
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), this.m_para.WE2DifferencePotential.ToString()));
 				return;
-			case (int)CPParameter.cp_mode.oc_pot:
+			case (int)ALLConfig.WE2_mode.open_circuit_potential:
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
 				return;
 			}
@@ -182,7 +182,7 @@ namespace SECMGUI
 				item.current_1 = this.m_bin_data[this.m_bin_data_ip++];
 				// The sample width is chosen by the WE2Mode just read, so the header must be
 				// decoded before the samples.
-				if ((int)para.WE2Mode != (int)CPParameter.cp_mode.single_end)
+				if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
 				{
 					item.current_2 = this.m_bin_data[this.m_bin_data_ip++];
 				}

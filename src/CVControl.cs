@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
 
-using Bic;
 using ZedGraph;
 
 namespace SECMGUI
@@ -234,13 +233,13 @@ namespace SECMGUI
 
             for (int iterate = 0; iterate < in_data.Count; iterate++)
             {
-                if ((int)cv.WE2Mode != (int)WE2Mode.Off)
+                if ((int)cv.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     pplist_1.Add(in_data[iterate].potential, in_data[iterate].current_2);
                 }
                 pplist.Add(in_data[iterate].potential, in_data[iterate].current_1);
             }
-            if ((int)cv.WE2Mode != (int)WE2Mode.Off)
+            if ((int)cv.WE2Mode != (int)ALLConfig.WE2_mode.off)
             {
                 draw_list_1.Add(pplist_1);
             }

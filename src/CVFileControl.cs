@@ -84,7 +84,7 @@ namespace SECMGUI
                 tmp.Add(m_cv_data[i].current_1);
                 // In streaming mode rows have two values (potential, current_1); otherwise three.
                 // The row width therefore depends on WE2Mode.
-                if ((int)m_para.WE2Mode != GlobalParameter.STREAMING)
+                if ((int)m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     tmp.Add(m_cv_data[i].current_2);
                 }
@@ -122,24 +122,24 @@ namespace SECMGUI
             // nothing.
             switch ((int)m_para.WE2Mode)
             {
-                case GlobalParameter.STREAMING:                
+                case (int)ALLConfig.WE2_mode.off:                
                     break;
-                case GlobalParameter.CONSTANT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     // Labels come from the English and Chinese resources, the value from the
                     // current-language resource.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode") , ResxConfig.getRM().GetString("ConstantPotential")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"),ResxConfig.get_ch().GetString("ConstantPotential"), m_para.WE2ConstantPotential.ToString()));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                case GlobalParameter.DIFFERENCE_SCAN:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode") , ResxConfig.getRM().GetString("DifferenceScan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"),ResxConfig.get_ch().GetString("DifferencePotential"),m_para.WE2DifferencePotential.ToString()));
                     break;
-                case GlobalParameter.OPEN_CIRCUIT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode") ,ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case GlobalParameter.SAME_AS_WE1:
+                case (int)ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode") ,ResxConfig.getRM().GetString("Scan") ));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity")  ,GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
@@ -214,7 +214,7 @@ namespace SECMGUI
                 tmp.current_1 = m_bin_data[m_bin_data_ip++];
                 // Must match the same WE2Mode check used when saving, or every following row is
                 // read out of step.
-                if ((int)para.WE2Mode != GlobalParameter.STREAMING)
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     tmp.current_2 = m_bin_data[m_bin_data_ip++];
                 }

@@ -645,6 +645,15 @@ namespace SECMGUI
             label2.Top = this.Bottom - 50;
         }
 
+        /// <summary>
+        /// This window is driven by an OperateObject (the XXXProc classes), not by an ExpControl,
+        /// so there is none to hand out.
+        /// </summary>
+        public ExpControl getControl()
+        {
+            return null;
+        }
+
         #region 保存加载
 
         public void SaveExperiment()

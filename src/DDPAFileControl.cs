@@ -126,24 +126,24 @@ namespace SECMGUI
             // unknown modes add nothing.
             switch ((int)m_para.WE2Mode)
             {
-                case GlobalParameter.STREAMING:                
+                case (int)ALLConfig.WE2_mode.off:                
                     break;
-                case GlobalParameter.CONSTANT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     // The label uses the English and Chinese resources, while the value uses the
                     // resource set for the current language.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode")     ,ResxConfig.getRM().GetString("ConstantPotential")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"),ResxConfig.get_ch().GetString("ConstantPotential"),m_para.WE2ConstantPotential.ToString()));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"),GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                case GlobalParameter.DIFFERENCE_SCAN:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"),ResxConfig.getRM().GetString("DifferenceScan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"),GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"),ResxConfig.get_ch().GetString("DifferencePotential"),m_para.WE2DifferencePotential.ToString()));
                     break;
-                case GlobalParameter.OPEN_CIRCUIT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode")     ,ResxConfig.getRM().GetString("OpenCircuitPotential") ));
                     break;
-                case GlobalParameter.SAME_AS_WE1:
+                case (int)ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode")     ,ResxConfig.getRM().GetString("Scan") ));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"),GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;

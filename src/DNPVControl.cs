@@ -68,27 +68,27 @@ namespace SECMGUI
             // mode to decide whether a WE2 curve exists.
             switch (dnpv.WE2Mode)
             {
-                case (DNPVParameter.wemode.bi_detect_cycle):
+                case ((float)ALLConfig.WE2_mode.constant_potential):
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (DNPVParameter.wemode.bi_detect_single):
+                case ((float)ALLConfig.WE2_mode.scan):
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (DNPVParameter.wemode.bi_driving_cycle):
+                case ((float)ALLConfig.WE2_mode.different_scan):
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (DNPVParameter.wemode.mono_detect):
+                case ((float)ALLConfig.WE2_mode.off):
                     {
                         fc.setIsY2(false);
                         break;
                     }
-                case (DNPVParameter.wemode.mono_driving):
+                case ((float)ALLConfig.WE2_mode.open_circuit_potential):
                     {
                         fc.setIsY2(true);
                         break;
@@ -409,11 +409,11 @@ namespace SECMGUI
             PointPairList points_1 = new PointPairList();
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (dnpv.WE2Mode != DNPVParameter.wemode.mono_detect)
+                if (dnpv.WE2Mode != (float)ALLConfig.WE2_mode.off)
                     points_1.Add(in_data[i].potential, in_data[i].current_2);
                 points.Add(in_data[i].potential, in_data[i].current_1);
             }
-            if (dnpv.WE2Mode != DNPVParameter.wemode.mono_detect)
+            if (dnpv.WE2Mode != (float)ALLConfig.WE2_mode.off)
             {
                 draw_list_1.Add(points_1);
             }

@@ -104,7 +104,7 @@ namespace SECMGUI
         temp.Add(m_dnpv_data[i].current_1);
         // With SECM_Feedback, current_2 is left out, so the exported and saved rows have only two
         // columns.
-        if (DNPVParameter.scanmode.SECM_Feedback != (DNPVParameter.scanmode)m_para.WE2Mode)
+        if (ALLConfig.WE2_mode.off != (ALLConfig.WE2_mode)m_para.WE2Mode)
         {
           temp.Add(m_dnpv_data[i].current_2);
         }
@@ -148,9 +148,9 @@ namespace SECMGUI
       // WE2Mode is a float and is cast to int and then to scanmode, so any fractional part is
       // dropped. Only the lines for the chosen mode are written. SECM_Feedback and unknown modes
       // add no WE2 lines.
-      switch ((DNPVParameter.scanmode)(int)m_para.WE2Mode)
+      switch ((ALLConfig.WE2_mode)(int)m_para.WE2Mode)
       {
-        case DNPVParameter.scanmode.ConstantPotential_we2:
+        case ALLConfig.WE2_mode.constant_potential:
           // The row labels come from the English and Chinese resources. The value text comes from
           // getRM, so it follows the current UI language and not either fixed language.
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
@@ -158,20 +158,20 @@ namespace SECMGUI
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
           break;
 
-        case DNPVParameter.scanmode.DifferenceScan_we2:
+        case ALLConfig.WE2_mode.different_scan:
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), m_para.WE2DifferencePotential.ToString()));
           break;
 
-        case DNPVParameter.scanmode.OpenCircuitPotential_we2:
+        case ALLConfig.WE2_mode.open_circuit_potential:
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
           break;
 
-        case DNPVParameter.scanmode.SECM_Feedback:
+        case ALLConfig.WE2_mode.off:
           break;
 
-        case DNPVParameter.scanmode.TipScan_we2:
+        case ALLConfig.WE2_mode.scan:
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
           para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
           break;
@@ -261,7 +261,7 @@ namespace SECMGUI
         temp.current_1 = m_bin_data[m_bin_data_ip++];
         // This must match the test in data_struct_to_list_data. If the two disagree, every row
         // after the first is read out of step, for example a potential is taken as a current.
-        if (DNPVParameter.scanmode.SECM_Feedback != (DNPVParameter.scanmode)para.WE2Mode)
+        if (ALLConfig.WE2_mode.off != (ALLConfig.WE2_mode)para.WE2Mode)
         {
           temp.current_2 = m_bin_data[m_bin_data_ip++];
         }

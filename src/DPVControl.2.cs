@@ -68,19 +68,19 @@ namespace SECMGUI
             // setting.
             switch ((int)(dpv.WE2Mode))
             {
-                case (int)WE2_Mode_Enumeration.Constant_potential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode_Enumeration.Difference_potential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode_Enumeration.Off:
+                case (int)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case (int)WE2_Mode_Enumeration.Open_circuit_potential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode_Enumeration.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
             }
@@ -122,7 +122,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_STOP), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7001), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -130,7 +130,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_PAUSE), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7002), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -155,7 +155,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_RESUME), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7003), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -163,7 +163,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_MEASURE), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7000), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -370,13 +370,13 @@ namespace SECMGUI
             PointPairList draw_1 = new PointPairList();
             for (int i = 0; i < in_data.Count; ++i)
             {
-                if ((int)dpv.WE2Mode != (int)WE2_Mode_Enumeration.Off)
+                if ((int)dpv.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     draw_1.Add(in_data[i].time, in_data[i].current_2);
                 }
                 draw.Add(in_data[i].time, in_data[i].current_1);
             }
-            if ((int)dpv.WE2Mode != (int)WE2_Mode_Enumeration.Off)
+            if ((int)dpv.WE2Mode != (int)ALLConfig.WE2_mode.off)
             {
                 this.draw_list_1.Add(draw_1);
             }

@@ -36,7 +36,7 @@ namespace SECMGUI
     /// These are process-wide static settings shared by all forms. Any change is seen everywhere at
     /// once, with no locking.
     /// </summary>
-    public class GlobalParameter
+    public partial class GlobalParameter
     {
         public static double distance = 5.0f;
         public static float UseDummyResistor = 0.0f;
@@ -55,9 +55,7 @@ namespace SECMGUI
         /// selection.
         /// </summary>
         public static float Sensitivity = -1.0f;
-        public static IRData irdata = null;
         public static float Xmin = 0.0f;
-        public static float Xmax = 0.0f;
         public static float Ymin = 0.0f;
         public static float Ymax = 0.0f;
         public static float Zmin = 0.0f;
@@ -82,6 +80,55 @@ namespace SECMGUI
 		                                             new _error_info(4.0f,"步进电机移动距离超出范围","error_5"),
 		                                             new _error_info(5.0f,"压电晶体移动距离超出范围","error_6"),
 		                                             new _error_info(6.0f,"正在执行命令","error_7")};
+        /// <summary>
+        /// Positioner command codes: the first float of a probe-move frame. 7500 is the PM entry
+        /// of experimentlist.
+        /// </summary>
+        public enum PMCommandlist
+        {
+            Pm_changeActionMode = 7500,
+            Pm_changeMode = 7501,
+            Pm_getStatus = 7502
+        }
+        /// <summary>
+        /// Action modes and directions of a probe-move frame. StepMode and PzrMode are the
+        /// ActionMode values 1 and 6 that MoveProbe sends for the stepper and the piezo.
+        /// </summary>
+        public enum PMActionModelist
+        {
+            StepMode = 1,
+            Moto_X = 2,
+            Moto_Y = 3,
+            Moto_Z = 4,
+            PzrMode = 6,
+            Moto_X_AddOne = 10,
+            Moto_X_MinusOne = 11,
+            Moto_Y_AddOne = 12,
+            Moto_Y_MinusOne = 13,
+            Moto_Z_AddOne = 14,
+            Moto_Z_MinusOne = 15,
+            ResetAll = 20,
+            Set_Origin = 21,
+            OriginMode = 22
+        }
+        /// <summary>
+        /// Messages for the code the earlier dialogs get from ExperimentParameter.checkParameter:
+        /// code n is entry n-1, and 1 means the link failed.
+        /// </summary>
+        public static _error_info[] errorlist ={new _error_info(1.0f,"仪器连接错误","error_link"),
+		                                          new _error_info(2.0f,"仪器拒绝了参数（错误2）","error_2"),
+		                                          new _error_info(3.0f,"仪器拒绝了参数（错误3）","error_3"),
+		                                          new _error_info(4.0f,"仪器拒绝了参数（错误4）","error_4"),
+		                                          new _error_info(5.0f,"仪器拒绝了参数（错误5）","error_5"),
+		                                          new _error_info(6.0f,"仪器拒绝了参数（错误6）","error_6"),
+		                                          new _error_info(7.0f,"仪器拒绝了参数（错误7）","error_7"),
+		                                          new _error_info(8.0f,"仪器拒绝了参数（错误8）","error_8"),
+		                                          new _error_info(9.0f,"仪器拒绝了参数（错误9）","error_9"),
+		                                          new _error_info(10.0f,"仪器拒绝了参数（错误10）","error_10"),
+		                                          new _error_info(11.0f,"仪器拒绝了参数（错误11）","error_11"),
+		                                          new _error_info(12.0f,"仪器拒绝了参数（错误12）","error_12"),
+		                                          new _error_info(13.0f,"仪器拒绝了参数（错误13）","error_13"),
+		                                          new _error_info(14.0f,"仪器拒绝了参数（错误14）","error_14")};
         /// <summary>
         /// Index 0 is "Auto". Index n from 1 to 12 is a range ten times smaller than index n-1,
         /// from "100mA" at 1 down to "1pA" at 12. Exports index this list with a stored sensitivity
@@ -150,7 +197,6 @@ namespace SECMGUI
 		                                                     new _experiment_info(6007.0f,"SECMCC"),
 		                                                     new _experiment_info(7500.0f,"PM")};
 
-        public static ExperimentState experiment_state;
 
         /// <summary>
         /// 0 maps to no or false, and any other value maps to yes or true. The text follows the

@@ -1,6 +1,6 @@
 namespace SECMGUI
 {
-    class GlobalParameter
+    partial class GlobalParameter
     {
         /// <summary>
         /// Static state shared by every technique control; irdata is created on first use by

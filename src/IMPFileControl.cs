@@ -103,7 +103,7 @@ namespace SECMGUI
             // truncated before matching. Unmatched modes add no WE2 rows.
             switch ((int)this.m_para.WE2Mode)
             {
-                case (int)ExperimentalMode.CONSTANT_POTENTIAL_WE2:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     {
                         // The labels come from the fixed English and Chinese resources, so both
                         // columns are filled whatever the UI language. The mode name comes from
@@ -115,21 +115,21 @@ namespace SECMGUI
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));
                     }
                     break;
-                case (int)ExperimentalMode.DIFFERENCE_MODE:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), this.m_para.WE2Sensitivity.ToString()));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), this.m_para.WE2DifferencePotential.ToString()));
                     }
                     break;
-                case (int)ExperimentalMode.BIPOT_OPEN_CIRCUIT_MODE:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     }
                     break;
-                case (int)ExperimentalMode.BIPOT_WE1_SCAN:
+                case (int)ALLConfig.WE2_mode.off:
                     break;
-                case (int)ExperimentalMode.BIPOT_WE2_SCAN:
+                case (int)ALLConfig.WE2_mode.scan:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));

@@ -762,7 +762,7 @@ namespace SECMGUI
         {
 			sf=(SecmForm)(asf);
 			mainForm=amain;
-			new SecmForm.is_enable_close(GlobalParameter.experiment_state.is_enable_closed);
+			_ = new SecmForm.is_enable_close(GlobalParameter.experiment_state.is_enable_closed);
 
 			//IMPT
 			get_fc();

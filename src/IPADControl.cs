@@ -310,7 +310,7 @@ namespace SECMGUI
 			mainForm=amain;
 			
 			// This delegate is created and then discarded, so the line has no effect.
-			new SecmForm.is_enable_close(GlobalParameter.experiment_state.is_enable_closed);
+			_ = new SecmForm.is_enable_close(GlobalParameter.experiment_state.is_enable_closed);
 						
 			//IPAD
 			get_fc();

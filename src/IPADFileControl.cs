@@ -83,7 +83,7 @@ namespace SECMGUI {
                 sub_data.Add(m_ipad_data[i].current_1);
                 // The row width depends on WE2Mode, so the mode must be saved with the data for
                 // the file to be read back correctly.
-                if ((int)m_para.WE2Mode != (int)IPADParameter.WE2Mode_List.offset)
+                if ((int)m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                     sub_data.Add(m_ipad_data[i].current_2);
                 data.Add(sub_data);
             }
@@ -120,7 +120,7 @@ namespace SECMGUI {
             // be a whole number within that list's range.
             para.Add(new one_line_in_export("Sensitivity", "电流灵敏度", GlobalParameter.sensitivity_list[(int)m_para.Sensitivity]));
             switch ((int)m_para.WE2Mode) {
-                case (int)IPADParameter.WE2Mode_List.constant:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -136,7 +136,7 @@ namespace SECMGUI {
                     break;
                 // In difference mode, WE2Sensitivity is written as its raw number rather than
                 // looked up in sensitivity_list, unlike the constant and scan branches.
-                case (int)IPADParameter.WE2Mode_List.difference:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -150,13 +150,13 @@ namespace SECMGUI {
                         ResxConfig.get_ch().GetString("DifferencePotential"),
                         m_para.WE2DifferencePotential.ToString()));
                     break;
-                case (int)IPADParameter.WE2Mode_List.open:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
                         ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case (int)IPADParameter.WE2Mode_List.scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -236,7 +236,7 @@ namespace SECMGUI {
                 IPAD_data_struct ipad_data_struct = new IPAD_data_struct();
                 ipad_data_struct.potential = m_bin_data[m_bin_data_ip++];
                 ipad_data_struct.current_1 = m_bin_data[m_bin_data_ip++];
-                if ((int)para.WE2Mode != (int)IPADParameter.WE2Mode_List.offset)
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                     ipad_data_struct.current_2 = m_bin_data[m_bin_data_ip++];
                 data.Add(ipad_data_struct);
             }

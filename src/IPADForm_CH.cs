@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Text;
 
 using System.Windows.Forms;
-using DTComm;
 using System.Resources;
 
 namespace SECMGUI

@@ -86,7 +86,7 @@ namespace SECMGUI
 
                 // The second current is stored only when WE2 is in use. The row width has to match
                 // the check in bin_data_to_experiment_data.
-                if ((int)m_para.WE2Mode != (int)EWE2Mode.Disable)
+                if ((int)m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     one_line.Add(m_lsv_data[i].current_2);
                 }
@@ -115,25 +115,25 @@ namespace SECMGUI
 
             // Disable and any mode not listed here add no WE2 rows, so the export has only the six
             // common rows.
-            switch ((EWE2Mode)m_para.WE2Mode)
+            switch ((ALLConfig.WE2_mode)m_para.WE2Mode)
             {
                 default: break;
-                case EWE2Mode.Constant_Potential:
+                case ALLConfig.WE2_mode.constant_potential:
                     // The English and Chinese labels come from their own resources, while the
                     // shown value uses the current UI resource.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), m_para.WE2ConstantPotential.ToString()));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                case EWE2Mode.Difference_Scan:
+                case ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), m_para.WE2DifferencePotential.ToString()));
                     break;
-                case EWE2Mode.Open_Circuit_Potential:
+                case ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case EWE2Mode.Scan:
+                case ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
@@ -203,7 +203,7 @@ namespace SECMGUI
                 one_line.current_1 = m_bin_data[m_bin_data_ip++];
                 // This decision uses the WE2Mode just read from the file, not the live settings,
                 // so rows are split the way they were saved.
-                if ((int)para.WE2Mode != (int)EWE2Mode.Disable)
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     one_line.current_2 = m_bin_data[m_bin_data_ip++];
                 }

@@ -175,14 +175,14 @@ namespace SECMGUI
 
             for (int i = 0; i < in_data.Count; i++)
             {
-                if ((int)lsv.WE2Mode != (int)Config.WE2MODE.off)
+                if ((int)lsv.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     list_2.Add((double)in_data[i].potential, (double)in_data[i].current_2);
                 }
                 list.Add((double)in_data[i].potential, (double)in_data[i].current_1);
             }
 
-            if ((int)lsv.WE2Mode != (int)Config.WE2MODE.off)
+            if ((int)lsv.WE2Mode != (int)ALLConfig.WE2_mode.off)
             {
                 this.draw_list_1.Add(list_2);
             }
@@ -259,19 +259,19 @@ namespace SECMGUI
             // earlier IsY2 setting unchanged.
             switch ((int)lsv.WE2Mode)
             {
-                case (int)Config.WE2MODE.cons:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)Config.WE2MODE.sync:
+                case (int)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
-                case (int)Config.WE2MODE.off:
+                case (int)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case (int)Config.WE2MODE.gene:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)Config.WE2MODE.diff:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
             }
@@ -324,7 +324,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream command = new Data_stream();
-            send_command c = new send_command((float)Config.CMD.CMD_STOP);
+            send_command c = new send_command(7001);
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();
             protocol.encode_send_command(c, ref command);
             ConfigData.ic.WriteFile(command);
@@ -335,7 +335,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream command = new Data_stream();
-            send_command c = new send_command((float)Config.CMD.CMD_PAUSE);
+            send_command c = new send_command(7002);
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();
             protocol.encode_send_command(c, ref command);
             ConfigData.ic.WriteFile(command);
@@ -369,7 +369,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream command = new Data_stream();
-            send_command c = new send_command((float)Config.CMD.CMD_CONTINUE);
+            send_command c = new send_command(7003);
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();
             protocol.encode_send_command(c, ref command);
             ConfigData.ic.WriteFile(command);
@@ -382,7 +382,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream command = new Data_stream();
-            send_command c = new send_command((float)Config.CMD.CMD_RESUME);
+            send_command c = new send_command(7000);
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();
             protocol.encode_send_command(c, ref command);
             ConfigData.ic.WriteFile(command);

@@ -71,28 +71,28 @@ namespace SECMGUI
             // the list length varies by mode.
             switch ((int)mcs.WE2Mode)
             {
-                case (int)WE2_Mode_Enumeration.Constant_potential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), mcs.WE2ConstantPotential.ToString()));
                     // WE2Sensitivity is used as an index here, so it must lie within the range of
                     // sensitivity_list or this throws.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(Int32)mcs.WE2Sensitivity]));
                     break;
-                case (int)WE2_Mode_Enumeration.Difference_potential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), mcs.WE2Sensitivity.ToString()));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), mcs.WE2DifferencePotential.ToString()));
                     break;
-                case (int)WE2_Mode_Enumeration.Open_circuit_potential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case (int)WE2_Mode_Enumeration.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     // The same index rule as in constant-potential mode applies: WE2Sensitivity
                     // must be a valid position in sensitivity_list.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(Int32)mcs.WE2Sensitivity]));
                     break;
-                case (int)WE2_Mode_Enumeration.Off:
+                case (int)ALLConfig.WE2_mode.off:
                 default:
                     break;
             }
@@ -179,19 +179,19 @@ namespace SECMGUI
             // here leaves the previous IsY2 setting unchanged.
             switch ((int)(mcs.WE2Mode))
             {
-                case (int)WE2_Mode_Enumeration.Constant_potential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode_Enumeration.Difference_potential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode_Enumeration.Off:
+                case (int)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case (int)WE2_Mode_Enumeration.Open_circuit_potential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode_Enumeration.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
             }
@@ -244,7 +244,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_STOP), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7001), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -252,7 +252,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_PAUSE), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7002), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -281,7 +281,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_RESUME), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7003), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -289,7 +289,7 @@ namespace SECMGUI
         {
             ConfigData.ic.OpenFile();
             Data_stream m_stream = new Data_stream();
-            new Protocol_Analysis_up().encode_send_command(new send_command((float)CMD_Enumeration.CMD_YBITU_MEASURE), ref m_stream);
+            new Protocol_Analysis_up().encode_send_command(new send_command(7000), ref m_stream);
             ConfigData.ic.WriteFile(m_stream);
         }
 
@@ -488,13 +488,13 @@ namespace SECMGUI
             PointPairList draw_1= new PointPairList();
             for (int i = 0; i < in_data.Count; ++i)
             {
-                if ((int)mcs.WE2Mode != (int)WE2_Mode_Enumeration.Off)
+                if ((int)mcs.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     draw_1.Add(in_data[i].potential, in_data[i].current_2);
                 }
                 draw.Add(in_data[i].potential, in_data[i].current_1);
             }
-            if ((int)mcs.WE2Mode != (int)WE2_Mode_Enumeration.Off)
+            if ((int)mcs.WE2Mode != (int)ALLConfig.WE2_mode.off)
             {
                 this.draw_list_1.Add(draw_1);
             }

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SliderTestCS.graph;
 using ZedGraph;
 
 namespace SECMGUI

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using SliderTestCS.graph;
 using ZedGraph;
 
 namespace SECMGUI
@@ -72,21 +71,21 @@ namespace SECMGUI
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
             //根据WE2 MODE 赋值 is y2.
-            switch ((TechModeVal)mps.WE2Mode)
+            switch ((ALLConfig.WE2_mode)mps.WE2Mode)
             {
-                case TechModeVal.Mode_Short:
+                case ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
-                case TechModeVal.Mode_ConstantPotential:
+                case ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case TechModeVal.Mode_Independent:
+                case ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case TechModeVal.Mode_DifferentialPotential:
+                case ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case TechModeVal.Mode_PHG:
+                case ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
                 default:
@@ -463,12 +462,12 @@ namespace SECMGUI
 
             for (int i = 0; i < in_data.Count; i++)
             {
-                if ((TechModeVal)mps.WE2Mode != TechModeVal.Mode_Independent)
+                if ((ALLConfig.WE2_mode)mps.WE2Mode != ALLConfig.WE2_mode.off)
                     pp1.Add(in_data[i].time, in_data[i].current_2);
                 pp.Add(in_data[i].time, in_data[i].current_1);
            
             }
-            if ((TechModeVal)mps.WE2Mode != TechModeVal.Mode_Independent)
+            if ((ALLConfig.WE2_mode)mps.WE2Mode != ALLConfig.WE2_mode.off)
                 draw_list_1.Add(pp1);
             draw_list.Add(pp);
         }

@@ -117,7 +117,7 @@ namespace SECMGUI
                 this_data_pt.Add(m_mps_data[i].current_1);
                 // Both the bin loader and any text export take the column count from this same
                 // check, so WE2_OFF data has no third column.
-                if((int)m_para.WE2Mode != (int)E_WE2Mode.WE2_OFF)
+                if((int)m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     this_data_pt.Add(m_mps_data[i].current_2);
                 }
@@ -174,7 +174,7 @@ namespace SECMGUI
             // other value fall to default and add no WE2 lines.
             switch((int)m_para.WE2Mode)
             {
-                case (int)E_WE2Mode.WE2_ON_CONSTANT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     {
                         // The label columns come from the fixed English and Chinese resources,
                         // while the mode value text uses getRM, so the value follows whichever
@@ -183,17 +183,17 @@ namespace SECMGUI
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), m_para.WE2ConstantPotential.ToString()));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     } break;
-                case (int)E_WE2Mode.WE2_ON_COMMON_SCAN:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"),m_para.WE2DifferencePotential.ToString()));
                     } break;
-                case (int)E_WE2Mode.WE2_ON_OPEN_CIRCUIT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     } break;
-                case (int)E_WE2Mode.WE2_ON_SEPERATE_SCAN:
+                case (int)ALLConfig.WE2_mode.scan:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
@@ -296,7 +296,7 @@ namespace SECMGUI
                 mpt.current_1 = m_bin_data[m_bin_data_ip++];
                 // The width of every point depends on the WE2Mode just loaded from the same file,
                 // so a damaged mode value shifts every point after the first.
-                if ((int)para.WE2Mode != (int)E_WE2Mode.WE2_OFF)
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     mpt.current_2 = m_bin_data[m_bin_data_ip++];
                 }

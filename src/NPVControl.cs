@@ -60,19 +60,19 @@ namespace SECMGUI
             // previous IsY2 setting unchanged.
             switch (npv.WE2Mode)
             {
-                case npv_we2_control.SHORT:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case npv_we2_control.PT:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
-                case npv_we2_control.OFF:
+                case (float)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case npv_we2_control.WE2:
+                case (float)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
-                case npv_we2_control.CURRENT:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
             }
@@ -207,13 +207,13 @@ namespace SECMGUI
             //y1
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (npv.WE2Mode != npv_we2_control.OFF)
+                if (npv.WE2Mode != (float)ALLConfig.WE2_mode.off)
                 {
                     pp1.Add(in_data[i].potential, in_data[i].current_2);
                 }
                 pp.Add(in_data[i].potential, in_data[i].current_1);
             }
-            if (npv.WE2Mode != npv_we2_control.OFF)
+            if (npv.WE2Mode != (float)ALLConfig.WE2_mode.off)
             {
                 draw_list_1.Add(pp1);
             }

@@ -91,7 +91,7 @@ namespace SECMGUI
                 List<float> v = new List<float>();
                 v.Add(m_npv_data[i].potential);
                 v.Add(m_npv_data[i].current_1);
-                if (MODEList.WE2_MODE_DISABLE != m_para.WE2Mode)
+                if ((float)ALLConfig.WE2_mode.off != m_para.WE2Mode)
                     v.Add(m_npv_data[i].current_2);
 
                 data.Add(v);
@@ -127,7 +127,7 @@ namespace SECMGUI
             // adds no WE2 lines.
             switch ((int)m_para.WE2Mode)
             {
-                case MODEList.WE2_MODE_CONSTANT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), 
                         ResxConfig.get_ch().GetString("WE2_Mode"), 
                         ResxConfig.getRM().GetString("ConstantPotential")));
@@ -138,7 +138,7 @@ namespace SECMGUI
                         ResxConfig.get_ch().GetString("Sensitivity"), 
                         GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                case MODEList.WE2_MODE_DIFFERENCE_SCAN:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"), 
                         ResxConfig.getRM().GetString("DifferenceScan")));
@@ -152,12 +152,12 @@ namespace SECMGUI
                         m_para.WE2DifferencePotential.ToString()));
                    
                     break;
-                case MODEList.WE2_MODE_OPEN_CIRCUIT_POTENTIAL:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
                         ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case MODEList.WE2_MODE_SCAN:
+                case (int)ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
                         ResxConfig.getRM().GetString("Scan")));
@@ -227,7 +227,7 @@ namespace SECMGUI
                 NPV_data_struct v = new NPV_data_struct();
                 v.potential = m_bin_data[m_bin_data_ip++];
                 v.current_1 = m_bin_data[m_bin_data_ip++];
-                if (MODEList.WE2_MODE_DISABLE != para.WE2Mode)
+                if ((float)ALLConfig.WE2_mode.off != para.WE2Mode)
                     v.current_2 = m_bin_data[m_bin_data_ip++];
                 // Rows are appended to the caller's list, so any points already in it stay in
                 // front.

@@ -35,7 +35,7 @@ namespace SECMGUI
             ocv_file.save_export_init(all_data_list, ocv, peak_data);
             List<List<float>> framework = new List<List<float>>();
             List<float> header = new List<float>();
-            ocv_file.experiment_data_to_save_bin(out framework, out header);
+            ocv_file.experiment_data_to_save_bin(ref framework, ref header);
             FileSaveLoad fsl = new FileSaveLoad();
             fsl.savedata(framework, header, current_tech, path);
         }
@@ -44,7 +44,7 @@ namespace SECMGUI
         {
             List<List<float>> framework = new List<List<float>>();
             List<one_line_in_export> head_and_tail = new List<one_line_in_export>();
-            ocv_file.experiment_data_to_export_data(out framework, out head_and_tail);
+            ocv_file.experiment_data_to_export_data(ref framework, ref head_and_tail);
             FileSaveLoad fsl = new FileSaveLoad();
             fsl.exportdata(framework, head_and_tail, current_tech, path);
         }
@@ -54,7 +54,7 @@ namespace SECMGUI
             // Replaced before loading so the next Save writes the loaded run, not the last live
             // run.
             all_data_list = new List<OCV_data_struct>();
-            ocv_file.load_bin(data, out ocv, out all_data_list, out peak_data);
+            ocv_file.load_bin(data, ref ocv, ref all_data_list, ref peak_data);
             TechniqueData.setOCVParameter(ocv);
             SetForm(secm_main, m_sf);
 
@@ -77,7 +77,7 @@ namespace SECMGUI
             List<OCV_data_struct> in_data = new List<OCV_data_struct>();
             // The first file sets the technique parameters, axes and caption lines; the later
             // files only add curves.
-            ocv_file.load_bin(all_data[0], out ocv, out in_data, out peak_data);
+            ocv_file.load_bin(all_data[0], ref ocv, ref in_data, ref peak_data);
             ocv_struct_to_draw_list(ocv, in_data);
             TechniqueData.setOCVParameter(ocv);
             get_fc();
@@ -95,7 +95,7 @@ namespace SECMGUI
             {
                 OCVParameter temp_ocv = new OCVParameter();
                 in_data = new List<OCV_data_struct>();
-                ocv_file.load_bin(all_data[i], out temp_ocv, out in_data, out peak_data);
+                ocv_file.load_bin(all_data[i], ref temp_ocv, ref in_data, ref peak_data);
                 ocv_struct_to_draw_list(temp_ocv, in_data);
             }
             of.add_curve(draw_list);
@@ -111,12 +111,12 @@ namespace SECMGUI
             {
                 // In WE2_Inverse mode no second-electrode curve is built, so draw_list_1 can hold
                 // fewer entries than draw_list.
-                if (ocv.WE2Mode != WE_mode.WE2_Inverse)
+                if (ocv.WE2Mode != (float)ALLConfig.WE2_mode.off)
                     ppl2.Add(in_data[i].time, in_data[i].current_2);
                 ppl1.Add(in_data[i].time, in_data[i].current_1);
 
             }
-            if (ocv.WE2Mode != WE_mode.WE2_Inverse)
+            if (ocv.WE2Mode != (float)ALLConfig.WE2_mode.off)
                 draw_list_1.Add(ppl2);
             draw_list.Add(ppl1);
         }
@@ -133,7 +133,7 @@ namespace SECMGUI
                 in_data = new List<OCV_data_struct>();
                 // peak_data is overwritten for every file, so after the loop it holds the last
                 // file's peak settings.
-                ocv_file.load_bin(all_data[i], out temp_ocv, out in_data, out peak_data);
+                ocv_file.load_bin(all_data[i], ref temp_ocv, ref in_data, ref peak_data);
                 ocv_struct_to_draw_list(temp_ocv, in_data);
             }
             of.add_curve(draw_list);
@@ -174,7 +174,7 @@ namespace SECMGUI
             // resume.
             send_command s_c = new send_command(7001f);
             Protocol_Analysis_up pau = new Protocol_Analysis_up();
-            pau.encode_send_command(s_c, out cmd);
+            pau.encode_send_command(s_c, ref cmd);
             ConfigData.ic.WriteFile(cmd);
         }
         public override void Pause()
@@ -183,7 +183,7 @@ namespace SECMGUI
             Data_stream cmd = new Data_stream();
             send_command s_c = new send_command(7002f);
             Protocol_Analysis_up pau = new Protocol_Analysis_up();
-            pau.encode_send_command(s_c, out cmd);
+            pau.encode_send_command(s_c, ref cmd);
             ConfigData.ic.WriteFile(cmd);
         }
         public override void Resume()
@@ -212,7 +212,7 @@ namespace SECMGUI
             Data_stream cmd = new Data_stream();
             send_command s_c = new send_command(7003f);
             Protocol_Analysis_up pau = new Protocol_Analysis_up();
-            pau.encode_send_command(s_c, out cmd);
+            pau.encode_send_command(s_c, ref cmd);
             ConfigData.ic.WriteFile(cmd);
         }
         private void start()
@@ -222,7 +222,7 @@ namespace SECMGUI
             Data_stream cmd = new Data_stream();
             send_command s_c = new send_command(7000f);
             Protocol_Analysis_up pau = new Protocol_Analysis_up();
-            pau.encode_send_command(s_c, out cmd);
+            pau.encode_send_command(s_c, ref cmd);
             ConfigData.ic.WriteFile(cmd);
         }
 
@@ -273,7 +273,7 @@ namespace SECMGUI
                 ds.size = 512;
                 ds.buffer = buf;
 
-                if (new Protocol_Analysis_up().decode_OCV_data(out data_list, ds) == false)
+                if (new Protocol_Analysis_up().decode_OCV_data(ref data_list, ds) == false)
                 {
                     break;
                 }
@@ -302,7 +302,8 @@ namespace SECMGUI
         private void parameter_to_protocol(out Data_stream ocv_stream)
         {
             OCV_struct ocv_struct_frame = new OCV_struct(TechniqueData.getOCVParameter());
-            new Protocol_Analysis_up().encode_OCV_struct(ocv_struct_frame, out ocv_stream);
+            ocv_stream = new Data_stream();
+            new Protocol_Analysis_up().encode_OCV_struct(ocv_struct_frame, ref ocv_stream);
         }
 
         private void send_protocol(Data_stream ocv_stream)
@@ -312,10 +313,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream exp_data_stream = new Data_stream();
-            ConfigData.ic.ReadFile(out exp_data_stream);
+            ConfigData.ic.ReadFile(ref exp_data_stream);
 
             OCV_parameter_struct ps = new OCV_parameter_struct();
-            new Protocol_Analysis_up().decode_OCV_paramter_struct(out ps, exp_data_stream);
+            new Protocol_Analysis_up().decode_OCV_paramter_struct(ref ps, exp_data_stream);
             parameter_struct = ps;
 
             GlobalParameter.Xmax = ps.Xmax;
@@ -382,19 +383,19 @@ namespace SECMGUI
             // returns early and leaves the earlier IsY2 value unchanged.
             switch (ocv.WE2Mode)
             {
-                case WE_mode.WE2_Same:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case WE_mode.WE2_Overlay:
+                case (float)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
-                case WE_mode.WE2_Inverse:
+                case (float)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case WE_mode.WE2_NonOverlay:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case WE_mode.WEP_Start:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
                 default:

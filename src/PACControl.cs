@@ -416,13 +416,13 @@ namespace SECMGUI
             PointPairList p1 = new PointPairList();
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (pac.WE2Mode != WE2modeEnum.WE2_none)
+                if (pac.WE2Mode != (float)ALLConfig.WE2_mode.off)
                 {
                     p1.Add(in_data[i].Zaxis, in_data[i].current_2);
                 }
                 p.Add(in_data[i].Zaxis, in_data[i].current_1);
             }
-            if (pac.WE2Mode != WE2modeEnum.WE2_none)
+            if (pac.WE2Mode != (float)ALLConfig.WE2_mode.off)
             {
                 // A WE2 curve is added only for data sets whose WE2Mode is not WE2_none, so
                 // draw_list_1 can hold fewer entries than draw_list and the indexes may not line
@@ -484,19 +484,19 @@ namespace SECMGUI
             // the previous Y2 setting as it was.
             switch (pac.WE2Mode)
             {
-                case WE2modeEnum.WE2_dr:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case WE2modeEnum.WE2_drdr:
+                case (float)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
-                case WE2modeEnum.WE2_none:
+                case (float)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case WE2modeEnum.WE2_dr_1:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case WE2modeEnum.WE2_ir:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
                 default:

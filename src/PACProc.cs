@@ -238,10 +238,9 @@ namespace SECMGUI
             }
             else
             {
-                // Before the first block arrives the chart counts the quiet time down by 0.1 per
-                // tick. That matches the 100 ms start interval only, not the 50 ms used after
-                // Resume.
-                this.sf.refresh_zedgraph_pac(this.Qtime - 0.1);
+                // Before the first block arrives the quiet time is counted down by 0.1 per tick.
+                // That matches the 100 ms start interval only, not the 50 ms used after Resume.
+                this.sf.refresh_zedgraph();
                 this.Qtime -= 0.1f;
             }
         }

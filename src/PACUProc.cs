@@ -210,8 +210,7 @@ namespace SECMGUI
             if (begin_read) { sf.refresh_zedgraph(); }
             else//quiettime阶段
             {
-                // Shows the remaining quiet time, already reduced by this tick's 0.1 s.
-                sf.refresh_zedgraph_pac(Qtime - 0.1);
+                sf.refresh_zedgraph();
                 Qtime -= 0.1f;
             }
         }

@@ -91,7 +91,7 @@ namespace SECMGUI
 
                 // current_2 is left out entirely when WE2 is NA. The loader makes the same test to
                 // decide whether to read a third float.
-                if ((WorkMode2)(int)m_para.WE2Mode != WorkMode2.NA)
+                if ((ALLConfig.WE2_mode)(int)m_para.WE2Mode != ALLConfig.WE2_mode.off)
                 {
                     temp.Add((float)m_psca_data[i].current_2);
                 }
@@ -150,9 +150,9 @@ namespace SECMGUI
             // The extra WE2 lines depend on the mode. SCAN adds the mode and sensitivity, CO adds
             // the mode, constant potential and sensitivity, DF adds the mode, sensitivity and
             // difference potential, OC adds only the mode, and NA adds nothing.
-            switch ((WorkMode2)(int)m_para.WE2Mode)
+            switch ((ALLConfig.WE2_mode)(int)m_para.WE2Mode)
             {
-                case WorkMode2.SCAN:
+                case ALLConfig.WE2_mode.scan:
                     // The labels come from the English and Chinese resource sets. The mode value
                     // uses getRM, the resource set for the current UI language.
                     para.Add(new one_line_in_export(
@@ -166,7 +166,7 @@ namespace SECMGUI
                             GlobalParameter.sensitivity_list[(int)(m_para.WE2Sensitivity)]
                             ));
                     break;
-                case WorkMode2.CO:
+                case ALLConfig.WE2_mode.constant_potential:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -183,7 +183,7 @@ namespace SECMGUI
                         GlobalParameter.sensitivity_list[(int)(m_para.WE2Sensitivity)]
                         ));
                     break;
-                case WorkMode2.DF:
+                case ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -200,7 +200,7 @@ namespace SECMGUI
                         m_para.WE2DifferencePotential.ToString()
                         ));
                     break;
-                case WorkMode2.OC:
+                case ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -208,7 +208,7 @@ namespace SECMGUI
                         ));
                     break;
 
-                case WorkMode2.NA:
+                case ALLConfig.WE2_mode.off:
                     break;
             }
 
@@ -277,7 +277,7 @@ namespace SECMGUI
                 PSCA_data_struct temp = new PSCA_data_struct();
                 temp.Xaxis = m_bin_data[m_bin_data_ip++];
                 temp.current_1 = m_bin_data[m_bin_data_ip++];
-                if ((WorkMode2)(int)para.WE2Mode != WorkMode2.NA)
+                if ((ALLConfig.WE2_mode)(int)para.WE2Mode != ALLConfig.WE2_mode.off)
                 {
                     temp.current_2 = m_bin_data[m_bin_data_ip++];
                 }

@@ -61,7 +61,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();
             Data_stream db = new Data_stream();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();
-            send_command sc = new send_command((float)(send_command_protocol.psccc_stop));
+            send_command sc = new send_command(7001);
             pa.encode_send_command(sc, ref db);
             ConfigData.ic.WriteFile(db);
         }
@@ -70,7 +70,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();
             Data_stream db = new Data_stream();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();
-            send_command sc = new send_command((float)(send_command_protocol.psccc_pause));
+            send_command sc = new send_command(7002);
             pa.encode_send_command(sc, ref db);
             ConfigData.ic.WriteFile(db);
         }
@@ -97,7 +97,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();
             Data_stream db = new Data_stream();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();
-            send_command sc = new send_command((float)(send_command_protocol.psccc_resume));
+            send_command sc = new send_command(7003);
             pa.encode_send_command(sc, ref db);
             ConfigData.ic.WriteFile(db);
         }
@@ -106,7 +106,7 @@ namespace SECMGUI
             ConfigData.ic.OpenFile();
             Data_stream db = new Data_stream();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();
-            send_command sc = new send_command((float)(send_command_protocol.psccc_start));
+            send_command sc = new send_command(7000);
             pa.encode_send_command(sc, ref db);
             ConfigData.ic.WriteFile(db);
         }
@@ -390,27 +390,27 @@ namespace SECMGUI
             fc.setY2result(current_tech.GetResult2());
             switch ((int)psccc.WE2Mode)
             {
-                case (int)GlobalParameter.WE2_Mode_param.ConstantPotential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode_param.DifferencePotential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode_param.Scan:
+                case (int)ALLConfig.WE2_mode.off:
                     {
                         fc.setIsY2(false);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode_param.OpenCircuitPotential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode_param.HighFrequency:
+                case (int)ALLConfig.WE2_mode.scan:
                     {
                         fc.setIsY2(true);
                         break;

@@ -344,13 +344,13 @@ namespace SECMGUI
             {
                 // The WE2 curve is built only when WE2 is not OFF, so draw_list_1 can hold fewer
                 // curves than draw_list.
-                if (pscp.WE2Mode != WE2MODE.OFF)
+                if (pscp.WE2Mode != (float)ALLConfig.WE2_mode.off)
                 {
                     l1.Add(in_data[i].Xaxis, in_data[i].current_2);
                 }
                 l.Add(in_data[i].Xaxis, in_data[i].current_1);
             }
-            if (pscp.WE2Mode != WE2MODE.OFF)
+            if (pscp.WE2Mode != (float)ALLConfig.WE2_mode.off)
             {
                 this.draw_list_1.Add(l1);
             }
@@ -408,19 +408,19 @@ namespace SECMGUI
             // previous setting unchanged.
             switch (pscp.WE2Mode)
             {
-                case WE2MODE.AMP:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case WE2MODE.TRACEGEN:
+                case (float)ALLConfig.WE2_mode.scan:
                     fc.setIsY2( true);
                     break;
-                case WE2MODE.OFF:
+                case (float)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case WE2MODE.LOCKIN:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case WE2MODE.FOLLOWER:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
                 default:

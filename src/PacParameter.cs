@@ -102,7 +102,7 @@ namespace SECMGUI
                 list_data.Add(m_pac_data[i].current_1);
                 // The second current is written only when WE2Mode is not Off. The loader uses the
                 // same test to decide record width, so both conditions must stay identical.
-                if ((int)m_para.WE2Mode != (int)ENUM_WE2Mode.Off)
+                if ((int)m_para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     list_data.Add(m_pac_data[i].current_2);
                 }
@@ -149,27 +149,27 @@ namespace SECMGUI
             // also adds nothing.
             switch ((int)m_para.WE2Mode )
             {
-                case (int)ENUM_WE2Mode.Off:
+                case (int)ALLConfig.WE2_mode.off:
                     break;
-                case (int)ENUM_WE2Mode.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     // Labels come from the English and Chinese resource sets. The value column
                     // comes from getRM, so it follows the current UI language.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode")  , ResxConfig.get_ch().GetString("WE2_Mode"),  ResxConfig.getRM().GetString("Scan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity") , ResxConfig.get_ch().GetString("Sensitivity"),  GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     
                     break;
-                case (int)ENUM_WE2Mode.ConstantPotential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode") , ResxConfig.get_ch().GetString("WE2_Mode"),  ResxConfig.getRM().GetString("ConstantPotential")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("ConstantPotential") , ResxConfig.get_ch().GetString("ConstantPotential"), m_para.WE2ConstantPotential .ToString()));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity") , ResxConfig.get_ch().GetString("Sensitivity") , GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
 
                     break;
-                case (int)ENUM_WE2Mode.DifferenceScan:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode") , ResxConfig.get_ch().GetString("WE2_Mode"),  ResxConfig.getRM().GetString("DifferenceScan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity") , ResxConfig.get_ch().GetString("Sensitivity"),  GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"),  m_para.WE2DifferencePotential.ToString()));
                     break;
-                case (int)ENUM_WE2Mode.OpenCircuitPotential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode") , ResxConfig.get_ch().GetString("WE2_Mode"),  ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
             }
@@ -247,7 +247,7 @@ namespace SECMGUI
                 // WE2Mode has already been loaded from the header, so the record width is known
                 // before any reading is parsed. This must use the same test as
                 // data_struct_to_list_data.
-                if ((int)para.WE2Mode != (int)ENUM_WE2Mode.Off )
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off )
                 {
                     d.current_2 = m_bin_data[m_bin_data_ip++];
                 }

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Graph;
 
 //
 // Format of SECMCC Experiment default file

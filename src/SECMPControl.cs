@@ -90,19 +90,19 @@ namespace SECMGUI
             switch (secmp.WE2Mode)
             {
                 //统一用Y2电位 110531
-                case PotentialControlMode.RE_WE1_WE2:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case PotentialControlMode.RE_PWE1_WE2:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
-                case PotentialControlMode.WE2_SHORTED_TO_WE1:
+                case (float)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
-                case PotentialControlMode.RE_NWE1_WE2:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case PotentialControlMode.ALL:
+                case (float)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
             }

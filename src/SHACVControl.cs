@@ -5,6 +5,7 @@ using System.Windows.Forms;
 //for spawning a new thread
 using System.Threading;
 using ZedGraph;
+using JALVAREX;
 
 namespace SECMGUI
 {
@@ -64,19 +65,19 @@ namespace SECMGUI
             fc.setY2result(current_tech.GetResult2());
             switch (shacv.WE2Mode)
             {
-                case (int)WE2_Mode.Constant:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode.Double:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode.Open:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     fc.setIsY2(true);
                     break;
-                case (int)WE2_Mode.Differ:
+                case (int)ALLConfig.WE2_mode.off:
                     fc.setIsY2(false);
                     break;
             }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using JALVAREX;
 
 namespace SECMGUI
 {
@@ -50,7 +51,7 @@ namespace SECMGUI
             fc.setY2result(TechSetting.getTechData().GetResult2());
             fc.setIsY2(false);
             instance = TechniqueData.getSHACVDefault();
-            sf.CreateGraphToACV(fc);
+            sf.CreateGraph(fc);
             sf.setTech();
             sf.setLable(" ");
             
@@ -136,7 +137,7 @@ namespace SECMGUI
             float frequency = (float)dict["Frequency"];
             cmx.complex_impedance(current, current.Count, potential, frequency, ref impedance, ref impedance_for_imp, ref acv_response, ref phase);
             sf.addPoint(apotential, impedance);
-            sf.addPointACV(apotential, acv_response);
+            sf.addPoint2(apotential, acv_response);
             sf.addPoint_for_IMP(apotential, impedance_for_imp);
             Console.WriteLine("freq + amplitude + phase:" + frequency + " " + impedance + " " + phase);
 

@@ -419,27 +419,27 @@ namespace SECMGUI
             // code keeps the previous setting.
             switch ((int)swv.WE2Mode)
             {
-                case (int)GlobalParameter.WE2_Mode.ConstantPotential :
+                case (int)ALLConfig.WE2_mode.constant_potential :
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.DifferencePotential :
+                case (int)ALLConfig.WE2_mode.different_scan :
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.Scan :
+                case (int)ALLConfig.WE2_mode.off :
                     {
                         fc.setIsY2(false);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.OpenCircuit :
+                case (int)ALLConfig.WE2_mode.open_circuit_potential :
                     {
                         fc.setIsY2(true);
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.TiedToWE1 :
+                case (int)ALLConfig.WE2_mode.scan :
                     {
                         fc.setIsY2(true);
                         break;

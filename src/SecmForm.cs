@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 
 using ZedGraph;
-using DataSave;
 using JALVAREX;
 
 

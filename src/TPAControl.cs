@@ -32,7 +32,7 @@ namespace SECMGUI
         {
             sf = (SecmForm)asf;
             mainForm = amain;
-            sf.is_enable_close = GlobalParameter.experiment_state.is_enable_closed;
+            sf.set_close_delegate(GlobalParameter.experiment_state.is_enable_closed);
             get_fc();
             sf.setControl(this);
             sf.CreateGraph(fc);
@@ -52,23 +52,23 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            if (tpa.WE2Mode == TPAParameter.we2_mode.REFERENCE)
+            if (tpa.WE2Mode == (float)ALLConfig.WE2_mode.constant_potential)
             {
                 fc.setIsY2(true);
             }
-            else if (tpa.WE2Mode == TPAParameter.we2_mode.COLLECTION)
+            else if (tpa.WE2Mode == (float)ALLConfig.WE2_mode.open_circuit_potential)
             {
                 fc.setIsY2(true);
             }
-            else if (tpa.WE2Mode == TPAParameter.we2_mode.NORMAL)
+            else if (tpa.WE2Mode == (float)ALLConfig.WE2_mode.off)
             {
                 fc.setIsY2(false);
             }
-            else if (tpa.WE2Mode == TPAParameter.we2_mode.SYNC)
+            else if (tpa.WE2Mode == (float)ALLConfig.WE2_mode.scan)
             {
                 fc.setIsY2(true);
             }
-            else if (tpa.WE2Mode == TPAParameter.we2_mode.INVERSE_SYNC)
+            else if (tpa.WE2Mode == (float)ALLConfig.WE2_mode.different_scan)
             {
                 fc.setIsY2(true);
             }
@@ -421,13 +421,13 @@ namespace SECMGUI
             PointPairList data_list_1 = new PointPairList();
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (tpa.WE2Mode != TPAParameter.we2_mode.NORMAL)
+                if (tpa.WE2Mode != (float)ALLConfig.WE2_mode.off)
                 {
                     data_list_1.Add(in_data[i].potential, in_data[i].current_2);
                 }
                 data_list.Add(in_data[i].potential, in_data[i].current_1);
             }
-            if (tpa.WE2Mode != TPAParameter.we2_mode.NORMAL)
+            if (tpa.WE2Mode != (float)ALLConfig.WE2_mode.off)
             {
                 this.draw_list_1.Add(data_list_1);
             }

@@ -131,7 +131,7 @@ namespace SECMGUI
                 default:
                     break;
 
-                case (int)WE2Mode.ConstantPotential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     // Labels come in pairs from the English and Chinese resources, while the value
                     // text comes from the current-culture resource.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
@@ -139,17 +139,17 @@ namespace SECMGUI
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
 
-                case (int)WE2Mode.DifferencePotential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), m_para.WE2DifferencePotential.ToString()));
                     break;
 
-                case (int)WE2Mode.OpenCircuitPotential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
 
-                case (int)WE2Mode.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
@@ -229,7 +229,7 @@ namespace SECMGUI
                 current_data.current_1 = m_bin_data[m_bin_data_ip++];
                 // When WE2 is NoUsed each row is 2 values, otherwise 3; for example, 27 + 30
                 // values hold 15 two-column rows or 10 three-column rows.
-                if ((int)para.WE2Mode != (int)WE2Mode.NoUsed)
+                if ((int)para.WE2Mode != (int)ALLConfig.WE2_mode.off)
                 {
                     current_data.current_2 = m_bin_data[m_bin_data_ip++];
                 }

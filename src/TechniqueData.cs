@@ -548,5 +548,130 @@ namespace SECMGUI
         {
             return SVInstance;
         }
+
+        // The XXXDefault slots hold the string settings of the earlier dialogs and Proc classes.
+
+        static private ACVDefault ACVDefaultInstance = null;
+
+        static public ACVDefault getACVDefault()
+        {
+            return ACVDefaultInstance;
+        }
+
+        static private BEDefault BEDefaultInstance = null;
+
+        static public BEDefault getBEDefault()
+        {
+            return BEDefaultInstance;
+        }
+
+        static private CCDefault CCDefaultInstance = null;
+
+        static public CCDefault getCCDefault()
+        {
+            return CCDefaultInstance;
+        }
+
+        static private DDPADefault DDPADefaultInstance = null;
+
+        static public void setDDPADefault(DDPADefault aInstance)
+        {
+            DDPADefaultInstance = aInstance;
+        }
+
+        static public DDPADefault getDDPADefault()
+        {
+            return DDPADefaultInstance;
+        }
+
+        static private IMPDefault IMPDefaultInstance = null;
+
+        static public IMPDefault getIMPDefault()
+        {
+            return IMPDefaultInstance;
+        }
+
+        static private IMPTDefault IMPTDefaultInstance = null;
+
+        static public IMPTDefault getIMPTDefault()
+        {
+            return IMPTDefaultInstance;
+        }
+
+        static private IPADDefault IPADDefaultInstance = null;
+
+        static public void setIPADDefault(IPADDefault aInstance)
+        {
+            IPADDefaultInstance = aInstance;
+        }
+
+        static public IPADDefault getIPADDefault()
+        {
+            return IPADDefaultInstance;
+        }
+
+        static private MCSDefault MCSDefaultInstance = null;
+
+        static public void setMCSDefault(MCSDefault aInstance)
+        {
+            MCSDefaultInstance = aInstance;
+        }
+
+        static public MCSDefault getMCSDefault()
+        {
+            return MCSDefaultInstance;
+        }
+
+        static private MPSDefault MPSDefaultInstance = null;
+
+        static public void setMPSDefault(MPSDefault aInstance)
+        {
+            MPSDefaultInstance = aInstance;
+        }
+
+        static public MPSDefault getMPSDefault()
+        {
+            return MPSDefaultInstance;
+        }
+
+        static private PACDefault PACDefaultInstance = null;
+
+        static public PACDefault getPACDefault()
+        {
+            return PACDefaultInstance;
+        }
+
+        static private PACUDefault PACUDefaultInstance = null;
+
+        static public PACUDefault getPACUDefault()
+        {
+            return PACUDefaultInstance;
+        }
+
+        static private SECMADefault SECMADefaultInstance = null;
+
+        static public SECMADefault getSECMADefault()
+        {
+            return SECMADefaultInstance;
+        }
+
+        static private SECMPDefault SECMPDefaultInstance = null;
+
+        static public void setSECMPDefault(SECMPDefault aInstance)
+        {
+            SECMPDefaultInstance = aInstance;
+        }
+
+        static public SECMPDefault getSECMPDefault()
+        {
+            return SECMPDefaultInstance;
+        }
+
+        static private SHACVDefault SHACVDefaultInstance = null;
+
+        static public SHACVDefault getSHACVDefault()
+        {
+            return SHACVDefaultInstance;
+        }
     }
 }

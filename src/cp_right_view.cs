@@ -39,7 +39,7 @@ namespace SECMGUI
             // Interval.
             switch (cp.WE2Mode)
             {
-                case DCParameter.WE2_mode.Scan:
+                case (float)ALLConfig.WE2_mode.scan:
                     {
                         // Captions come from the English and Chinese resource sets, while the mode
                         // value text comes from getRM() in whichever culture that returns.
@@ -49,14 +49,14 @@ namespace SECMGUI
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cp.WE2Sensitivity]));
                         break;
                     }
-                case DCParameter.WE2_mode.ConstantPotential:
+                case (float)ALLConfig.WE2_mode.constant_potential:
                     {
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), cp.WE2ConstantPotential.ToString()));
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cp.WE2Sensitivity]));
                         break;
                     }
-                case DCParameter.WE2_mode.DifferencePotential:
+                case (float)ALLConfig.WE2_mode.different_scan:
                     {
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
                         // In this mode the sensitivity is shown with ToString() instead of a
@@ -66,7 +66,7 @@ namespace SECMGUI
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"),ResxConfig.get_ch().GetString("DifferencePotential"), cp.WE2DifferencePotential.ToString()));
                         break;
                     }
-                case DCParameter.WE2_mode.OpenCircuitPotential:
+                case (float)ALLConfig.WE2_mode.open_circuit_potential:
                     {
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                         break;

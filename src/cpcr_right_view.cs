@@ -22,18 +22,18 @@ namespace SECMGUI
             // default and adds no WE2 rows.
             switch ((int)cpcr.WE2Mode)
             {
-                case (int)CPCRParameter.WE2_Mode.constant_potential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), cpcr.WE2ConstantPotential.ToString()));
                     // The sensitivity is used as an index into GlobalParameter.sensitivity_list. A
                     // value outside that list's range throws here.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cpcr.WE2Sensitivity]));
                     break;
-                case (int)CPCRParameter.WE2_Mode.scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cpcr.WE2Sensitivity]));
                     break;
-                case (int)CPCRParameter.WE2_Mode.potential_difference:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
                     // In this mode the raw sensitivity value is shown, not a sensitivity_list
                     // entry.
@@ -41,7 +41,7 @@ namespace SECMGUI
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), cpcr.WE2DifferencePotential.ToString()));
                     break;
                 // Open circuit adds only the mode row, with no value or sensitivity rows.
-                case (int)CPCRParameter.WE2_Mode.open_circuit:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
                 default:

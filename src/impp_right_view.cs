@@ -45,7 +45,7 @@ namespace SECMGUI {
             // WE2 rows vary by mode. Offset or an unknown mode adds none, and in difference mode
             // WE2Sensitivity is shown raw rather than through sensitivity_list.
             switch ((int)impp.WE2Mode) {
-                case (int)IPADParameter.WE2Mode_List.constant:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -59,7 +59,7 @@ namespace SECMGUI {
                         ResxConfig.get_ch().GetString("Sensitivity"),
                         GlobalParameter.sensitivity_list[(int)impp.WE2Sensitivity]));
                     break;
-                case (int)IPADParameter.WE2Mode_List.difference:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -73,13 +73,13 @@ namespace SECMGUI {
                         ResxConfig.get_ch().GetString("DifferencePotential"),
                         impp.WE2DifferencePotential.ToString()));
                     break;
-                case (int)IPADParameter.WE2Mode_List.open:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
                         ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case (int)IPADParameter.WE2Mode_List.scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),

@@ -47,7 +47,7 @@ namespace SECMGUI {
             // WE2 rows vary by mode. Offset or an unknown mode adds nothing. Difference mode shows
             // WE2Sensitivity as a raw number, not a sensitivity_list entry.
             switch ((int)impt.WE2Mode) {
-                case (int)IPADParameter.WE2Mode_List.constant:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -61,7 +61,7 @@ namespace SECMGUI {
                         ResxConfig.get_ch().GetString("Sensitivity"),
                         GlobalParameter.sensitivity_list[(int)impt.WE2Sensitivity]));
                     break;
-                case (int)IPADParameter.WE2Mode_List.difference:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
@@ -75,13 +75,13 @@ namespace SECMGUI {
                         ResxConfig.get_ch().GetString("DifferencePotential"),
                         impt.WE2DifferencePotential.ToString()));
                     break;
-                case (int)IPADParameter.WE2Mode_List.open:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),
                         ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case (int)IPADParameter.WE2Mode_List.scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"),

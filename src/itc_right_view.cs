@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using psmath;
 
 namespace SECMGUI
 {
@@ -22,17 +21,17 @@ namespace SECMGUI
             // sensitivity_list or this throws.
             right_view_list.Add(new one_line_in_right_view("Sensitivity","电流灵敏度", GlobalParameter.sensitivity_list[(int)itc.Sensitivity]));
             // Only the four listed modes add WE2 lines; any other value adds none.
-            switch ((ITC.WE_2_Mode)itc.WE2Mode)
+            switch ((ALLConfig.WE2_mode)itc.WE2Mode)
             {
                
-                case ITC.WE_2_Mode.ConstantPotential:
+                case ALLConfig.WE2_mode.constant_potential:
                     // The mode value comes from getRM, the current-language resource, so it shows
                     // in one language in both columns.
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"),   ResxConfig.getRM().GetString("ConstantPotential")));
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("ConstantPotential"),ResxConfig.get_ch().GetString("ConstantPotential"), itc.WE2ConstantPotential.ToString()));
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)itc.WE2Sensitivity]));
                     break;
-                case ITC.WE_2_Mode.DifferencePotential:
+                case ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
                     // Here sensitivity comes before the difference potential, the reverse of the
                     // constant-potential order, so rows appear in that order.
@@ -40,10 +39,10 @@ namespace SECMGUI
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("DifferencePotential"),ResxConfig.get_ch().GetString("DifferencePotential"), itc.WE2DifferencePotential.ToString()));
                     break;
 
-                case ITC.WE_2_Mode.OpenCircuitPotential:
+                case ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case ITC.WE_2_Mode.Same:
+                case ALLConfig.WE2_mode.scan:
                     // Same mode is labelled with the "Scan" resource and shows only the WE2
                     // sensitivity.
                     right_view_list.Add(new one_line_in_right_view( ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));

@@ -25,7 +25,7 @@ namespace SECMGUI
 			// and any other value, adds nothing after the common lines.
 			switch ((int)lsv.WE2Mode)
 			{
-				case MODEList.WE2_MODE_CONSTANT_POTENTIAL:
+				case (int)ALLConfig.WE2_mode.constant_potential:
 					right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), 
 						ResxConfig.get_ch().GetString("WE2_Mode"), 
 						ResxConfig.getRM().GetString("ConstantPotential")));
@@ -36,7 +36,7 @@ namespace SECMGUI
 						ResxConfig.get_ch().GetString("Sensitivity"), 
 						GlobalParameter.sensitivity_list[(int)lsv.WE2Sensitivity]));
 					break;
-				case MODEList.WE2_MODE_DIFFERENCE_SCAN:
+				case (int)ALLConfig.WE2_mode.different_scan:
 					right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
 						ResxConfig.get_ch().GetString("WE2_Mode"), 
 						ResxConfig.getRM().GetString("DifferencePotential")));
@@ -47,12 +47,12 @@ namespace SECMGUI
 						ResxConfig.get_ch().GetString("DifferencePotential"), 
 						lsv.WE2DifferencePotential.ToString()));
 					break;
-				case MODEList.WE2_MODE_OPEN_CIRCUIT_POTENTIAL:
+				case (int)ALLConfig.WE2_mode.open_circuit_potential:
 					right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
 						ResxConfig.get_ch().GetString("WE2_Mode"),
 						ResxConfig.getRM().GetString("OpenCircuitPotential")));
 					break;
-				case MODEList.WE2_MODE_SCAN:
+				case (int)ALLConfig.WE2_mode.scan:
 					right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
 						ResxConfig.get_ch().GetString("WE2_Mode"),
 						ResxConfig.getRM().GetString("Scan")));

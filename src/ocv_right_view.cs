@@ -19,10 +19,10 @@ namespace SECMGUI
 
 
             // The rows for the second working electrode are appended after the four fixed rows.
-            // NONE and NO_CELL add nothing, so the panel then shows only those four rows.
+            // Off adds nothing, so the panel then shows only those four rows.
             switch (ocv.WE2Mode)
             {
-                case(MODE.CONSTPOTEN):
+                case((float)ALLConfig.WE2_mode.constant_potential):
                     // The two labels always come from the English and Chinese resources, but the
                     // value column uses getRM(), so the mode name follows whichever resource set
                     // getRM() returns.
@@ -33,11 +33,9 @@ namespace SECMGUI
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"),
                        ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)ocv.WE2Sensitivity]));
                     break;
-                case (MODE.NONE):
+                case ((float)ALLConfig.WE2_mode.off):
                     break;
-                case (MODE.NO_CELL):
-                    break;
-                case (MODE.DIFF):
+                case ((float)ALLConfig.WE2_mode.different_scan):
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"),
@@ -45,11 +43,11 @@ namespace SECMGUI
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"),
                       ResxConfig.get_ch().GetString("DifferencePotential"), ocv.WE2DifferencePotential.ToString()));
                     break;
-                case (MODE.OCP):
+                case ((float)ALLConfig.WE2_mode.open_circuit_potential):
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
                        ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
-                case (MODE.SCAN):
+                case ((float)ALLConfig.WE2_mode.scan):
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"),

@@ -30,13 +30,13 @@ namespace SECMGUI
 
                     break;
 
-                case (int)WE2Mode.ConstantPotential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), pscp.WE2ConstantPotential.ToString()));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)pscp.WE2Sensitivity]));
                     break;
 
-                case (int)WE2Mode.DifferencePotential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     // This case shows the DifferencePotential resource text, whereas the TPA
                     // export uses DifferenceScan for the same mode.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
@@ -44,11 +44,11 @@ namespace SECMGUI
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), pscp.WE2DifferencePotential.ToString()));
                     break;
 
-                case (int)WE2Mode.OpenCircuitPotential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
 
-                case (int)WE2Mode.Scan:
+                case (int)ALLConfig.WE2_mode.scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("Scan")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)pscp.WE2Sensitivity]));
                     break;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Misc_module.Configure;
 
 namespace SECMGUI
 {

@@ -58,24 +58,24 @@ namespace SECMGUI
             // lines at all.
             switch ((int)secmcc.WE2Mode) 
             {
-                case (int)GlobalParameter.WE2_Mode_param.HighFrequency:
+                case (int)ALLConfig.WE2_mode.scan:
                     // The HighFrequency branch shows the resource string "Scan" as its mode name.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"),ResxConfig.getRM().GetString("Scan")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)secmcc.WE2Sensitivity]));
                     break;
-                case (int)GlobalParameter.WE2_Mode_param.ConstantPotential:
+                case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), secmcc.WE2ConstantPotential.ToString()));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"),GlobalParameter.sensitivity_list[(int)secmcc.WE2Sensitivity]));
                     break;
-                case (int)GlobalParameter.WE2_Mode_param.DifferencePotential:
+                case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"),ResxConfig.getRM().GetString("DifferencePotential")));
                     // This branch shows the raw WE2Sensitivity number, while the other branches
                     // show the sensitivity_list text.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"),ResxConfig.get_ch().GetString("Sensitivity"),secmcc.WE2Sensitivity.ToString()));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"),ResxConfig.get_ch().GetString("DifferencePotential"),secmcc.WE2DifferencePotential.ToString()));
                     break;
-                case (int)GlobalParameter.WE2_Mode_param.OpenCircuitPotential:
+                case (int)ALLConfig.WE2_mode.open_circuit_potential:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"),ResxConfig.getRM().GetString("OpenCircuitPotential")));
                     break;
             }

@@ -32,7 +32,7 @@ namespace SECMGUI
             // all.
             switch ((int)tpa.WE2Mode)
             {
-                case (int)GlobalParameter.WE2_Mode.TiedToWE1 :
+                case (int)ALLConfig.WE2_mode.scan :
                     {
                         // The mode value comes from the current-language resource, while the
                         // captions come from the English and Chinese resources.
@@ -41,7 +41,7 @@ namespace SECMGUI
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), s));
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.ConstantPotential :
+                case (int)ALLConfig.WE2_mode.constant_potential :
                     {          
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("ConstantPotential")));
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("ConstantPotential"), ResxConfig.get_ch().GetString("ConstantPotential"), tpa.WE2ConstantPotential.ToString()));
@@ -49,7 +49,7 @@ namespace SECMGUI
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), s));
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.DifferencePotential :
+                case (int)ALLConfig.WE2_mode.different_scan :
                     {
                        
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
@@ -59,7 +59,7 @@ namespace SECMGUI
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), tpa.WE2DifferencePotential.ToString()));
                         break;
                     }
-                case (int)GlobalParameter.WE2_Mode.OpenCircuit :
+                case (int)ALLConfig.WE2_mode.open_circuit_potential :
                     {
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("OpenCircuitPotential")));
                         break;

@@ -1,0 +1,45 @@
+namespace SECMGUI
+{
+    /// <summary>
+    /// Settings for an impedance-time run. All fields are floats so they can be written straight
+    /// into the binary parameter list; modes, flags and indices are kept as whole-number floats.
+    /// </summary>
+    public class IMPTParameter
+    {
+        public float WE2Mode;
+
+        public float WE2ConstantPotential;
+
+        public float WE2DifferencePotential;
+
+        public float WE2Sensitivity;
+
+        public float SwapWE2WE1;
+
+        public float PotentialFilter;
+
+        public float WE1ConvFilter;
+
+        public float WE1SingleFilter;
+
+        public float WE2ConvFilter;
+
+        public float WE2SingleFilter;
+
+        public float OffsetPotential;
+
+        public float Amplitude;
+
+        public float Frequency;
+
+        public float SampleInterval;
+
+        public float RunTime;
+
+        public float Cycles;
+
+        public float QuietTime;
+
+        public float Sensitivity;
+    }
+}
