@@ -498,6 +498,16 @@ namespace SECMGUI
         {
             toolStripButton5_Click(sender, e);
         }
+        //实验暂停
+        private void pauseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            toolStripButton6_Click(sender, e);
+        }
+        //实验停止
+        private void stopToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            toolStripButton7_Click(sender, e);
+        }
         #endregion
        
         //运行摄像头程序
