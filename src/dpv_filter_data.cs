@@ -38,7 +38,7 @@ namespace SECMGUI
         {
             while (this.cursor2_for_filter < this.m_dpv_data.Count)
             {
-                m_sf.addPoint((double)this.m_dpv_data[cursor2_for_filter].time, (double)this.m_dpv_data[cursor2_for_filter].current_2);
+                m_sf.addPoint2((double)this.m_dpv_data[cursor2_for_filter].time, (double)this.m_dpv_data[cursor2_for_filter].current_2);
                 this.cursor2_for_filter++;
             }
         }
