@@ -63,7 +63,7 @@ namespace SECMGUI
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
 
-            // Only mono_detect runs with a single curve. Every other WE2 mode turns on the second
+            // Only Off runs with a single curve. Every other WE2 mode turns on the second
             // Y axis, and ReadingProc, Load and dnpv_struct_to_draw_list all rely on this flag or
             // mode to decide whether a WE2 curve exists.
             switch (dnpv.WE2Mode)
@@ -216,13 +216,13 @@ namespace SECMGUI
         /// <summary>
         /// Background reader loop. Each pass reads one 512-byte block, decodes it into the shared
         /// list and redraws the filtered curves. It ends either when a read returns nonzero, which
-        /// raises OutTimeEvent, or when decoding returns false. On both exits it copies the list to
+        /// raises OutTimeEvent, or when decoding returns false. On both exits it appends the list to
         /// all_data_list and raises StopEvent.
         /// </summary>
         private void ReadingProc()
         {
-            // One list collects the decoded points for the whole run. The filters redraw from this
-            // growing list on every block, and it becomes all_data_list only after the loop ends.
+            // One list collects the decoded points until the run ends or pauses. The filters redraw
+            // from this growing list on every block, and it joins all_data_list after the loop ends.
             List<DNPV_data_struct> a = new List<DNPV_data_struct>();
             dnpv_filter_data dnpv_filter = new dnpv_filter_data();
             byte[] buffer;
@@ -255,7 +255,7 @@ namespace SECMGUI
                     dnpv_filter.filter_y2_data();
                 }
             }
-            all_data_list = a;
+            all_data_list.AddRange(a);
             StopEvent.Set();
         }
 
@@ -400,7 +400,7 @@ namespace SECMGUI
 
         /// <summary>
         /// Adds one curve per file to draw_list, and one to draw_list_1 unless the mode is
-        /// mono_detect. These lists are never cleared, so curves from earlier overlay calls stay
+        /// Off. These lists are never cleared, so curves from earlier overlay calls stay
         /// and are passed to the form again.
         /// </summary>
         private void dnpv_struct_to_draw_list(DNPVParameter dnpv, List<DNPV_data_struct> in_data)

@@ -94,7 +94,7 @@ namespace SECMGUI
     /// <param name="data"></param>
     private void data_struct_to_list_data(ref List<List<float>> data)
     {
-      // Each saved row is potential, WE1 current and, unless WE2Mode is SECM_Feedback, the WE2
+      // Each saved row is potential, WE1 current and, unless WE2Mode is Off, the WE2
       // current. A row is therefore 2 or 3 floats, and the loader must use the same test to read
       // it back.
       for (int i = 0; i < m_dnpv_data.Count; ++i)
@@ -102,7 +102,7 @@ namespace SECMGUI
         List<float> temp = new List<float>();
         temp.Add(m_dnpv_data[i].potential);
         temp.Add(m_dnpv_data[i].current_1);
-        // With SECM_Feedback, current_2 is left out, so the exported and saved rows have only two
+        // With Off, current_2 is left out, so the exported and saved rows have only two
         // columns.
         if (ALLConfig.WE2_mode.off != (ALLConfig.WE2_mode)m_para.WE2Mode)
         {
@@ -145,8 +145,8 @@ namespace SECMGUI
       // text is exported instead of the number. A value outside the list's range throws here.
       para.Add(new one_line_in_export("Sensitivity", "电流灵敏度", GlobalParameter.sensitivity_list[(int)m_para.Sensitivity]));
 
-      // WE2Mode is a float and is cast to int and then to scanmode, so any fractional part is
-      // dropped. Only the lines for the chosen mode are written. SECM_Feedback and unknown modes
+      // WE2Mode is a float and is cast to int and then to WE2_mode, so any fractional part is
+      // dropped. Only the lines for the chosen mode are written. Off and unknown modes
       // add no WE2 lines.
       switch ((ALLConfig.WE2_mode)(int)m_para.WE2Mode)
       {

@@ -217,8 +217,8 @@ namespace SECMGUI
                 }
             }
             // The data is published only at the end, before StopEvent, so the final refresh and
-            // Save see the full run.
-            all_data_list = temp;
+            // Save see the full run. After a pause the resumed points follow those read before it.
+            all_data_list.AddRange(temp);
 
             StopEvent.Set();
         }

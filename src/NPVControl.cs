@@ -310,8 +310,8 @@ namespace SECMGUI
             OutTimeEvent.Reset();
 
             resumecmd();
-            // The new thread starts with an empty list, so the points read after resuming replace,
-            // rather than extend, what all_data_list holds when this run ends.
+            // The new thread starts with an empty list; ReadingProc appends the points read after
+            // resuming to all_data_list when this run ends.
             reading = new Thread(new ThreadStart(ReadingProc));
             reading.Start();
         }
@@ -400,7 +400,7 @@ namespace SECMGUI
             }
             // The finished list is published to all_data_list only after the loop ends, so Save
             // and Export during a run still see the previous data.
-            all_data_list = tmp_all_data;
+            all_data_list.AddRange(tmp_all_data);
             StopEvent.Set();
         }
 

@@ -219,8 +219,8 @@ namespace SECMGUI
             // The resume command goes out before the new reader starts, matching the start order.
             resumecmd();
 
-            // A new reader starts with an empty list, so points read after resuming replace
-            // all_data_list when it finishes.
+            // A new reader starts with an empty list; its points are appended to all_data_list
+            // when it finishes.
             reading = new System.Threading.Thread(new System.Threading.ThreadStart(ReadingProc));
             reading.Start();
         }
@@ -311,7 +311,7 @@ namespace SECMGUI
                 }
             }
             // Published only after reading ends; the UI sees it only after StopEvent.
-            all_data_list = m_data;
+            all_data_list.AddRange(m_data);
             StopEvent.Set();
         }
         #endregion
@@ -415,7 +415,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only Scan hides the second axis; every other known mode shows it, and an unknown
+            // Only Off hides the second axis; every other known mode shows it, and an unknown
             // code keeps the previous setting.
             switch ((int)swv.WE2Mode)
             {
