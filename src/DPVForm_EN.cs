@@ -119,7 +119,7 @@ namespace SECMGUI
         #region OKボタン
 
         //OKボタン押下
-        private void button1_Click(object sender, EventArgs e)
+        protected void button1_Click(object sender, EventArgs e)
         {
             // Nothing is stored or sent unless every field passes. On failure the bad fields are
             // already blank when the message appears.
@@ -159,7 +159,7 @@ namespace SECMGUI
         #region キャンセルボタン
 
         //キャンセルボタン押下
-        private void button2_Click(object sender, EventArgs e)
+        protected void button2_Click(object sender, EventArgs e)
         {
             this.Close();
         }
