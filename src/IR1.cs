@@ -97,9 +97,8 @@ namespace SECMGUI
             i2 /= n;
             t2 = 0;
             t2 = ((current_min_diff_index - zeroindex)) * dt;
-            // Uses log base 10 of the current difference, so it needs i1 > i2, or the result is
-            // NaN or infinite.
-            ir_rc = Math.Abs((t2 - t1) / Math.Log10(i1 - i2));
+            // tau = (t2-t1)/ln(i1/i2) for an exponential decay, so i1 and i2 must have the same sign.
+            ir_rc = Math.Abs((t2 - t1) / Math.Log(i1 / i2));
             
             Console.WriteLine("N = " + n);
             Console.WriteLine("T1 = " + t1);

@@ -27,9 +27,8 @@ namespace SECMGUI
             int shuangbo_start_point_num = total_measure_point_num + 20;    //前进
             double avg_of_1000 = 0, avg_of_1020 = 0;
             double sum1 = 0;
-            // This loop starts at 961 and stops before 1000, so it sums 39 values but divides by
-            // 40.
-            for (int i = (total_measure_point_num - average_num + 1); i < total_measure_point_num; i++)
+            // The 40 values before the step, 960 to 999.
+            for (int i = (total_measure_point_num - average_num); i < total_measure_point_num; i++)
             {
                 sum1 += current[i];
             }

@@ -85,6 +85,7 @@ namespace SECMGUI
 				// The sensitivity comes back as an index into senList, or -1 when even index 1 is
 				// overloaded.
 				float sen=this.lookup_sensitivity();
+				GlobalParameter.Sensitivity = sen;
 				send_for_ir(sen);
 				List<double> cur = read_for_ir();
 				// Indexes 1 to 6 use IR1 and 7 and above use IR2. SentoN splits at the same 6.5
@@ -444,9 +445,9 @@ namespace SECMGUI
 
                 avg_min_current = avg_min_current / n;
 
-                // Takes n + 1 samples from the maximum onward, so max_index + n must be inside the
+                // Takes n samples from the maximum onward, so max_index + n - 1 must be inside the
                 // list.
-                for (int i = max_index; i <= max_index + n; i++)
+                for (int i = max_index; i < max_index + n; i++)
                 {
                     avg_max_current += cur[i];
                 }

@@ -48,7 +48,8 @@ namespace SECMGUI
             IRData irdata = new IRData();
             irdata.setPotential(potential);
             irdata.setAmplitude(amplitude);
-            irdata.setOvershoot(overshoot);
+            // IRComp compares the overshoot with a ratio (trough over peak), the level it takes in %.
+            irdata.setOvershoot(overshoot / 100);
             irdata.setPersent_go(level);
             setBtn(false);
             new IRComp(irdata, this).ir_run();

@@ -118,7 +118,7 @@ namespace SECMGUI
         private double calc_OCV(List<double> potential) //求解均值
         {
             double av=0;
-            for (int i = potential.Count - 1; i > potential.Count - 100; i--) 
+            for (int i = potential.Count - 1; i >= potential.Count - 100; i--) 
             {
                 av = potential[i]+av;
             }
