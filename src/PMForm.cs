@@ -52,7 +52,7 @@ namespace SECMGUI
 
         private void button6_Click(object sender, EventArgs e)
         {
-            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Z_AddOne);
+            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_X_AddOne);
 
         }
         /// <summary>
@@ -199,7 +199,7 @@ namespace SECMGUI
 
         private void button10_Click(object sender, EventArgs e)
         {
-            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Z_MinusOne);
+            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_X_MinusOne);
         }
 
         /// <summary>
@@ -246,22 +246,22 @@ namespace SECMGUI
 
         private void button11_Click(object sender, EventArgs e)
         {
-            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Y_MinusOne);
+            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Y_AddOne);
         }
 
         private void button9_Click(object sender, EventArgs e)
         {
-            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_X_MinusOne);
+            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Y_MinusOne);
         }
 
         private void button8_Click(object sender, EventArgs e)
         {
-            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Y_AddOne);
+            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Z_AddOne);
         }
 
         private void button7_Click(object sender, EventArgs e)
         {
-            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_X_AddOne);
+            MoveProbe((float)GlobalParameter.PMActionModelist.Moto_Z_MinusOne);
         }
 
         /// <summary>

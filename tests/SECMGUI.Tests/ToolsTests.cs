@@ -77,13 +77,13 @@ namespace SECMGUI.Tests
                 Ui.Field<RadioButton>(form, "ActionMode_Step").Checked = true;
                 Ui.Field<TextBox>(form, "MotoDistance_txt").Text = "120";
                 Ui.Field<TextBox>(form, "MotoSpeed_txt").Text = "10";
-                Ui.Click(form, "button7_Click");
+                Ui.Click(form, "button6_Click");           // + under X
                 Assert.Equal(x0 + 120, float.Parse(x.Text));
                 Assert.Equal(GlobalParameter.PMerrorlist[0].errorinfo, Ui.Field<TextBox>(form, "PMStatus_txt").Text);
 
                 Ui.Field<RadioButton>(form, "ActionMode_Crystal").Checked = true;
                 Ui.Field<TextBox>(form, "CrystalDistance_txt").Text = "2.5";
-                Ui.Click(form, "button10_Click");
+                Ui.Click(form, "button7_Click");           // - under Z
                 Assert.Equal(z10 - 2.5f, float.Parse(z1.Text));
 
                 Ui.Click(form, "Reset_X_Click");
