@@ -309,19 +309,20 @@ namespace SECMGUI
             reading.Start();
         }
         /// <summary>
-        /// An index of the next row to accumulate. It is never reset, and it must stay in step with
-        /// the list passed to sum_cc.
+        /// An index of the next row to accumulate in the reader's list, and the charge summed so
+        /// far. A resumed run reads into a new list, so the cursor starts again at 0 while the
+        /// charge goes on.
         /// </summary>
         int cursor1_for_sum = 0;
+        float charge = 0;
         /// <summary>
         /// 读取线程
         /// </summary>
         private void ReadingProc()
         {
-            // A new list per reader thread. After a resume the rows restart at index 0, but
-            // cursor1_for_sum does not. Rows below the old cursor are not summed and keep their
-            // decoded current_sum.
+            // A new list per reader thread, so the sum starts at its first row.
             List<CC_data_struct> lst_endstruct = new List<CC_data_struct>();
+            cursor1_for_sum = 0;
             cc_filter_data ccfilter = new cc_filter_data();
 
             while (true)
@@ -351,25 +352,15 @@ namespace SECMGUI
             StopEvent.Set();
         }
         /// <summary>
-        /// current_sum[0] = current_1[0], and current_sum[i] = current_sum[i-1] + current_1[i] ×
-        /// SampleInterval. For example, with currents 2, 3, 4 and interval 0.5, the sums are 2,
-        /// 3.5, 5.5. The first sample is not scaled by the interval.
+        /// current_sum[i] = current_sum[i-1] + current_1[i] × SampleInterval. For example, with
+        /// currents 2, 3, 4 and interval 0.5, the sums are 1, 2.5, 4.5.
         /// </summary>
         private void sum_cc(ref List<CC_data_struct> data_list)
         {
             while (cursor1_for_sum < data_list.Count)
             {
-                if (cursor1_for_sum == 0)
-                {
-                    data_list[cursor1_for_sum].current_sum
-                        = data_list[cursor1_for_sum].current_1;
-                }
-                else
-                {
-                    data_list[cursor1_for_sum].current_sum
-                        = data_list[cursor1_for_sum - 1].current_sum
-                          + data_list[cursor1_for_sum].current_1 * cc.SampleInterval;
-                }
+                charge += data_list[cursor1_for_sum].current_1 * cc.SampleInterval;
+                data_list[cursor1_for_sum].current_sum = charge;
                 cursor1_for_sum++;
             }
         }
