@@ -15,7 +15,7 @@ namespace SECMGUI
     public class OCVForm_CH : Form
 	{
 	    TabControl tabControl1;
-	    TabPage tabPage1;
+	    protected TabPage tabPage1;
 	    GroupBox groupBox1;
 	    GroupBox groupBox2;
 	    RadioButton radioButton4;
@@ -32,7 +32,7 @@ namespace SECMGUI
 	    GroupBox groupBox3;
 	    CheckBox checkBox1;
 	
-	    TabPage tabPage2;
+	    protected TabPage tabPage2;
 	    ListBox listBox5;
 	    ListBox listBox4;
 	    ListBox listBox3;
@@ -44,17 +44,17 @@ namespace SECMGUI
 	    Label label16;
 	    Label label15;
 
-        Label custom_label0;
+        protected Label custom_label0;
         TextBox custom_textBox0;
-        Label custom_label1;
+        protected Label custom_label1;
         TextBox custom_textBox1;
-        Label custom_label2;
+        protected Label custom_label2;
         TextBox custom_textBox2;
-        Label custom_label3;
+        protected Label custom_label3;
         TextBox custom_textBox3;
 
-        Button button1;
-        Button button2;
+        protected Button button1;
+        protected Button button2;
 
         IContainer components;
 
