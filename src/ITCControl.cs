@@ -135,7 +135,7 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Sends CMD_RESUME to begin a run; resumecmd sends CMD_CONTINUE after a pause.
+        /// Sends 7000 to begin a run; resumecmd sends 7003 to resume after a pause.
         /// </summary>
         private void start()
         {
