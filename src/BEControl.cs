@@ -213,8 +213,9 @@ namespace SECMGUI
                 }
             }
             // The collected list is published before StopEvent is set, so Save does not see an
-            // empty list once the UI has seen the stop.
-            all_data_list = lr;
+            // empty list once the UI has seen the stop. After a pause the resumed points follow
+            // those read before it.
+            all_data_list.AddRange(lr);
             StopEvent.Set();
         }
 

@@ -186,8 +186,7 @@ namespace SECMGUI
             resumecmd();
 
             // A new reading thread is started and given the same lr handling as a fresh run. Its
-            // list starts empty, so after resume all_data_list holds only the data read after the
-            // resume.
+            // list starts empty; ReadingProc appends it to all_data_list when the run ends.
             reading = new Thread(new ThreadStart(this.ReadingProc));
             reading.Start();
         }
@@ -284,8 +283,9 @@ namespace SECMGUI
                 }
             }
             // The collected list is published before StopEvent is set, so Save does not see an
-            // empty list once the UI has seen the stop.
-            all_data_list = lr;
+            // empty list once the UI has seen the stop. After a pause the resumed points follow
+            // those read before it.
+            all_data_list.AddRange(lr);
             StopEvent.Set();
         }
 

@@ -348,7 +348,8 @@ namespace SECMGUI
                 ccfilter.filter_y1_data();
                 ccfilter.filter_y2_data();
             }
-            all_data_list = lst_endstruct;
+            // After a pause the resumed rows follow those read before it.
+            all_data_list.AddRange(lst_endstruct);
             StopEvent.Set();
         }
         /// <summary>

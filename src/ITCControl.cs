@@ -118,8 +118,8 @@ namespace SECMGUI
 
             resumecmd();
 
-            // A new reader starts with an empty list, so after a resume all_data_list holds only
-            // the points received after resuming.
+            // A new reader starts with an empty list; ReadingProc appends the points received
+            // after resuming to all_data_list.
             reading = new Thread(new ThreadStart(this.ReadingProc));
             reading.Start();
         }
@@ -215,8 +215,8 @@ namespace SECMGUI
             }
 
             // Published only after the loop ends, then StopEvent tells the UI timer the run is
-            // over.
-            this.all_data_list = data_list;
+            // over. After a pause the resumed points follow those read before it.
+            this.all_data_list.AddRange(data_list);
             this.StopEvent.Set();
         }
         

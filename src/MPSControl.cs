@@ -172,8 +172,8 @@ namespace SECMGUI
 
             resumecmd();
             
-            // A new reader thread starts with an empty data_list, so only packets read after the
-            // resume end up in all_data_list.
+            // A new reader thread starts with an empty data_list; ReadingProc appends it to
+            // all_data_list when the run ends.
             reading = new Thread(ReadingProc);
             reading.Start();
         }
@@ -265,8 +265,9 @@ namespace SECMGUI
             }
 
             // The list is published only after the loop ends, so Save keeps the previous run's
-            // data until the reader finishes.
-            all_data_list = data_list;
+            // data until the reader finishes. After a pause the resumed points follow those read
+            // before it.
+            all_data_list.AddRange(data_list);
 
             
             // This is set after all_data_list is assigned, so the UI thread never reacts before

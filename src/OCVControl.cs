@@ -283,9 +283,9 @@ namespace SECMGUI
                     iod.filter_y2_data();
 
             }//End while(true)
-            // Only the list from the last decode call is kept, so Save writes whatever that call
-            // returned.
-            all_data_list = data_list;
+            // After a pause the resumed readings follow those read before it, so Save writes the
+            // whole run.
+            all_data_list.AddRange(data_list);
             StopEvent.Set();
 
         }//ReadingProc
