@@ -40,7 +40,7 @@ namespace SECMGUI.Tests
         }
 
         [Fact]
-        public void CC_in_Chinese_pauses_resumes_and_stops_with_the_charge_the_current_times_the_time()
+        public void CC_in_Chinese_pauses_resumes_and_stops_with_the_charge_the_current_times_the_time_and_saves_the_whole_run()
         {
             Ui.Run(() =>
             {
@@ -76,6 +76,9 @@ namespace SECMGUI.Tests
                     Assert.Equal((i + 1) * 0.001, charge[i].X, 6);
                     Assert.InRange(charge[i].Y / (0.5 / R * charge[i].X), 0.9999, 1.0001);
                 }
+
+                SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
+                Assert.Equal(Jobs.Ys(charge), Jobs.Ys(loaded.getList()));
             });
         }
 
