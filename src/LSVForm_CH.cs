@@ -1,0 +1,24 @@
+namespace SECMGUI
+{
+    /// <summary>
+    /// LSVForm_EN with the Chinese captions of lsv_right_view.
+    /// </summary>
+    public class LSVForm_CH : LSVForm_EN
+    {
+        public LSVForm_CH()
+        {
+            this.Text = "线性扫描伏安法";
+            this.tabPage1.Text = "工作电极";
+            this.tabPage2.Text = "滤波器";
+            this.groupBox4.Text = "描述";
+            this.custom_label0.Text = "初始电位(V)";
+            this.custom_label1.Text = "终止电位(V)";
+            this.custom_label2.Text = "扫描速度(V/s)";
+            this.custom_label3.Text = "采样间隔(V)";
+            this.custom_label4.Text = "静止时间(s)";
+            this.custom_label5.Text = "电流灵敏度";
+            this.button1.Text = "确定";
+            this.button2.Text = "取消";
+        }
+    }
+}
