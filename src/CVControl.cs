@@ -333,8 +333,8 @@ namespace SECMGUI
 
             resumecmd();
 
-            // The new reader starts with its own empty list. all_data_list is replaced at the end,
-            // so a saved result keeps only the data received after resume.
+            // The new reader starts with its own empty list. It is added to all_data_list at the
+            // end, so a saved result keeps the data received before and after the pause.
             reading = new System.Threading.Thread(new System.Threading.ThreadStart(this.ReadingProc));
 
             reading.Start();
@@ -438,7 +438,7 @@ namespace SECMGUI
             }
             // This is set only on a normal end. After a timeout the field keeps its earlier data,
             // and neither Save nor the curves receive this run.
-            all_data_list = data_list;
+            all_data_list.AddRange(data_list);
             StopEvent.Set();
         }
 

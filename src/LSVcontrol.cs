@@ -359,8 +359,8 @@ namespace SECMGUI
 
             resumecmd();
 
-            // A new reader starts with an empty list, so after a resume all_data_list holds only
-            // the points received after resuming.
+            // A new reader starts with an empty list; its points are added to all_data_list, so
+            // after a resume it holds the points from before and after the pause.
             reading = new Thread(new ThreadStart(this.ReadingProc));
             reading.Start();
         }
@@ -459,7 +459,7 @@ namespace SECMGUI
             }
             // Published only after the loop ends, then StopEvent tells the UI timer the run is
             // over.
-            this.all_data_list = data_list;
+            this.all_data_list.AddRange(data_list);
             this.StopEvent.Set();
         }
 

@@ -98,8 +98,8 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            // The new reader thread starts with an empty local list, and at its end all_data_list
-            // is replaced with that list.
+            // The new reader thread starts with an empty local list, and at its end that list is
+            // added to all_data_list.
             reading = new Thread(ReadingProc);
             reading.Start();
         }
@@ -181,7 +181,7 @@ namespace SECMGUI
             }
             // Assigned before StopEvent is set, so a tick that sees StopEvent finds the complete
             // list.
-            all_data_list = cv_data;
+            all_data_list.AddRange(cv_data);
             StopEvent.Set();
         }
         protected override void refresh_ir_dr_from_gui()

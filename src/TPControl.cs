@@ -213,6 +213,7 @@ namespace SECMGUI
         private void ReadingProc()
         {
             List<TP_data_struct> ret_data = new List<TP_data_struct>();
+            cursor_for_sum = 0;
 
             tp_filter_data tp_filter = new tp_filter_data();
             byte[] ret_data_buf;
@@ -247,13 +248,12 @@ namespace SECMGUI
 
             // The full list becomes the data to save only after the thread ends. Saving while a
             // run is still going uses the previous list.
-            all_data_list = ret_data;//last data to save
+            all_data_list.AddRange(ret_data);//last data to save
             StopEvent.Set();
         }
         /// <summary>
         /// cursor_for_sum carries over between calls, so only newly decoded points get their log
-        /// values. It is never reset here, so a later run whose list starts again from zero is
-        /// skipped until it grows past the old count.
+        /// values. ReadingProc resets it with each new list (a resume starts one).
         /// </summary>
         void sum_tp(ref List<TP_data_struct> data_list)
         {
