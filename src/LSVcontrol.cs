@@ -376,7 +376,7 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Sends CMD_RESUME to begin a run, while resumecmd sends CMD_CONTINUE after a pause.
+        /// Sends 7000 (start) to begin a run, while resumecmd sends 7003 (resume) after a pause.
         /// </summary>
         private void start()
         {

@@ -75,7 +75,7 @@ namespace SECMGUI
     }
     /// <summary>
     /// Sweep settings stored as floats, including mode flags such as WE2Mode, which callers cast to
-    /// int before comparing with Config.WE2MODE.
+    /// int before comparing with ALLConfig.WE2_mode.
     /// </summary>
     public class LSVParameter
     {
