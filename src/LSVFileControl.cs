@@ -105,9 +105,9 @@ namespace SECMGUI
         void txt_parameter_to_list(ref List<one_line_in_export> para)
         {
             para.Add(new one_line_in_export("Initial Potential(V)", "初始电位(V)", m_para.InitialPotential.ToString()));
-            para.Add(new one_line_in_export("Final Potential(V)", "第一电位(V)", m_para.FinalPotential.ToString()));
+            para.Add(new one_line_in_export("Final Potential(V)", "终止电位(V)", m_para.FinalPotential.ToString()));
             para.Add(new one_line_in_export("Scan Rate(V/s)", "扫描速度(V/s)", m_para.ScanRate.ToString()));
-            para.Add(new one_line_in_export("Sample Interval(V)", "第一个峰电位(V)", m_para.SampleInterval.ToString()));
+            para.Add(new one_line_in_export("Sample Interval(V)", "采样间隔(V)", m_para.SampleInterval.ToString()));
             para.Add(new one_line_in_export("Quiet Time(s)", "静止时间(s)", m_para.QuietTime.ToString()));
             // Sensitivity is a whole-number index into sensitivity_list. A value outside the list
             // throws.

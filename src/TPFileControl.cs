@@ -86,7 +86,7 @@ namespace SECMGUI
         private void txt_parameter_to_list(ref List<one_line_in_export> para)
         {
             para.Add(new one_line_in_export("Initial Potential(V)", "初始电位(V)", m_para.InitialPotential.ToString()));
-            para.Add(new one_line_in_export("Final Potential(V)", "第一电位(V)", m_para.FinalPotential.ToString()));
+            para.Add(new one_line_in_export("Final Potential(V)", "终止电位(V)", m_para.FinalPotential.ToString()));
             para.Add(new one_line_in_export("Final Potential Hold Time(s)", "终止电位保持时间(s)", m_para.FinalPotentialHoldTime.ToString()));
             para.Add(new one_line_in_export("Scan Rate(V/s)", "扫描速度(V/s)", m_para.ScanRate.ToString()));
             para.Add(new one_line_in_export("Sweep Segments", "扫描段数", m_para.SweepSegments.ToString()));

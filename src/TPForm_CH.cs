@@ -1,8 +1,7 @@
 namespace SECMGUI
 {
     /// <summary>
-    /// TPForm_EN with the Chinese captions of tp_right_view (the final potential as in the other
-    /// views: tp_right_view's "第一电位" does not match its English caption).
+    /// TPForm_EN with the Chinese captions of tp_right_view.
     /// </summary>
     public class TPForm_CH : TPForm_EN
     {

@@ -172,8 +172,7 @@ namespace SECMGUI
         {
             right_view_list.Add(new one_line_in_right_view("Initial Potential(V)", "初始电位(V)", tp.InitialPotential.ToString()));
 
-            // The Chinese caption here does not match the English one.
-            right_view_list.Add(new one_line_in_right_view("Final Potential(V)", "第一电位(V)", tp.FinalPotential.ToString()));
+            right_view_list.Add(new one_line_in_right_view("Final Potential(V)", "终止电位(V)", tp.FinalPotential.ToString()));
 
             right_view_list.Add(new one_line_in_right_view("Final Potential Hold Time(s)", "终止电位保持时间(s)", tp.FinalPotentialHoldTime.ToString()));
 
