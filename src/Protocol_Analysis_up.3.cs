@@ -557,7 +557,7 @@ namespace SECMGUI
             ConvInByte = BitConverter.GetBytes(up.SampleInterval);
             for (i = 0; i < IMPP_SampleInterval_len; i++)
             {
-                en_output.buffer[IMPP_SweepSegments_start + i] = ConvInByte[i];
+                en_output.buffer[IMPP_SampleInterval_start + i] = ConvInByte[i];
             }
 
         }
@@ -720,7 +720,7 @@ namespace SECMGUI
             ConvInByte = BitConverter.GetBytes(up.SampleInterval);
             for (i = 0; i < IMPT_SampleInterval_len; i++)
             {
-                en_output.buffer[IMPT_SweepSegments_start + i] = ConvInByte[i];
+                en_output.buffer[IMPT_SampleInterval_start + i] = ConvInByte[i];
             }
         }
 
