@@ -68,6 +68,7 @@ namespace SECMGUI
         private AutoResetEvent StopEvent = new AutoResetEvent(false);
         private AutoResetEvent OutTimeEvent = new AutoResetEvent(false);
         private List<IMPP_data_struct> all_data_list = new List<IMPP_data_struct>();
+        private impp_filter_data filter = new impp_filter_data();
         private List<Single> potential = new List<Single>();
         private List<Single> frequency = new List<float>();
 		private List<Single> indataX = new List<Single>();
@@ -263,12 +264,9 @@ namespace SECMGUI
             pline.imaginary_part = (float)complex_part1;
             all_data_list.Add(pline);
 
-            // A new filter instance starts both cursors at 0, so every call hands the whole of
-            // all_data_list to the chart.
-            impp_filter_data each_curve = new impp_filter_data();
-            each_curve.set_impp_data(all_data_list, sf);
-            each_curve.filter_y1_data();
-            each_curve.filter_y2_data();
+            filter.set_impp_data(all_data_list, sf);
+            filter.filter_y1_data();
+            filter.filter_y2_data();
 
             Console.WriteLine("freq + amplitude + phase:" + actual_freq + " " + complex_modulus + " " + complex_part2);
         }
@@ -455,7 +453,7 @@ namespace SECMGUI
             }
 			Console.WriteLine("==============\nchoosing freq:" + freq_to_sent + " s:1");
 			int i_index = 2;
-			SendSen(freq_to_sent, 1);
+			SendSen(impp.InitialPotential, 1);
 			List<float> current = read_for_sensitivity();
 			bool cond1 = condition1_for_choosing_sensitivity(current,1);
 			bool cond2 = condition2_for_choosing_sensitivity(current, 1, fact);
@@ -472,7 +470,7 @@ namespace SECMGUI
 			{
 				Console.WriteLine("---------");
 				Console.WriteLine("freq:" + freq_to_sent + " s:" + i_index);
-				SendSen(freq_to_sent, i_index);
+				SendSen(impp.InitialPotential, i_index);
 				current = read_for_sensitivity();
 				cond1 = condition1_for_choosing_sensitivity(current,i_index);
 				cond2 = condition2_for_choosing_sensitivity(current, i_index, fact);
