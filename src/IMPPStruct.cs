@@ -42,9 +42,13 @@ namespace SECMGUI
 			Frequency=imp_para.Frequency;
 			Amplitude=imp_para.Amplitude;
 			QuietTime=0;
-			// The cycle and sampling values are fixed constants, not taken from imp_para.
+			// The cycle and sampling values are fixed constants, not taken from imp_para. As in
+			// IMP_struct, below 1 Hz a single cycle is used: Complex_impedance takes only one there.
 			SamplePreCycles=400;
-			NumberOfCycles=10;
+			if (Frequency<1.0f)
+				NumberOfCycles=1;
+			else
+				NumberOfCycles=10;
 			SweepSegments=2;
 			SampleInterval=0.001f;
 			EnableTerminatePotential=0;

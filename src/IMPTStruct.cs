@@ -43,7 +43,7 @@ namespace SECMGUI
 			Amplitude=imp_para.Amplitude;
 		  QuietTime=0;
 			SamplePreCycles=400;
-			// NumberOfCycles is fixed at 10 here. In IMP_struct it depends on frequency instead.
+			// NumberOfCycles is set with the frequency in set_frequency_sensitivity.
 			NumberOfCycles=10;
 			SweepSegments=2;
 			SampleInterval=0.001f;
@@ -54,12 +54,16 @@ namespace SECMGUI
 
 
 		/// <summary>
-		/// Unlike the IMP version, this does not change NumberOfCycles.
+		/// As in the IMP version, below 1 Hz a single cycle is used and from 1.0 upward ten.
 		/// </summary>
 		public void set_frequency_sensitivity(float a_frequency,float a_sensitivity)
 		{
 			Frequency=a_frequency;
 			Sensitivity=a_sensitivity;
+			if (Frequency<1.0f)
+				NumberOfCycles=1;
+			else
+				NumberOfCycles=10;
 		}
 
 	}

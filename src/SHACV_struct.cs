@@ -64,7 +64,8 @@ namespace SECMGUI
             if (Frequency < 1000)
             {
                 QuietTime /= 2;
-                NumberOfCycles = QuietTime * Frequency;
+                // shacv_Complex_impedance takes at most 10 cycles here, so no more are asked for.
+                NumberOfCycles = System.Math.Min(QuietTime * Frequency, 10);
             }
             SamplePreCycles = 400;
             SweepSegments = 2;
