@@ -702,6 +702,9 @@ namespace SECMGUI
 		int indexEnd=(int)(impt.RunTime);
 		Int32 interval=(int)(impt.SampleInterval);
 		Tick=interval*10;
+		// The timer has counted on while the sensitivity was chosen; counting starts again here,
+		// or a TickNum already past Tick would never meet it.
+		TickNum=1;
 
             // index is in seconds. It advances by the interval only after a sample, so RunTime 10
             // with an interval of 2 gives samples at 0, 2, 4, 6 and 8. An interval of 0 gives a
