@@ -1,0 +1,209 @@
+using System;
+using System.Windows.Forms;
+
+namespace SECMGUI
+{
+    /// <summary>
+    /// Parameter form of Impedance - Time, laid out as DPVForm_EN. IMPTControl sends its own frame
+    /// for each sample at Run, so OK only checks and stores the values.
+    /// </summary>
+    public partial class IMPTForm_EN : Form
+    {
+        public IMPTForm_EN()
+            => InitializeComponent();
+
+        private void IMPTForm_Load(object sender, EventArgs e)
+        {
+            LoadString();
+
+            custom_comboBox7.SelectedIndex = 0;
+            comboBox1.SelectedIndex = 3;
+            listBox1.SelectedIndex = 0;
+            listBox2.SelectedIndex = 0;
+            listBox3.SelectedIndex = 0;
+            listBox4.SelectedIndex = 0;
+            listBox5.SelectedIndex = 0;
+
+            IMPTParameter impt = TechniqueData.getIMPTParameter();
+            if (impt != null)
+            {
+                this.custom_textBox0.Text = impt.OffsetPotential.ToString();
+                this.custom_textBox1.Text = impt.Amplitude.ToString();
+                this.custom_textBox2.Text = impt.Frequency.ToString();
+                this.custom_textBox3.Text = impt.SampleInterval.ToString();
+                this.custom_textBox4.Text = impt.RunTime.ToString();
+                this.custom_textBox5.Text = impt.Cycles.ToString();
+                this.custom_textBox6.Text = impt.QuietTime.ToString();
+                this.custom_comboBox7.SelectedIndex = (int)impt.Sensitivity;
+
+                this.textBox10.Text = impt.WE2ConstantPotential.ToString();
+                this.textBox11.Text = impt.WE2DifferencePotential.ToString();
+                this.comboBox1.SelectedIndex = (int)impt.WE2Sensitivity;
+
+                // WE2Mode values 1 to 5 map to radioButton0 to radioButton4.
+                radioButton0.Checked = (int)impt.WE2Mode == 1;
+                radioButton1.Checked = (int)impt.WE2Mode == 2;
+                radioButton2.Checked = (int)impt.WE2Mode == 3;
+                radioButton3.Checked = (int)impt.WE2Mode == 4;
+                radioButton4.Checked = (int)impt.WE2Mode == 5;
+
+                this.checkBox1.Checked = impt.SwapWE2WE1 != 0;
+
+                listBox1.SelectedIndex = (int)impt.PotentialFilter;
+                listBox2.SelectedIndex = (int)impt.WE1ConvFilter;
+                listBox3.SelectedIndex = (int)impt.WE1SingleFilter;
+                listBox4.SelectedIndex = (int)impt.WE2ConvFilter;
+                listBox5.SelectedIndex = (int)impt.WE2SingleFilter;
+            }
+        }
+
+        protected void button1_Click(object sender, EventArgs e)
+        {
+            if (validation_parameter())
+            {
+                set_parameter();
+                this.Close();
+                return;
+            }
+
+            MessageBox.Show(ResxConfig.get_error().GetString("error_validation"));
+        }
+
+        protected void button2_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Every box is checked, so all bad ones are cleared at once. The WE2 boxes are checked
+        /// only while enabled.
+        /// </summary>
+        private bool validation_parameter()
+        {
+            bool result = true;
+            result &= check_range(this.custom_textBox0, -10, 10);
+            result &= check_range(this.custom_textBox1, 0.001, 1);
+            result &= check_range(this.custom_textBox2, 0.01, 100000);
+            result &= check_range(this.custom_textBox3, 1, 3600);
+            result &= check_range(this.custom_textBox4, 1, 100000);
+            result &= check_range(this.custom_textBox5, 1, 100);
+            result &= check_range(this.custom_textBox6, 0, 100000);
+            if (this.textBox10.Enabled)
+                result &= check_range(this.textBox10, -10, 10);
+            if (this.textBox11.Enabled)
+                result &= check_range(this.textBox11, -1, 1);
+            return result;
+        }
+
+        /// <summary>
+        /// The box is parsed, then tested against its lower and upper bound, as DPVForm_EN does;
+        /// a box that fails is cleared.
+        /// </summary>
+        private bool check_range(TextBox box, double low, double upper)
+        {
+            if (!Validation.TryParseDouble(box.Text) || !Validation.InRangeLow(low, box.Text) || !Validation.InRangeUpper(upper, box.Text))
+            {
+                box.Text = "";
+                return false;
+            }
+            return true;
+        }
+
+        private void set_parameter()
+        {
+            IMPTParameter parameter = new IMPTParameter();
+
+            parameter.OffsetPotential = float.Parse(this.custom_textBox0.Text);
+            parameter.Amplitude = float.Parse(this.custom_textBox1.Text);
+            parameter.Frequency = float.Parse(this.custom_textBox2.Text);
+            parameter.SampleInterval = float.Parse(this.custom_textBox3.Text);
+            parameter.RunTime = float.Parse(this.custom_textBox4.Text);
+            parameter.Cycles = float.Parse(this.custom_textBox5.Text);
+            parameter.QuietTime = float.Parse(this.custom_textBox6.Text);
+            parameter.Sensitivity = this.custom_comboBox7.SelectedIndex;
+
+            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
+            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
+
+            if (this.radioButton0.Checked == true)
+                parameter.WE2Mode = 1;
+            if (this.radioButton1.Checked == true)
+                parameter.WE2Mode = 2;
+            if (this.radioButton2.Checked == true)
+                parameter.WE2Mode = 3;
+            if (this.radioButton3.Checked == true)
+                parameter.WE2Mode = 4;
+            if (this.radioButton4.Checked == true)
+                parameter.WE2Mode = 5;
+
+            parameter.SwapWE2WE1 = this.checkBox1.Checked ? 1 : 0;
+
+            parameter.PotentialFilter = listBox1.SelectedIndex;
+            parameter.WE1ConvFilter = listBox2.SelectedIndex;
+            parameter.WE1SingleFilter = listBox3.SelectedIndex;
+            parameter.WE2ConvFilter = listBox4.SelectedIndex;
+            parameter.WE2SingleFilter = listBox5.SelectedIndex;
+
+            TechniqueData.setIMPTParameter(parameter);
+        }
+
+        public void LoadString()
+        {
+            this.groupBox2.Text = ResxConfig.getRM().GetString("WE2_Mode");
+            this.radioButton0.Text = ResxConfig.getRM().GetString("Off");
+            this.radioButton1.Text = ResxConfig.getRM().GetString("ConstantPotential");
+            this.radioButton2.Text = ResxConfig.getRM().GetString("Scan");
+            this.radioButton3.Text = ResxConfig.getRM().GetString("DifferenceScan");
+            this.radioButton4.Text = ResxConfig.getRM().GetString("OpenCircuitPotential");
+
+            this.label11.Text = ResxConfig.getRM().GetString("ConstantPotential");
+            this.label12.Text = ResxConfig.getRM().GetString("DifferencePotential");
+            this.label13.Text = ResxConfig.getRM().GetString("Sensitivity");
+
+            this.groupBox3.Text = ResxConfig.getRM().GetString("SWapWE1WE2");
+            this.checkBox1.Text = ResxConfig.getRM().GetString("SWapWE1WE2");
+
+            this.groupBox1.Text = ResxConfig.getRM().GetString("WE1_Mode");
+        }
+
+        #region WE2のラジオボタン処理
+
+        private void radioButton0_Click(object sender, EventArgs e)
+        {
+            this.textBox10.Enabled = false;
+            this.textBox11.Enabled = false;
+            this.comboBox1.Enabled = false;
+        }
+
+        private void radioButton1_Click(object sender, EventArgs e)
+        {
+            this.textBox10.Enabled = true;
+            this.textBox11.Enabled = false;
+            this.comboBox1.Enabled = true;
+        }
+
+        private void radioButton2_Click(object sender, EventArgs e)
+        {
+            this.textBox10.Enabled = false;
+            this.textBox11.Enabled = false;
+            this.comboBox1.Enabled = true;
+        }
+
+        private void radioButton3_Click(object sender, EventArgs e)
+        {
+            this.textBox10.Enabled = false;
+            this.textBox11.Enabled = true;
+            this.comboBox1.Enabled = true;
+        }
+
+        private void radioButton4_Click(object sender, EventArgs e)
+        {
+            this.textBox10.Enabled = false;
+            this.textBox11.Enabled = false;
+            this.comboBox1.Enabled = false;
+        }
+
+        #endregion
+    }
+}
