@@ -473,7 +473,7 @@ namespace SECMGUI
             custom_comboBox4.Items.AddRange(new object[] { "Linear", "Logarithmic" });
             custom_comboBox4.Location = new System.Drawing.Point(192, 122);
             custom_comboBox4.Name = "custom_comboBox4";
-            custom_comboBox4.Size = new System.Drawing.Size(67, 21);
+            custom_comboBox4.Size = new System.Drawing.Size(90, 21);
             custom_comboBox4.TabIndex = 18;
             // 
             // custom_label5
