@@ -43,8 +43,9 @@ namespace SECMGUI
                 this.custom_comboBox4.SelectedIndex = (int)imp.LineOrLog;
                 this.custom_textBox5.Text = imp.StepsPerDecadeFrequency.ToString();
                 this.custom_textBox6.Text = imp.Step.ToString();
-                for (int i = 0; i < decade_sensitivity().Length; i++)
-                    decade_sensitivity()[i].SelectedIndex = (int)imp.Set_Frequency[i];
+                ComboBox[] decade = decade_sensitivity();
+                for (int i = 0; i < decade.Length; i++)
+                    decade[i].SelectedIndex = (int)imp.Set_Frequency[i];
 
                 this.textBox10.Text = imp.WE2ConstantPotential.ToString();
                 this.textBox11.Text = imp.WE2DifferencePotential.ToString();
@@ -129,9 +130,10 @@ namespace SECMGUI
             parameter.LineOrLog = this.custom_comboBox4.SelectedIndex;
             parameter.StepsPerDecadeFrequency = float.Parse(this.custom_textBox5.Text);
             parameter.Step = float.Parse(this.custom_textBox6.Text);
-            parameter.Set_Frequency = new float[7];
-            for (int i = 0; i < parameter.Set_Frequency.Length; i++)
-                parameter.Set_Frequency[i] = decade_sensitivity()[i].SelectedIndex;
+            ComboBox[] decade = decade_sensitivity();
+            parameter.Set_Frequency = new float[decade.Length];
+            for (int i = 0; i < decade.Length; i++)
+                parameter.Set_Frequency[i] = decade[i].SelectedIndex;
 
             parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
             parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
