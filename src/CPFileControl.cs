@@ -94,9 +94,8 @@ namespace SECMGUI
 			para.Add(new one_line_in_export("Anodic Timel(s)", "阳极时间(s)", this.m_para.AnodicTimel.ToString()));
 			para.Add(new one_line_in_export("High Limit Potential(V)", "高限制电位(V)", this.m_para.HighLimitPotential.ToString()));
 			para.Add(new one_line_in_export("Low Limit Potential(V)", "低限制电位(V)", this.m_para.LowLimitPotential.ToString()));
-			// The polarity float is cast to an index into sensitivity_list, so it must be a whole
-			// number within that list's range.
-			para.Add(new one_line_in_export("Initial Polarity", "初始极性", GlobalParameter.sensitivity_list[(int)this.m_para.InitialPolarity]));
+			// The polarity float is cast to an index into initialpolarity_list, as in cp_right_view.
+			para.Add(new one_line_in_export("Initial Polarity", "初始极性", GlobalParameter.initialpolarity_list[(int)this.m_para.InitialPolarity]));
 			para.Add(new one_line_in_export("Number of Segments", "阶跃次数", this.m_para.NumberOfSegments.ToString()));
 			para.Add(new one_line_in_export("Sample Interval(V)", "采样间隔(V)", this.m_para.SampleInterval.ToString()));
 			// Only the rows for the active WE2 mode are added. single_end and any other value add

@@ -100,6 +100,10 @@ namespace SECMGUI
         /// calls to proc_data, so each decoded sample is paired only once.
         /// </summary>
         private int cursor_for_ddpa;
+        /// <summary>
+        /// Kept for the whole run, so a resumed reader plots on from the last pair drawn.
+        /// </summary>
+        private ddpa_filter_data ddpa_filter = new ddpa_filter_data();
         SECMMainForm mainForm;
         SecmForm sf;
         private TechData current_tech;
@@ -181,8 +185,9 @@ namespace SECMGUI
 
             resumecmd();
 
-            // A new reader thread is started, and it calls proc_data again. all_data_list and
-            // cursor_for_ddpa are kept, so resumed data is appended to the earlier run.
+            // A new reader thread is started, and it calls proc_data again on a new list.
+            // all_data_list and ddpa_filter are kept, so resumed data is appended to the earlier
+            // run.
             reading = new System.Threading.Thread( new System.Threading.ThreadStart( this.ReadingProc ) );
 
             reading.Start();
@@ -255,11 +260,10 @@ namespace SECMGUI
         // Receving work thread !
         private void ReadingProc()
         {
-            // decode_DDPA_data adds to this list, so it keeps every raw sample of the run.
-            // proc_data moves through it using cursor_for_ddpa.
+            // decode_DDPA_data adds to this list, so it keeps every raw sample read by this
+            // reader. proc_data moves through it using cursor_for_ddpa, from its start.
             List<DDPA_data_struct> data_list = new List<DDPA_data_struct>();
-
-            ddpa_filter_data ddpa_filter = new ddpa_filter_data();
+            cursor_for_ddpa = 0;
             
             // Each loop handles one 512-byte packet. The loop ends on a read timeout, or when the
             // decoder returns false.

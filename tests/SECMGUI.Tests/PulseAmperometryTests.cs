@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
@@ -62,7 +63,7 @@ namespace SECMGUI.Tests
         }
 
         [Fact]
-        public void DDPA_plots_the_difference_of_each_pulse_pair()
+        public void DDPA_plots_the_difference_of_each_pulse_pair_and_pauses_resumes_and_stops()
         {
             Ui.Run(() =>
             {
@@ -72,9 +73,34 @@ namespace SECMGUI.Tests
                 Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0", "custom_textBox2", "0.1", "custom_textBox3", "0.3",
                     "custom_textBox4", "0.05", "custom_textBox5", "0.1", "custom_textBox6", "0.05", "custom_textBox7", "0",
                     "custom_textBox8", "0.1", "custom_textBox9", "0.6", "custom_textBox10", "0.05", "custom_textBox11", "0.2",
-                    "custom_textBox12", "0.05", "custom_textBox13", "2", "custom_textBox14", "0");
-                SecmForm chart = Jobs.Run(main);
-                AssertCurrents(Jobs.Ys(chart.getList()), 0.3 - 0.1, 0.6 - 0.2, 0.3 - 0.1, 0.6 - 0.2);
+                    "custom_textBox12", "0.05", "custom_textBox13", "3000", "custom_textBox14", "0");
+                Ui.Click(main, "runResumeToolStripMenuItem_Click");
+                SecmForm chart = (SecmForm)Ui.Field<IForm>(main, "sf1");
+                Assert.True(Ui.WaitFor(() => chart.getList().Count > 100));
+
+                Ui.Click(main, "pauseToolStripMenuItem_Click");
+                Ui.WaitFor(() => false, 500);
+                int paused = chart.getList().Count;
+                Ui.WaitFor(() => false, 500);
+                Assert.Equal(paused, chart.getList().Count);
+                Ui.Click(main, "runResumeToolStripMenuItem_Click");
+                Assert.True(Ui.WaitFor(() => chart.getList().Count > paused + 100));
+                Ui.Click(main, "stopToolStripMenuItem_Click");
+                Assert.True(GlobalParameter.experiment_state.is_enable_closed());
+                Ui.WaitFor(() => false, 500);
+                int stopped = chart.getList().Count;
+                Ui.WaitFor(() => false, 500);
+                Assert.Equal(stopped, chart.getList().Count);
+                Assert.True(stopped < 6000);
+
+                // The pairs go on over the pause: time rises, and the differences alternate
+                // (0.3 V - 0.1 V) / R and (0.6 V - 0.2 V) / R.
+                PointPairList points = chart.getList();
+                for (int i = 0; i < points.Count; i++)
+                {
+                    Assert.True(i == 0 || points[i].X > points[i - 1].X);
+                    Assert.Equal((i % 2 == 0 ? 0.2 : 0.4) / R, points[i].Y, 9);
+                }
                 Assert.Contains("Fourth Pulse Potential(V) = 0.2", chart.getLable());
                 AssertSavedCurveLoads(main, chart, "ddpa");
             });
@@ -142,19 +168,27 @@ namespace SECMGUI.Tests
                 Assert.Equal(0.5, chart.getList()[19].X, 6);
                 AssertOhmic(chart.getList());
                 AssertSavedCurveLoads(main, chart, "cp");
+                Assert.Contains("初始极性 = cathodic", File.ReadAllText(Bin("cp") + ".txt", Encoding.GetEncoding("gb2312")));
             });
         }
 
         [Fact]
-        public void CPCR_ramps_the_current_and_the_ramp_clips_at_the_high_limit()
+        public void CPCR_refused_by_the_instrument_stays_open_then_ramps_the_current_up_to_the_high_limit()
         {
             Ui.Run(() =>
             {
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
                 Form form = Jobs.Choose(main, "CPCR");
                 Assert.IsType<CPCRForm_EN>(form);
-                Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0.0001", "custom_textBox2", "0.001",
-                    "custom_textBox3", "0.8", "custom_textBox4", "-1", "custom_textBox5", "0.001");
+                string[] values = { "custom_textBox0", "0", "custom_textBox1", "0.0001", "custom_textBox2", "0",
+                    "custom_textBox3", "0.8", "custom_textBox4", "-1", "custom_textBox5", "0.001" };
+                // A scan rate of 0 is in range, but the instrument cannot ramp with it.
+                Jobs.Ok(form, values);
+                Assert.Equal("The instrument refused the CPCR parameters (error 1).", Ui.LastMessage());
+                Assert.False(form.IsDisposed);
+
+                values[5] = "0.001";
+                Jobs.Ok(form, values);
                 SecmForm chart = Jobs.Run(main);
                 // 0 to 0.1 mA by 1 uA: 101 points, 0 to 1 V, held at 0.8 V by the limit.
                 Assert.Equal(101, chart.getList().Count);
@@ -186,38 +220,6 @@ namespace SECMGUI.Tests
                 Assert.Equal(-2.0, chart.getList()[39].X, 6);
                 AssertOhmic(chart.getList());
                 AssertSavedCurveLoads(main, chart, "mcs");
-            });
-        }
-
-        [Fact]
-        public void A_CPCR_run_pauses_resumes_and_stops()
-        {
-            Ui.Run(() =>
-            {
-                SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
-                Jobs.Ok(Jobs.Choose(main, "CPCR"), "custom_textBox0", "0", "custom_textBox1", "0.0008", "custom_textBox2", "0.0001",
-                    "custom_textBox3", "10", "custom_textBox4", "-10", "custom_textBox5", "0.001");
-                Ui.Click(main, "runResumeToolStripMenuItem_Click");
-                SecmForm chart = (SecmForm)Ui.Field<IForm>(main, "sf1");
-                Assert.True(Ui.WaitFor(() => chart.getList().Count > 100));
-
-                Ui.Click(main, "pauseToolStripMenuItem_Click");
-                Ui.WaitFor(() => false, 500);
-                int paused = chart.getList().Count;
-                Ui.WaitFor(() => false, 500);
-                Assert.Equal(paused, chart.getList().Count);
-                Assert.False(GlobalParameter.experiment_state.is_enable_closed());
-
-                Ui.Click(main, "runResumeToolStripMenuItem_Click");
-                Assert.True(Ui.WaitFor(() => chart.getList().Count > paused + 100));
-                Ui.Click(main, "stopToolStripMenuItem_Click");
-                Assert.True(GlobalParameter.experiment_state.is_enable_closed());
-                Ui.WaitFor(() => false, 500);
-                int stopped = chart.getList().Count;
-                Ui.WaitFor(() => false, 500);
-                Assert.Equal(stopped, chart.getList().Count);
-                Assert.True(stopped < 8001);
-                AssertOhmic(chart.getList());
             });
         }
     }
