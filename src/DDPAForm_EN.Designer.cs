@@ -670,7 +670,7 @@ namespace SECMGUI
             // 
             custom_comboBox15.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             custom_comboBox15.Items.AddRange(new object[] { "", "100mA", "10mA", "1mA", "100uA", "10uA", "1uA", "100nA", "10nA", "1nA", "100pA", "10pA" });
-            custom_comboBox15.Location = new System.Drawing.Point(192, 430);
+            custom_comboBox15.Location = new System.Drawing.Point(192, 393);
             custom_comboBox15.Name = "custom_comboBox15";
             custom_comboBox15.Size = new System.Drawing.Size(67, 21);
             custom_comboBox15.TabIndex = 31;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -39,9 +40,11 @@ namespace SECMGUI.Tests
         static void AssertSavedCurveLoads(SECMMainForm main, SecmForm chart, string name)
         {
             SecmForm loaded = Jobs.SaveAndLoad(main, chart, Bin(name));
-            Assert.True(File.Exists(Bin(name) + ".txt"));
-            Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
             Assert.NotSame(chart, loaded);
+            Assert.True(File.Exists(Bin(name) + ".txt"));
+            Assert.Equal(chart.getList().Select(p => p.X), loaded.getList().Select(p => p.X));
+            Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
+            Assert.Equal(chart.getLable(), loaded.getLable());
         }
 
         [Fact]
@@ -155,7 +158,7 @@ namespace SECMGUI.Tests
                     "custom_textBox3", "0.01", "custom_textBox4", "10", "custom_textBox5", "-10", "custom_textBox7", "2",
                     "custom_textBox8", "" };
                 Jobs.Ok(form, values);
-                Assert.Equal("参数为空或超出范围，已清空的项需要重新输入。", Ui.LastMessage());
+                Assert.Equal(ResxConfig.get_error().GetString("error_validation"), Ui.LastMessage());
                 Assert.False(form.IsDisposed);
                 Assert.Equal("0.01", Ui.Field<TextBox>(form, "custom_textBox2").Text);
 
@@ -184,7 +187,7 @@ namespace SECMGUI.Tests
                     "custom_textBox3", "0.8", "custom_textBox4", "-1", "custom_textBox5", "0.001" };
                 // A scan rate of 0 is in range, but the instrument cannot ramp with it.
                 Jobs.Ok(form, values);
-                Assert.Equal("The instrument refused the CPCR parameters (error 1).", Ui.LastMessage());
+                Assert.Equal(ResxConfig.get_error().GetString("cpcr_error_1"), Ui.LastMessage());
                 Assert.False(form.IsDisposed);
 
                 values[5] = "0.001";
