@@ -423,8 +423,8 @@ namespace SECMGUI
             }
 
             // The data is published only after the loop ends, so Save or Export during a run sees
-            // the previous data.
-            all_data_list = all_data;
+            // the previous data. After a pause the resumed points follow those read before it.
+            all_data_list.AddRange(all_data);
 
             // TimerProcess picks this up on the UI thread to stop refreshing and update the state.
             StopEvent.Set();

@@ -244,8 +244,7 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             // The resume command is sent before the reader starts. The new reader begins with an
-            // empty list and new cursors, so all_data_list later holds only the rows after the
-            // resume.
+            // empty list and new cursors; its rows are appended to all_data_list when it ends.
             resumecmd();
             reading = new Thread(new ThreadStart(ReadingProc));
             reading.Start();
@@ -327,7 +326,7 @@ namespace SECMGUI
                     cpfilter.filter_y2_data();
                 }
             }
-            all_data_list = lst_cpstruct;
+            all_data_list.AddRange(lst_cpstruct);
             StopEvent.Set();
         }
         protected override void refresh_ir_dr_from_gui()

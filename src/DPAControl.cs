@@ -208,8 +208,8 @@ namespace SECMGUI
             }
 
             // The list is assigned before StopEvent is set. Once TimerProcess sees the signal,
-            // all_data_list already holds the finished run.
-            all_data_list = data_list;
+            // all_data_list already holds the finished run, the points read before a pause first.
+            all_data_list.AddRange(data_list);
             this.StopEvent.Set();
 
         }

@@ -228,8 +228,8 @@ namespace SECMGUI
             }
 
             // Results are published only after the loop ends, so Save during a run sees the
-            // previous run's data.
-            all_data_list = datastruct;
+            // previous run's data. After a pause the resumed points follow those read before it.
+            all_data_list.AddRange(datastruct);
 			
             StopEvent.Set();
         }

@@ -347,9 +347,9 @@ namespace SECMGUI
                     filter_instance.filter_y2_data();
                 }
             }
-            // all_data_list is replaced only after the loop. While a run is in progress, Save and
-            // Export still see the previous data.
-            all_data_list = temp;
+            // all_data_list is extended only after the loop. While a run is in progress, Save and
+            // Export still see the previous data; after a pause the resumed points follow.
+            all_data_list.AddRange(temp);
 
             // Set after the data is stored, so the timer's final refresh sees the complete list.
             StopEvent.Set();

@@ -241,7 +241,7 @@ namespace SECMGUI
             }
             // The list is published for Save before StopEvent is signalled, so the timer tick sees
             // the final data once it stops.
-            this.all_data_list = in_data;
+            this.all_data_list.AddRange(in_data);
             StopEvent.Set();
         }
         protected override void refresh_ir_dr_from_gui()

@@ -67,16 +67,23 @@ namespace SECMGUI.Tests
             Invoke(target, handler, target, EventArgs.Empty);
         }
 
+        const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
+
+        /// <summary>Calls a method of the object's class or of a class it derives from.</summary>
         public static object Invoke(object target, string method, params object[] args)
         {
-            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            MethodInfo m = null;
+            for (System.Type t = target.GetType(); m == null; t = t.BaseType) m = t.GetMethod(method, Members);
             try { return m.Invoke(target, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
+        /// <summary>A field of the object's class or of a class it derives from.</summary>
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+            FieldInfo f = null;
+            for (System.Type t = target.GetType(); f == null; t = t.BaseType) f = t.GetField(name, Members);
+            return (T)f.GetValue(target);
         }
 
         /// <summary>Lets the UI thread handle its messages until the condition holds.</summary>
