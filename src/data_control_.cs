@@ -330,10 +330,10 @@ namespace SECMGUI
             FileStream fs = new FileStream(file_path, FileMode.Open);
             BinaryReader br = new BinaryReader(fs);
             string version = br.ReadString();
-            // Substring(0, 7) throws if the stored string is shorter than 7 characters.
-            // current_version is still set to the whole string, such as "version3.0", before the
-            // check.
-            string version_str = version.Substring(0, 7);
+            // A first-format file starts with its technique name, which can be shorter than 7
+            // characters. current_version is still set to the whole string, such as "version3.0",
+            // before the check.
+            string version_str = version.Length < 7 ? version : version.Substring(0, 7);
             current_version = version;
             if (version_str != "version")
             {
