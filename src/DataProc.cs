@@ -23,6 +23,12 @@ namespace SECMGUI
             {
                 a.Add((alist[i + 1] - alist[i]) / distance);
             }
+            // The last point has no next one and keeps the step before it, so that every point
+            // of the curve gets a value.
+            if (a.Count > 0)
+            {
+                a.Add(a[a.Count - 1]);
+            }
             return a;
         }
         /// <summary>
@@ -55,9 +61,8 @@ namespace SECMGUI
                 {
                     sum += alist[j];
                 }
-                // Dividing by distance is only a true mean when distance is odd. With 4, num is 2,
-                // so 5 values are summed but divided by 4.
-                a.Add(sum / distance);
+                // The window holds 2 * num + 1 values: 5 for a count of 4 or 5.
+                a.Add(sum / (2 * num + 1));
             }
             // The trailing edge mirrors the leading edge, so the output length equals the input
             // length when the list holds at least 2*num values.

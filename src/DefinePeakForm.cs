@@ -34,9 +34,10 @@ namespace SECMGUI
             radioButton0.Checked = (int)peak.peak_mode == (int)ALLConfig.Peak_mode.off;
             radioButton1.Checked = (int)peak.peak_mode == (int)ALLConfig.Peak_mode.guess;
             radioButton2.Checked = (int)peak.peak_mode == (int)ALLConfig.Peak_mode.s;
-            checkBox1.Checked = peak.is_repeort_peak_e != 0;
-            checkBox2.Checked = peak.is_repeort_halfpeak_e != 0;
-            checkBox3.Checked = peak.is_repeort_peak_i != 0;
+            // SecmForm reports a value when its flag is 0.
+            checkBox1.Checked = peak.is_repeort_peak_e == 0;
+            checkBox2.Checked = peak.is_repeort_halfpeak_e == 0;
+            checkBox3.Checked = peak.is_repeort_peak_i == 0;
             textBox1.Text = peak.threshold.ToString();
         }
 
@@ -62,9 +63,9 @@ namespace SECMGUI
             {
                 peak.peak_mode = (float)ALLConfig.Peak_mode.off;
             }
-            peak.is_repeort_peak_e = checkBox1.Checked ? 1 : 0;
-            peak.is_repeort_halfpeak_e = checkBox2.Checked ? 1 : 0;
-            peak.is_repeort_peak_i = checkBox3.Checked ? 1 : 0;
+            peak.is_repeort_peak_e = checkBox1.Checked ? 0 : 1;
+            peak.is_repeort_halfpeak_e = checkBox2.Checked ? 0 : 1;
+            peak.is_repeort_peak_i = checkBox3.Checked ? 0 : 1;
             peak.threshold = threshold;
             GlobalParameter.peakdata = peak;
             this.Close();
