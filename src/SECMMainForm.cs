@@ -577,8 +577,8 @@ namespace SECMGUI
         {
             // sf1 is retargeted to the active child, so the save covers the window in front, not
             // the last one run.
-            sf1=(IForm)this.ActiveMdiChild;
-            // There is nothing to save when no child window is open.
+            sf1=this.ActiveMdiChild as IForm;
+            // There is nothing to save when no chart window is active (none, or an overlay).
             if (sf1 == null)
             {
                 return;
@@ -1092,9 +1092,9 @@ namespace SECMGUI
                 new FileSaveLoad().loaddata(filepath_list[i], ref tech1, ref list_float, ref error);
                 float_list_list.Add(list_float);
             }
-            // Uses the current technique, which matches the files after the checks above. This
-            // also replaces the field fm.
-            fm = reflection_manager.get_experiment(TechSetting.getTechData().GetTechName());
+            // Uses the overlay's technique, which the files match after the checks above (the
+            // current technique may have changed since). This also replaces the field fm.
+            fm = reflection_manager.get_experiment(of.getTech());
             fm.AddOverlay(float_list_list, this, of);
             of.Refresh();
         }

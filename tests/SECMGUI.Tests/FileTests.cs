@@ -109,31 +109,34 @@ namespace SECMGUI.Tests
                     cv[k] = Path.Combine(dir, "cv" + k + ".bin");
                     RunCv(main, 0.5f - 0.1f * k).getControl().Save(cv[k]);
                 }
-                Jobs.Ok(Jobs.Choose(main, "DPV"), "custom_textBox0", "0", "custom_textBox1", "0.5", "custom_textBox2", "0.01", "custom_textBox3", "0.05", "custom_textBox4", "0.05", "custom_textBox5", "0.2", "custom_textBox6", "0.01", "custom_textBox7", "0");
-                string dpv = Path.Combine(dir, "dpv.bin");
-                Jobs.Run(main).getControl().Save(dpv);
-
-                Ui.Messages.Clear();
-                AnswerFileDialog(cv[0], dpv);
-                Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
-                Assert.Equal("实验类型不一致！", Ui.LastMessage());
-                Assert.Empty(Ui.Open<OverlayForm>());
-
                 AnswerFileDialog(cv[0], cv[1]);
                 Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
                 OverlayForm overlay = (OverlayForm)main.ActiveMdiChild;
                 Assert.Contains("First Vertex Potential(V) = 0.5", Ui.Field<System.Windows.Forms.Label>(overlay, "label1").Text);
+
+                // Another technique runs meanwhile; the overlay keeps its own.
+                Jobs.Ok(Jobs.Choose(main, "DPV"), "custom_textBox0", "0", "custom_textBox1", "0.5", "custom_textBox2", "0.01", "custom_textBox3", "0.05", "custom_textBox4", "0.05", "custom_textBox5", "0.2", "custom_textBox6", "0.01", "custom_textBox7", "0");
+                string dpv = Path.Combine(dir, "dpv.bin");
+                Jobs.Run(main).getControl().Save(dpv);
+                overlay.Activate();
                 AnswerFileDialog(cv[2]);
                 Ui.Click(main, "addDataToOverlayToolStripMenuItem_Click");
                 Ui.Messages.Clear();
                 AnswerFileDialog(dpv);
                 Ui.Click(main, "addDataToOverlayToolStripMenuItem_Click");
                 Assert.Equal("实验类型不一致！", Ui.LastMessage());
+                Ui.Click(main, "saveASToolStripMenuItem_Click");
 
                 CurveList curves = Ui.Field<ZedGraphControl>(overlay, "zedGraphControl1").GraphPane.CurveList;
                 Assert.Equal(new[] { "cv0.bin", "cv1.bin", "cv2.bin" }, curves.ConvertAll(c => c.Label.Text).ToArray());
                 Assert.Equal(new[] { 101, 81, 61 }, curves.ConvertAll(c => c.Points.Count).ToArray());
                 Assert.Equal(5e-5, curves[0].Points[50].Y, 10);
+
+                Ui.Messages.Clear();
+                AnswerFileDialog(cv[0], dpv);
+                Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
+                Assert.Equal("实验类型不一致！", Ui.LastMessage());
+                Assert.Single(Ui.Open<OverlayForm>());
             });
         }
 
