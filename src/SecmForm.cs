@@ -323,6 +323,7 @@ namespace SECMGUI
         public void find_s_peak()
         {
             Tangent.Clear();
+            height_list.Clear();
             double[] xlist = new double[list1.Count];
             double[] ylist = new double[list1.Count];
             double[] peak_x = new double[xlist.Length];

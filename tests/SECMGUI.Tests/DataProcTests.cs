@@ -83,56 +83,87 @@ namespace SECMGUI.Tests
             });
         }
 
+        /// <summary>
+        /// Saves a CV file from -0.35 V to 0.65 V and back in 2 mV steps with the current given for
+        /// each potential and sweep (true going up), as CVControl saves a run, and loads it as
+        /// File ▸ LoadFile does; returns its chart window.
+        /// </summary>
+        static SecmForm LoadCv(SECMMainForm main, string path, Func<double, bool, double> current)
+        {
+            CVParameter cv = new CVParameter();
+            cv.WE2Mode = (float)ALLConfig.WE2_mode.off;
+            cv.InitialPotential = -0.35f;
+            cv.FirstVertexPotential = 0.65f;
+            cv.SecondVertexPotential = -0.35f;
+            cv.ScanRate = 0.1f;
+            cv.SweepSegments = 2;
+            cv.SampleInterval = 0.002f;
+            List<CV_data_struct> data = new List<CV_data_struct>();
+            for (int k = 0; k <= 1000; k++)
+            {
+                CV_data_struct point = new CV_data_struct();
+                point.potential = (float)(-0.35 + 0.002 * (k <= 500 ? k : 1000 - k));
+                point.current_1 = (float)current(point.potential, k <= 500);
+                data.Add(point);
+            }
+            CVFileControl file = new CVFileControl();
+            file.save_export_init(data, cv, new PeakDefault());
+            List<List<float>> rows = new List<List<float>>();
+            List<float> para = new List<float>();
+            file.experiment_data_to_save_bin(ref rows, ref para);
+            new FileSaveLoad().savedata(rows, para, TechSetting.techList.Find(t => t.GetTechName() == "CV"), path);
+            Ui.Invoke(main, "load_one_file", path);
+            return (SecmForm)main.ActiveMdiChild;
+        }
+
+        static void DefinePeak(SECMMainForm main, string mode)
+        {
+            Answer<DefinePeakForm>(f =>
+            {
+                Ui.Field<RadioButton>(f, mode).Checked = true;
+                Ui.Field<CheckBox>(f, "checkBox1").Checked = true;
+                Ui.Field<CheckBox>(f, "checkBox2").Checked = true;
+                Ui.Field<CheckBox>(f, "checkBox3").Checked = true;
+                Ui.Click(f, "button1_Click");
+            });
+            Ui.Click(main, "definePeakToolStripMenuItem_Click");
+        }
+
         [Fact]
         public void Define_Peak_marks_and_reports_the_peaks_of_a_loaded_CV_and_keeps_them_in_the_file()
         {
             Ui.Run(() =>
             {
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
-                // A CV file from -0.3 V to 0.7 V and back in 1 mV steps with an anodic peak of
-                // 0.1 mA at 0.25 V and a cathodic one at 0.2 V.
-                CVParameter cv = new CVParameter();
-                cv.WE2Mode = (float)ALLConfig.WE2_mode.off;
-                cv.InitialPotential = -0.3f;
-                cv.FirstVertexPotential = 0.7f;
-                cv.SecondVertexPotential = -0.3f;
-                cv.ScanRate = 0.1f;
-                cv.SweepSegments = 2;
-                cv.SampleInterval = 0.001f;
-                List<CV_data_struct> data = new List<CV_data_struct>();
-                for (int k = 0; k <= 2000; k++)
-                {
-                    CV_data_struct point = new CV_data_struct();
-                    point.potential = (float)(-0.3 + 0.001 * (k <= 1000 ? k : 2000 - k));
-                    double u = (point.potential - (k <= 1000 ? 0.25 : 0.2)) / 0.03;
-                    point.current_1 = (float)((k <= 1000 ? 1e-4 : -1e-4) / Math.Pow(Math.Cosh(u), 2));
-                    data.Add(point);
-                }
-                CVFileControl file = new CVFileControl();
-                file.save_export_init(data, cv, new PeakDefault());
-                List<List<float>> rows = new List<List<float>>();
-                List<float> para = new List<float>();
-                file.experiment_data_to_save_bin(ref rows, ref para);
+                // An anodic peak of 0.1 mA at 0.25 V and a cathodic one at 0.21 V.
                 string path = Path.Combine(Path.GetTempPath(), "secmgui-peaks-" + Guid.NewGuid().ToString("N") + ".bin");
-                new FileSaveLoad().savedata(rows, para, TechSetting.techList.Find(t => t.GetTechName() == "CV"), path);
-                Ui.Invoke(main, "load_one_file", path);
-                SecmForm chart = (SecmForm)main.ActiveMdiChild;
+                SecmForm chart = LoadCv(main, path, (e, up) => (up ? 1e-4 : -1e-4) / Math.Pow(Math.Cosh((e - (up ? 0.25 : 0.21)) / 0.03), 2));
                 Assert.DoesNotContain("Ep =", chart.getLable());
 
-                Answer<DefinePeakForm>(f =>
-                {
-                    Ui.Field<RadioButton>(f, "radioButton1").Checked = true;
-                    Ui.Field<CheckBox>(f, "checkBox1").Checked = true;
-                    Ui.Field<CheckBox>(f, "checkBox3").Checked = true;
-                    Ui.Click(f, "button1_Click");
-                });
-                Ui.Click(main, "definePeakToolStripMenuItem_Click");
-                string report = "Segment 1\nEp = 0.25V\nip = " + (double)1e-4f + "A\n\nSegment 2\nEp = " + (double)0.2f + "V\nip = " + (double)-1e-4f + "A\n";
+                DefinePeak(main, "radioButton1");
+                string report = "Segment 1\nEp = 0.25V\nip = " + (double)1e-4f + "A\n\nSegment 2\nEp = " + (double)0.21f + "V\nip = " + (double)-1e-4f + "A\n";
                 Assert.Contains(report, chart.getLable());
                 CurveList curves = Ui.Field<ZedGraphControl>(chart, "zedGraphControl1").GraphPane.CurveList;
                 Assert.Equal(2, curves.FindAll(c => ((LineItem)c).Line.Color == Color.Red).Count);
 
                 Assert.Contains(report, Jobs.SaveAndLoad(main, chart, path).getLable());
+            });
+        }
+
+        [Fact]
+        public void S_Peak_reports_the_half_wave_of_a_sigmoidal_wave_once_however_often_it_is_searched()
+        {
+            Ui.Run(() =>
+            {
+                SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
+                // A steady-state wave of 0.1 mA with its half-wave potential at 0.25 V.
+                string path = Path.Combine(Path.GetTempPath(), "secmgui-wave-" + Guid.NewGuid().ToString("N") + ".bin");
+                SecmForm chart = LoadCv(main, path, (e, up) => 1e-4 / (1 + Math.Exp(-(e - 0.25) / 0.026)));
+                DefinePeak(main, "radioButton2");
+                DefinePeak(main, "radioButton2");
+                Assert.Contains("Segment 1\nEw = " + (double)0.246f + "V\n", chart.getLable());
+                Assert.Contains("Segment 2\nEw = " + (double)0.254f + "V\n", chart.getLable());
+                Assert.DoesNotContain("Segment 3", chart.getLable());
             });
         }
     }
