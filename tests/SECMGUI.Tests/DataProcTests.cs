@@ -8,8 +8,20 @@ using ZedGraph;
 
 namespace SECMGUI.Tests
 {
-    public class DataProcTests
+    public class DataProcTests : IDisposable
     {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "secmgui-dataproc-tests-" + Guid.NewGuid().ToString("N"));
+
+        public DataProcTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
         /// <summary>Answers the next dialog of type T from the UI thread's timer, as the user would.</summary>
         static void Answer<T>(Action<T> answer) where T : Form
         {
@@ -136,7 +148,7 @@ namespace SECMGUI.Tests
             {
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
                 // An anodic peak of 0.1 mA at 0.25 V and a cathodic one at 0.21 V.
-                string path = Path.Combine(Path.GetTempPath(), "secmgui-peaks-" + Guid.NewGuid().ToString("N") + ".bin");
+                string path = Path.Combine(dir, "peaks.bin");
                 SecmForm chart = LoadCv(main, path, (e, up) => (up ? 1e-4 : -1e-4) / Math.Pow(Math.Cosh((e - (up ? 0.25 : 0.21)) / 0.03), 2));
                 Assert.DoesNotContain("Ep =", chart.getLable());
 
@@ -157,8 +169,7 @@ namespace SECMGUI.Tests
             {
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
                 // A steady-state wave of 0.1 mA with its half-wave potential at 0.25 V.
-                string path = Path.Combine(Path.GetTempPath(), "secmgui-wave-" + Guid.NewGuid().ToString("N") + ".bin");
-                SecmForm chart = LoadCv(main, path, (e, up) => 1e-4 / (1 + Math.Exp(-(e - 0.25) / 0.026)));
+                SecmForm chart = LoadCv(main, Path.Combine(dir, "wave.bin"), (e, up) => 1e-4 / (1 + Math.Exp(-(e - 0.25) / 0.026)));
                 DefinePeak(main, "radioButton2");
                 DefinePeak(main, "radioButton2");
                 Assert.Contains("Segment 1\nEw = " + (double)0.246f + "V\n", chart.getLable());

@@ -9,13 +9,18 @@ using ZedGraph;
 
 namespace SECMGUI.Tests
 {
-    public class FileTests
+    public class FileTests : IDisposable
     {
-        static readonly string dir = Path.Combine(Path.GetTempPath(), "secmgui-file-tests-" + Guid.NewGuid().ToString("N"));
+        readonly string dir = Path.Combine(Path.GetTempPath(), "secmgui-file-tests-" + Guid.NewGuid().ToString("N"));
 
         public FileTests()
         {
             Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
         }
 
         /// <summary>
