@@ -229,22 +229,11 @@ namespace SECMGUI
             }
             else
             {
-                // For SECMA, SECMP and SECMCC no window is created here. sf1 keeps whatever it
-                // held before, and run() then passes that on.
-                if (TechSetting.getTechData().GetTechName().Equals("SECMA") || TechSetting.getTechData().GetTechName().Equals("SECMP"))
-                {
-                }
-                else if (TechSetting.getTechData().GetTechName().Equals("SECMCC"))
-                {
-                }
-                else
-                {
-                    SecmForm childForm = new SecmForm();
-                    childForm.MdiParent = this;//把窗体设为父窗体的子窗体
-                    childForm.Text = TechSetting.getTechData().GetTechName() + childFormNumber++;//显示子窗体的标题
-                    childForm.Show();
-                    this.sf1 = childForm;
-                }
+                SecmForm childForm = new SecmForm();
+                childForm.MdiParent = this;//把窗体设为父窗体的子窗体
+                childForm.Text = TechSetting.getTechData().GetTechName() + childFormNumber++;//显示子窗体的标题
+                childForm.Show();
+                this.sf1 = childForm;
             }
             
         }
