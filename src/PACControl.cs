@@ -221,9 +221,9 @@ namespace SECMGUI
                     pfd.filter_y2_data();
                 }               
             }
-            // all_data_list is replaced only after the loop ends, so Save before a run finishes
-            // still sees the previous run's data.
-            this.all_data_list = data_decodeds;
+            // The records are added to all_data_list only after the loop ends, so Save before a run
+            // finishes sees only what was read before a pause; a resumed run appends its records.
+            this.all_data_list.AddRange(data_decodeds);
             StopEvent.Set();
         }
 

@@ -288,9 +288,9 @@ namespace SECMGUI
                     m_filter.filter_y2_data();
                 }
             }
-            // Assigned only after the loop, so Save during a run still uses the previous run's
-            // data.
-            all_data_list = t_data;
+            // Appended only after the loop, so Save during a run sees only what was read before a
+            // pause; a resumed run adds its records to those.
+            all_data_list.AddRange(t_data);
             StopEvent.Set();
         }
 

@@ -114,8 +114,8 @@ namespace SECMGUI
 
 
         /// <summary>
-        /// Saves all_data_list. That list is replaced only when the reading thread ends, so saving
-        /// during a run writes the previous run's points.
+        /// Saves all_data_list. Points are added to it only when the reading thread ends, so saving
+        /// during a run writes only the points read before a pause.
         /// </summary>
         public override void Save(string path)
         {
@@ -325,8 +325,8 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            // A new reader thread starts each time. Its local list starts empty, so all_data_list
-            // will hold only points read after the resume.
+            // A new reader thread starts each time. Its local list starts empty, and its points
+            // are appended to all_data_list when it ends.
             this.reading = new Thread(new ThreadStart(ReadingProc));
             this.reading.Start();
         }
@@ -414,7 +414,7 @@ namespace SECMGUI
                     s_plot.filter_y2_data();
                 }
             }
-            this.all_data_list = temp;
+            this.all_data_list.AddRange(temp);
             StopEvent.Set();
         }
 

@@ -171,7 +171,7 @@ namespace SECMGUI
                 }
             }
             // Published only after the loop, so Save sees completed runs only.
-            all_data_list = list_one_point;
+            all_data_list.AddRange(list_one_point);
             StopEvent.Set();
         }
 

@@ -182,9 +182,9 @@ namespace SECMGUI
                     pscp_filter.filter_y2_data();
                 }
             }
-            // The worker fills a local list and publishes it here only once the read loop ends, so
-            // Save sees the previous run's data until the run finishes.
-            this.all_data_list = all_data_list;
+            // The worker fills a local list and appends it here only once the read loop ends, so
+            // Save sees only what was read before a pause until the run finishes.
+            this.all_data_list.AddRange(all_data_list);
             // Signalled after the list is published, so the timer's last_packet transition never
             // runs before Save can see the finished data.
             StopEvent.Set();

@@ -385,7 +385,7 @@ namespace SECMGUI
                 //=====================实验过滤过程结束
             }
             // Published only after the loop, so Save never sees a list that is still being filled.
-            all_data_list = data_out;
+            all_data_list.AddRange(data_out);
             StopEvent.Set();
         }
         //结束实验过程中的函数==========================

@@ -361,8 +361,9 @@ namespace SECMGUI
                     sfd.filter_y2_data();
                 }
             }
-            // Published only after the loop ends, so Save during a run sees the previous data.
-            all_data_list = list_one_point;
+            // Appended only after the loop ends, so Save during a run sees only the data read
+            // before a pause.
+            all_data_list.AddRange(list_one_point);
             StopEvent.Set();
         }
 

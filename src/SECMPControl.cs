@@ -445,7 +445,7 @@ namespace SECMGUI
                 }
                 //=====================实验过滤过程结束
             }
-            all_data_list = data_out;
+            all_data_list.AddRange(data_out);
             
             StopEvent.Set();
         }
