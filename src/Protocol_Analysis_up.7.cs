@@ -242,16 +242,16 @@ namespace SECMGUI
         {
             float Datalength = BitConverter.ToSingle(stream.buffer, 4);
             if (Datalength == 0) return false;
-            // Points sit 12 bytes apart, so Datalength 6 gives a bound of 28 and two points, at i
-            // = 8 and i = 20.
-            for (int i = 8; i < (int)Datalength * 4 + 4; i = i + 12)
+            // Records are 28 bytes (seven floats) as for PSCA, with the WE1 and WE2 values at +16
+            // and +24, so Datalength 14 gives a bound of 60 and two points, at i = 8 and i = 36.
+            for (int i = 8; i < (int)Datalength * 4 + 4; i = i + 28)
             {
                 PSCP_data_struct data = new PSCP_data_struct();
                 data.Xaxis = BitConverter.ToSingle(stream.buffer, i);
                 data.Yaxis = BitConverter.ToSingle(stream.buffer, i + 4);
                 data.Zaxis = BitConverter.ToSingle(stream.buffer, i + 8);
-                data.current_1 = BitConverter.ToSingle(stream.buffer, i + 4);
-                data.current_2 = BitConverter.ToSingle(stream.buffer, i + 4);
+                data.current_1 = BitConverter.ToSingle(stream.buffer, i + 16);
+                data.current_2 = BitConverter.ToSingle(stream.buffer, i + 24);
                 pscp_input.Add(data);
             }
             return true;

@@ -659,7 +659,7 @@ static int setup_probe(program *p)
         {
             int dir = p->code == 6002 ? 96 : p->code == 6003 ? 60 : 100;
             p->kind = K_LINE_SCAN;
-            p->stride = p->code == 6002 ? 7 : 3;
+            p->stride = p->code == 6004 ? 3 : 7;
             p->axis = (int)as_int(P(dir));
             if (p->axis < 0 || p->axis > 2)
                 p->axis = 0;
@@ -798,7 +798,15 @@ static void make_record(const program *p, long k, float *rec, summary *s)
         probe_position(p, k, pos);
         currents(p, p->e_probe, &i1, &i2);
         r[0] = pos[0]; r[1] = pos[1]; r[2] = pos[2];
-        if (p->stride == 7) {              /* PAC, PACU, PSCA: X Y Z . i1 . i2 */
+        if (p->code == 6003) {             /* PSCP: X Y Z . E1 . E2, the probe at open circuit */
+            r[4] = REST_POTENTIAL;
+            switch (as_int(P(36))) {       /* WE2 read as in the OCV record */
+            case 2: r[6] = P(40); break;
+            case 3: case 5: r[6] = REST_POTENTIAL; break;
+            case 4: r[6] = REST_POTENTIAL + P(44); break;
+            default: r[6] = 0; break;
+            }
+        } else if (p->stride == 7) {       /* PAC, PACU, PSCA: X Y Z . i1 . i2 */
             r[4] = i1;
             r[6] = i2;
         } else if (p->code == 6005) {      /* SECMA: X Y i */
