@@ -86,6 +86,9 @@ namespace SECMGUI
             for (int i = 0; i < m_psccc_data.Count; i++)
             {
                 List<float> l_data = new List<float>();
+                l_data.Add(m_psccc_data[i].Xaxis);
+                l_data.Add(m_psccc_data[i].Yaxis);
+                l_data.Add(m_psccc_data[i].Zaxis);
                 data.Add(l_data);
             }
         }
@@ -230,6 +233,9 @@ namespace SECMGUI
             while (m_bin_data_ip < m_bin_data.Count)
             {
                 PSCCC_data_struct p_data = new PSCCC_data_struct();
+                p_data.Xaxis = m_bin_data[m_bin_data_ip++];
+                p_data.Yaxis = m_bin_data[m_bin_data_ip++];
+                p_data.Zaxis = m_bin_data[m_bin_data_ip++];
                 data.Add(p_data);
             }
         }

@@ -27,11 +27,11 @@ namespace SECMGUI
 
         public void filter_y1_data()
         {
-            // Advances to the current Count. Calling it again after more entries arrive covers
-            // only the new ones.
+            // Plots the current against X up to the current Count. Calling it again after more
+            // entries arrive covers only the new ones; a record carries no WE2 current.
             while (cursor1_for_filter < m_secma_data.Count)
             {
-                
+                m_sf.addPoint(m_secma_data[cursor1_for_filter].Xaxis, m_secma_data[cursor1_for_filter].current_1);
                 cursor1_for_filter++;
             }
         }

@@ -62,6 +62,9 @@ namespace SECMGUI
             for (int i = 0; i < m_secma_data.Count; i++)
             {
                 List<float> tempdata = new List<float>( );
+                tempdata.Add(m_secma_data[i].Xaxis);
+                tempdata.Add(m_secma_data[i].Yaxis);
+                tempdata.Add(m_secma_data[i].current_1);
                 data.Add(tempdata);
             }
         }
@@ -78,7 +81,7 @@ namespace SECMGUI
             para.Add(new one_line_in_export("Pulse Potential(V)", "脉冲电位(V)", m_para.PulsePotential.ToString()));
             para.Add(new one_line_in_export("Pulse Width(S)", "脉冲宽度(S)", m_para.PulseWidth.ToString()));
             para.Add(new one_line_in_export("Delay Time(S)", "延迟时间(S)", m_para.DelayTime.ToString()));
-            para.Add(new one_line_in_export("Stop Current Mode", "结束电流模式", GlobalParameter.sensitivity_list[(int)m_para.StopCurrentMode]));
+            para.Add(new one_line_in_export("Stop Current Mode", "结束电流模式", GlobalParameter.stopcurrentmode_list[(int)m_para.StopCurrentMode]));
             para.Add(new one_line_in_export("High Absolute Current(A)", "高绝对结束电流(A)", m_para.HighAbsoluteCurrent.ToString()));
             para.Add(new one_line_in_export("Low Absolute Current(A)", "低绝对结束电流(A)", m_para.LowAbsoluteCurrent.ToString()));
             para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.motorselection_list[(int)m_para.MotorSelection]));
@@ -187,6 +190,9 @@ namespace SECMGUI
             while (m_bin_data_ip < m_bin_data.Count)
             {
                 SECMA_data_struct secma = new SECMA_data_struct();
+                secma.Xaxis = m_bin_data[m_bin_data_ip++];
+                secma.Yaxis = m_bin_data[m_bin_data_ip++];
+                secma.current_1 = m_bin_data[m_bin_data_ip++];
                 data.Add(secma);
             }
         }

@@ -78,6 +78,9 @@ namespace SECMGUI
             for (int i = 0; i < m_secmcc_data.Count; i++)
             {
                 List<float> list_data = new List<float>();
+                list_data.Add(m_secmcc_data[i].Xaxis);
+                list_data.Add(m_secmcc_data[i].Yaxis);
+                list_data.Add(m_secmcc_data[i].Zaxis);
                 data.Add(list_data);
             }
         }
@@ -105,10 +108,10 @@ namespace SECMGUI
             para.Add(new one_line_in_export("Current Tolerance", "电流容差", m_para.CurrentTolerance.ToString()));
             para.Add(new one_line_in_export("Max Z Increment(μm)", "最大Z轴增量(微米)", m_para.MaxZIncrement.ToString()));
             para.Add(new one_line_in_export("Max Z Distance(μm)", "最大Z轴行进距离(微米)", m_para.MaxZDistance.ToString()));
-            // Motor selection and travel direction are cast and used as indexes into
-            // sensitivity_list, so each must be a valid index there or this throws.
-            para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.sensitivity_list[(int)m_para.MotorSelection]));
-            para.Add(new one_line_in_export("Long Travel Direction", "长距离行进方向", GlobalParameter.sensitivity_list[(int)m_para.LongTravelDirection]));
+            // Motor selection and travel direction are cast and used as indexes into their combo
+            // lists, so each must be a valid index there or this throws.
+            para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.motorselection_list[(int)m_para.MotorSelection]));
+            para.Add(new one_line_in_export("Long Travel Direction", "长距离行进方向", GlobalParameter.longtraveldirection_list[(int)m_para.LongTravelDirection]));
             para.Add(new one_line_in_export("X Distance(μm)", "X轴行进距离(微米)", m_para.XDistance.ToString()));
             para.Add(new one_line_in_export("Y Distance(μm)", "Y轴行进距离(微米)", m_para.YDistance.ToString()));
             para.Add(new one_line_in_export("Moto Speed(μm/s)", "步进电机运动速度(微米/秒)", m_para.MotoSpeed.ToString()));
@@ -209,6 +212,9 @@ namespace SECMGUI
             while (m_bin_data_ip < m_bin_data.Count)
             {
                 SECMCC_data_struct secmcc_data = new SECMCC_data_struct();
+                secmcc_data.Xaxis = m_bin_data[m_bin_data_ip++];
+                secmcc_data.Yaxis = m_bin_data[m_bin_data_ip++];
+                secmcc_data.Zaxis = m_bin_data[m_bin_data_ip++];
                 data.Add(secmcc_data);
             }
         }

@@ -90,8 +90,9 @@ namespace SECMGUI
             {
 
                 List<float> one_curve = new List<float>();
-
-
+                one_curve.Add(m_secmp_data[i].Xaxis);
+                one_curve.Add(m_secmp_data[i].Yaxis);
+                one_curve.Add(m_secmp_data[i].current_1);
                 data.Add(one_curve);
 
 
@@ -114,10 +115,10 @@ namespace SECMGUI
         private void txt_parameter_to_list(ref List<one_line_in_export> para)
         {
             // Settings are stored as floats, so the cast truncates toward zero. For example, 2.0
-            // becomes index 2. The result must be a valid index into sensitivity_list, or the
+            // becomes index 2. The result must be a valid index into its combo list, or the
             // lookup throws.
-            para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.sensitivity_list[(int)  m_para.MotorSelection]));
-            para.Add(new one_line_in_export("Long Travel Direction", "长距离行进方向", GlobalParameter.sensitivity_list[(int) m_para.LongTravelDirection]));
+            para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.motorselection_list[(int)  m_para.MotorSelection]));
+            para.Add(new one_line_in_export("Long Travel Direction", "长距离行进方向", GlobalParameter.longtraveldirection_list[(int) m_para.LongTravelDirection]));
             para.Add(new one_line_in_export("X Distance(μm)", "X轴行进距离(微米)", m_para.XDistance.ToString()));
             para.Add(new one_line_in_export("Y Distance(μm)", "Y轴行进距离(微米)", m_para.YDistance.ToString()));
             para.Add(new one_line_in_export("Moto Speed(μm/s)", "步进电机运动速度(微米/秒)", m_para.MotoSpeed.ToString()));
@@ -217,10 +218,9 @@ namespace SECMGUI
             while (m_bin_data_ip < m_bin_data.Count)
             {
                 SECMP_data_struct one_line = new SECMP_data_struct();
-
-
-
-
+                one_line.Xaxis = m_bin_data[m_bin_data_ip++];
+                one_line.Yaxis = m_bin_data[m_bin_data_ip++];
+                one_line.current_1 = m_bin_data[m_bin_data_ip++];
                 data.Add(one_line);
 
             }

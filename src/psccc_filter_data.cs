@@ -4,7 +4,8 @@ namespace SECMGUI
 {
     /// <summary>
     /// Holds a shared list of data points and keeps a separate cursor per plotted series, so each
-    /// series can be stepped through on its own.
+    /// series can be stepped through on its own. The probe height Z is plotted against X; a record
+    /// carries no WE2 value, so the second series draws nothing.
     /// </summary>
     class psccc_filter_data
     {
@@ -25,7 +26,7 @@ namespace SECMGUI
             // and nothing runs if the list has not grown.
             while (cursor1_for_filter < m_psccc_data.Count)
             {
-                
+                m_sf.addPoint(m_psccc_data[cursor1_for_filter].Xaxis, m_psccc_data[cursor1_for_filter].Zaxis);
                 cursor1_for_filter += 1;
             }
         }

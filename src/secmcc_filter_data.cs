@@ -5,8 +5,8 @@ using System.Collections.Generic;
 namespace SECMGUI
 {
     /// <summary>
-    /// Has the same cursor layout as tpa_filter_data, but the loops only move the cursors to the
-    /// end of the list and send no points to the form.
+    /// Has the same cursor layout as tpa_filter_data. The probe height Z is plotted against X; a
+    /// record carries no WE2 value, so the second loop only moves its cursor.
     /// </summary>
     class secmcc_filter_data
     {
@@ -23,6 +23,7 @@ namespace SECMGUI
         {
             while (cursor1_for_filter < m_secmcc_data.Count)
             {
+                m_sf.addPoint(m_secmcc_data[cursor1_for_filter].Xaxis, m_secmcc_data[cursor1_for_filter].Zaxis);
                 cursor1_for_filter++;
             }
         }

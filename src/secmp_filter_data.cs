@@ -22,18 +22,20 @@ namespace SECMGUI
 
 
         /// <summary>
-        /// Moves cursor1 up to the current data count, so a later call starts from rows added
-        /// since; an empty list leaves it unchanged.
+        /// Plots the potential of each row added since the last call against its X, and moves
+        /// cursor1 up to the current data count; an empty list leaves it unchanged.
         /// </summary>
         public void filter_y1_data()
         {
             while (cursor1_for_filter < m_secmp_data.Count)
             {
+                m_sf.addPoint(m_secmp_data[cursor1_for_filter].Xaxis, m_secmp_data[cursor1_for_filter].current_1);
                 cursor1_for_filter++;
             }
         }
         /// <summary>
-        /// Same as filter_y1_data but with its own cursor, so the two series advance separately.
+        /// Moves its own cursor, so the two series advance separately; a row carries no WE2 value,
+        /// so nothing is plotted.
         /// </summary>
         public void filter_y2_data()
         {
