@@ -128,7 +128,7 @@ namespace SECMGUI
             para.Add(new one_line_in_export("Pulse Width(S)", "脉冲宽度(S)", m_para.PulseWidth.ToString()));
             para.Add(new one_line_in_export("Delay Time(S)", "延迟时间(S)", m_para.DelayTime.ToString()));
             para.Add(new one_line_in_export("Stop Current Mode", "结束电流模式",
-                GlobalParameter.sensitivity_list[(int)(m_para.StopCurrentMode)]));
+                GlobalParameter.stopcurrentmode_list[(int)(m_para.StopCurrentMode)]));
             
             para.Add(new one_line_in_export("High Absolute Current(A)", "高绝对结束电流(A)",
                 m_para.HighAbsoluteCurrent.ToString()));
@@ -136,9 +136,9 @@ namespace SECMGUI
                 m_para.LowAbsoluteCurrent.ToString()));
 
             para.Add(new one_line_in_export("Motor Selection", "驱动器选择",
-                GlobalParameter.sensitivity_list[(int)(m_para.MotorSelection)]));
+                GlobalParameter.motorselection_list[(int)(m_para.MotorSelection)]));
             para.Add(new one_line_in_export("Scan Direction", "扫描方向",
-                GlobalParameter.sensitivity_list[(int)(m_para.ScanDirection)]));
+                GlobalParameter.scandirection_list[(int)(m_para.ScanDirection)]));
             para.Add(new one_line_in_export("Scan Distance(μm)", "扫描距离",
                 m_para.ScanDistance.ToString()));
             para.Add(new one_line_in_export("Distance Increment(μm)", "位移增量(微米)",

@@ -130,15 +130,15 @@ namespace SECMGUI
             para.Add(new one_line_in_export("Pulse Potential(V)", "脉冲电位(V)", m_para.PulsePotential.ToString()));
             para.Add(new one_line_in_export("Pulse Width(S)", "脉冲宽度(S)", m_para.PulseWidth.ToString()));
             para.Add(new one_line_in_export("Delay Time(S)", "延迟时间(S)", m_para.DelayTime.ToString()));
-            // StopCurrentMode, MotorSelection and ApproachMode are also shown through
-            // sensitivity_list, with the same index range rule.
-            para.Add(new one_line_in_export("Stop Current Mode", "结束电流模式", GlobalParameter.sensitivity_list[(int)m_para.StopCurrentMode]));
+            // StopCurrentMode, MotorSelection and ApproachMode are shown through their own combo
+            // lists, with the same index range rule.
+            para.Add(new one_line_in_export("Stop Current Mode", "结束电流模式", GlobalParameter.stopcurrentmode_list[(int)m_para.StopCurrentMode]));
             para.Add(new one_line_in_export("High Stop Current Ratio", "高结束电流比", m_para.HighStopCurrentRatio.ToString()));
             para.Add(new one_line_in_export("Low Stop Current Ratio", "低结束电流比", m_para.LowStopCurrentRatio.ToString()));
             para.Add(new one_line_in_export("High Absolute Current(A)", "高绝对结束电流(A)", m_para.HighAbsoluteCurrent.ToString()));
             para.Add(new one_line_in_export("Low Absolute Current(A)", "低绝对结束电流(A)", m_para.LowAbsoluteCurrent.ToString()));
-            para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.sensitivity_list[(int)m_para.MotorSelection]));
-            para.Add(new one_line_in_export("Approach Mode", "接近模式", GlobalParameter.sensitivity_list[(int)m_para.ApproachMode]));
+            para.Add(new one_line_in_export("Motor Selection", "驱动器选择", GlobalParameter.motorselection_list[(int)m_para.MotorSelection]));
+            para.Add(new one_line_in_export("Approach Mode", "接近模式", GlobalParameter.approachmode_list[(int)m_para.ApproachMode]));
             para.Add(new one_line_in_export("Distance Increment(μm)", "位移增量(微米)", m_para.DistanceIncrement.ToString()));
             para.Add(new one_line_in_export("WithDraw Distance(μm)", "后退距离（微米)", m_para.WithDrawDistance.ToString()));
             para.Add(new one_line_in_export("Increment Interval(S)", "时间间隔(S)", m_para.IncrementInterval.ToString()));
