@@ -215,7 +215,7 @@ namespace SECMGUI
                 pfd.set_pac_data(data_decodeds,sf);
                 pfd.filter_y1_data();
                 // The second curve is filtered only when get_fc has enabled Y2, which it does for
-                // every WE2 mode except WE2_none.
+                // every WE2 mode except Off.
                 if(fc.getIsY2())
                 {
                     pfd.filter_y2_data();
@@ -424,7 +424,7 @@ namespace SECMGUI
             }
             if (pac.WE2Mode != (float)ALLConfig.WE2_mode.off)
             {
-                // A WE2 curve is added only for data sets whose WE2Mode is not WE2_none, so
+                // A WE2 curve is added only for data sets whose WE2Mode is not Off, so
                 // draw_list_1 can hold fewer entries than draw_list and the indexes may not line
                 // up.
                 draw_list_1.Add(p1);
@@ -480,7 +480,7 @@ namespace SECMGUI
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
 
-            // Every WE2 mode except WE2_none turns on the second Y axis. An unlisted value leaves
+            // Every WE2 mode except Off turns on the second Y axis. An unlisted value leaves
             // the previous Y2 setting as it was.
             switch (pac.WE2Mode)
             {

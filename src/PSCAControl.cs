@@ -79,7 +79,7 @@ namespace SECMGUI
                 case 4:         //DifferenceScan
                     fc.setIsY2(true);
                     break;
-                case 1:        // Scan
+                case 1:        // Off
                     fc.setIsY2(false);
                     break;
                 case 5:        // OpenCircuitPotential
@@ -220,13 +220,13 @@ namespace SECMGUI
             PointPairList draw_point_pair_1 = new PointPairList();
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (psca.WE2Mode != 1)//Not scan,record y2
+                if (psca.WE2Mode != 1)//Not off, record y2
                 {
                     draw_point_pair_1.Add(in_data[i].Xaxis, in_data[i].current_2);
                 }
                 draw_point_pair.Add(in_data[i].Xaxis, in_data[i].current_1);
             }
-            if (psca.WE2Mode != 1)//Not scan
+            if (psca.WE2Mode != 1)//Not off
             {
                 draw_list_1.Add(draw_point_pair_1);
             }

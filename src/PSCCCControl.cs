@@ -375,7 +375,7 @@ namespace SECMGUI
             show_right_viewer(prv.get_right_view_list());
         }
         /// <summary>
-        /// Replaces the psccc field with the global parameters. Only Scan turns off Y2, and an
+        /// Replaces the psccc field with the global parameters. Only Off turns off Y2, and an
         /// unlisted mode keeps the earlier setting.
         /// </summary>
         private void get_fc()

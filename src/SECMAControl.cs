@@ -492,7 +492,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only WE2_SHORTED_TO_WE1 hides Y2. A mode not listed keeps the previous setting.
+            // Only Off hides Y2. A mode not listed keeps the previous setting.
             switch (secma.WE2Mode)
             {
                 //统一用Y2电位 110531

@@ -46,7 +46,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only Scan turns off the second Y axis. A mode not listed leaves the earlier IsY2
+            // Only Off turns off the second Y axis. A mode not listed leaves the earlier IsY2
             // setting unchanged.
             switch ((int)secmcc.WE2Mode)
             {

@@ -85,7 +85,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only WE2_SHORTED_TO_WE1 hides the second Y curve. A mode not listed here leaves the
+            // Only Off hides the second Y curve. A mode not listed here leaves the
             // previous IsY2 value in place.
             switch (secmp.WE2Mode)
             {

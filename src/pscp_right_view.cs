@@ -22,7 +22,7 @@ namespace SECMGUI
             right_view_list.Add(new one_line_in_right_view("Increment Interval(S)", "时间间隔(S)", pscp.IncrementInterval.ToString()));
             right_view_list.Add(new one_line_in_right_view("Quiet Time(S)", "静止时间(S)", pscp.QuietTime.ToString()));
 
-            // Only modes that have a case add WE2 lines; any other mode, such as NoUsed, adds
+            // Only modes that have a case add WE2 lines; any other mode, such as Off, adds
             // nothing.
             switch ((int)pscp.WE2Mode)
             {

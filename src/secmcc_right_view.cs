@@ -59,7 +59,7 @@ namespace SECMGUI
             switch ((int)secmcc.WE2Mode) 
             {
                 case (int)ALLConfig.WE2_mode.scan:
-                    // The HighFrequency branch shows the resource string "Scan" as its mode name.
+                    // The scan mode shows the resource string "Scan" as its mode name.
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),ResxConfig.get_ch().GetString("WE2_Mode"),ResxConfig.getRM().GetString("Scan")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)secmcc.WE2Sensitivity]));
                     break;
