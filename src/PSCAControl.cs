@@ -79,7 +79,7 @@ namespace SECMGUI
                 case 4:         //DifferenceScan
                     fc.setIsY2(true);
                     break;
-                case 1:        // Scan
+                case 1:        // Off
                     fc.setIsY2(false);
                     break;
                 case 5:        // OpenCircuitPotential
@@ -114,8 +114,8 @@ namespace SECMGUI
 
 
         /// <summary>
-        /// Saves all_data_list. That list is replaced only when the reading thread ends, so saving
-        /// during a run writes the previous run's points.
+        /// Saves all_data_list. Points are added to it only when the reading thread ends, so saving
+        /// during a run writes only the points read before a pause.
         /// </summary>
         public override void Save(string path)
         {
@@ -220,13 +220,13 @@ namespace SECMGUI
             PointPairList draw_point_pair_1 = new PointPairList();
             for (int i = 0; i < in_data.Count; i++)
             {
-                if (psca.WE2Mode != 1)//Not scan,record y2
+                if (psca.WE2Mode != 1)//Not off, record y2
                 {
                     draw_point_pair_1.Add(in_data[i].Xaxis, in_data[i].current_2);
                 }
                 draw_point_pair.Add(in_data[i].Xaxis, in_data[i].current_1);
             }
-            if (psca.WE2Mode != 1)//Not scan
+            if (psca.WE2Mode != 1)//Not off
             {
                 draw_list_1.Add(draw_point_pair_1);
             }
@@ -325,8 +325,8 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            // A new reader thread starts each time. Its local list starts empty, so all_data_list
-            // will hold only points read after the resume.
+            // A new reader thread starts each time. Its local list starts empty, and its points
+            // are appended to all_data_list when it ends.
             this.reading = new Thread(new ThreadStart(ReadingProc));
             this.reading.Start();
         }
@@ -414,7 +414,7 @@ namespace SECMGUI
                     s_plot.filter_y2_data();
                 }
             }
-            this.all_data_list = temp;
+            this.all_data_list.AddRange(temp);
             StopEvent.Set();
         }
 

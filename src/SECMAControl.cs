@@ -27,11 +27,11 @@ namespace SECMGUI
 
         public void filter_y1_data()
         {
-            // Advances to the current Count. Calling it again after more entries arrive covers
-            // only the new ones.
+            // Plots the current against X up to the current Count. Calling it again after more
+            // entries arrive covers only the new ones; a record carries no WE2 current.
             while (cursor1_for_filter < m_secma_data.Count)
             {
-                
+                m_sf.addPoint(m_secma_data[cursor1_for_filter].Xaxis, m_secma_data[cursor1_for_filter].current_1);
                 cursor1_for_filter++;
             }
         }
@@ -385,7 +385,7 @@ namespace SECMGUI
                 //=====================实验过滤过程结束
             }
             // Published only after the loop, so Save never sees a list that is still being filled.
-            all_data_list = data_out;
+            all_data_list.AddRange(data_out);
             StopEvent.Set();
         }
         //结束实验过程中的函数==========================
@@ -492,7 +492,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only WE2_SHORTED_TO_WE1 hides Y2. A mode not listed keeps the previous setting.
+            // Only Off hides Y2. A mode not listed keeps the previous setting.
             switch (secma.WE2Mode)
             {
                 //统一用Y2电位 110531

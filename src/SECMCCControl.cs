@@ -46,7 +46,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only Scan turns off the second Y axis. A mode not listed leaves the earlier IsY2
+            // Only Off turns off the second Y axis. A mode not listed leaves the earlier IsY2
             // setting unchanged.
             switch ((int)secmcc.WE2Mode)
             {
@@ -361,8 +361,9 @@ namespace SECMGUI
                     sfd.filter_y2_data();
                 }
             }
-            // Published only after the loop ends, so Save during a run sees the previous data.
-            all_data_list = list_one_point;
+            // Appended only after the loop ends, so Save during a run sees only the data read
+            // before a pause.
+            all_data_list.AddRange(list_one_point);
             StopEvent.Set();
         }
 

@@ -85,7 +85,7 @@ namespace SECMGUI
             fc.setIsX2(false);
             fc.setYresult(current_tech.GetResult1());
             fc.setY2result(current_tech.GetResult2());
-            // Only WE2_SHORTED_TO_WE1 hides the second Y curve. A mode not listed here leaves the
+            // Only Off hides the second Y curve. A mode not listed here leaves the
             // previous IsY2 value in place.
             switch (secmp.WE2Mode)
             {
@@ -445,7 +445,7 @@ namespace SECMGUI
                 }
                 //=====================实验过滤过程结束
             }
-            all_data_list = data_out;
+            all_data_list.AddRange(data_out);
             
             StopEvent.Set();
         }
