@@ -6,7 +6,8 @@ namespace SECMGUI
     /// <summary>
     /// Asks for the point count of a data operation. setName tells which operation (Smooth,
     /// Derivatives or Integration); OK stores the count in GlobalParameter.distance, which
-    /// DataProc uses once the dialog has closed.
+    /// DataProc uses once the dialog has closed. The main form applies the operation whenever
+    /// the dialog closes, so there is no Cancel.
     /// </summary>
     public partial class DataProcForm : Form
     {
@@ -26,7 +27,6 @@ namespace SECMGUI
             bool en = ALLConfig.current_language == ALLConfig.language_mode.EN;
             label2.Text = en ? "Points" : "点数";
             button1.Text = en ? "OK" : "确定";
-            button2.Text = en ? "Cancel" : "取消";
             textBox1.Text = GlobalParameter.distance.ToString();
         }
 
@@ -40,11 +40,6 @@ namespace SECMGUI
                 return;
             }
             GlobalParameter.distance = points;
-            this.Close();
-        }
-
-        private void button2_Click(object sender, EventArgs e)
-        {
             this.Close();
         }
     }
