@@ -123,42 +123,30 @@ namespace SECMGUI
             this.Close();
         }
 
-        // Clears the box and fails when its text is no number or lies outside low..high: the
-        // three checks DPVForm_EN makes on each field.
-        private bool check_field(TextBox box, double low, double high)
-        {
-            if (!Validation.TryParseDouble(box.Text) || !Validation.InRangeLow(low, box.Text) || !Validation.InRangeUpper(high, box.Text))
-            {
-                box.Text = "";
-                return false;
-            }
-            return true;
-        }
-
         private bool validation_parameter()
         {
             // & rather than &&, so every field is checked and all bad ones are cleared at once.
             bool result = true;
-            result &= check_field(this.custom_textBox0, -10, 10);
-            result &= check_field(this.custom_textBox3, -10, 10);
-            result &= check_field(this.custom_textBox4, 0.0005, 50);
-            result &= check_field(this.custom_textBox5, 0, 100000);
-            result &= check_field(this.custom_textBox6, -0.2, 0.2);
-            result &= check_field(this.custom_textBox7, 0, 0.2);
-            result &= check_field(this.custom_textBox8, 0.002, 100);
-            result &= check_field(this.custom_textBox9, 0, 25000);
-            result &= check_field(this.custom_textBox12, -25000, 25000);
-            result &= check_field(this.custom_textBox13, -25000, 25000);
-            result &= check_field(this.custom_textBox14, 100, 1000);
-            result &= check_field(this.custom_textBox15, 0.002, 100);
-            result &= check_field(this.custom_textBox16, 0.001, 1);
-            result &= check_field(this.custom_textBox17, 0, 100000);
+            result &= Validation.InRange(this.custom_textBox0, -10, 10);
+            result &= Validation.InRange(this.custom_textBox3, -10, 10);
+            result &= Validation.InRange(this.custom_textBox4, 0.0005, 50);
+            result &= Validation.InRange(this.custom_textBox5, 0, 100000);
+            result &= Validation.InRange(this.custom_textBox6, -0.2, 0.2);
+            result &= Validation.InRange(this.custom_textBox7, 0, 0.2);
+            result &= Validation.InRange(this.custom_textBox8, 0.002, 100);
+            result &= Validation.InRange(this.custom_textBox9, 0, 25000);
+            result &= Validation.InRange(this.custom_textBox12, -25000, 25000);
+            result &= Validation.InRange(this.custom_textBox13, -25000, 25000);
+            result &= Validation.InRange(this.custom_textBox14, 100, 1000);
+            result &= Validation.InRange(this.custom_textBox15, 0.002, 100);
+            result &= Validation.InRange(this.custom_textBox16, 0.001, 1);
+            result &= Validation.InRange(this.custom_textBox17, 0, 100000);
 
             // The WE2 boxes are checked only while their mode enables them.
             if (this.textBox10.Enabled)
-                result &= check_field(this.textBox10, -10, 10);
+                result &= Validation.InRange(this.textBox10, -10, 10);
             if (this.textBox11.Enabled)
-                result &= check_field(this.textBox11, -1, 1);
+                result &= Validation.InRange(this.textBox11, -1, 1);
             return result;
         }
 

@@ -80,47 +80,20 @@ namespace SECMGUI
         private bool validation_parameter()
         {
             bool result = true;
-            result &= check_range(this.custom_textBox0, -10, 10);
-            result &= check_range(this.custom_textBox1, -10, 10);
-            result &= check_abs_range(this.custom_textBox2, "+/-0.001", "+/-0.1");
-            result &= check_range(this.custom_textBox3, 0.001, 1);
-            result &= check_range(this.custom_textBox4, 0.01, 100000);
-            result &= check_range(this.custom_textBox5, 0.001, 100);
+            result &= Validation.InRange(this.custom_textBox0, -10, 10);
+            result &= Validation.InRange(this.custom_textBox1, -10, 10);
+            result &= Validation.AbsInRange(this.custom_textBox2, "+/-0.001", "+/-0.1");
+            result &= Validation.InRange(this.custom_textBox3, 0.001, 1);
+            result &= Validation.InRange(this.custom_textBox4, 0.01, 100000);
+            result &= Validation.InRange(this.custom_textBox5, 0.001, 100);
             if (this.textBox10.Enabled)
-                result &= check_range(this.textBox10, -10, 10);
+                result &= Validation.InRange(this.textBox10, -10, 10);
             if (this.textBox11.Enabled)
-                result &= check_range(this.textBox11, -1, 1);
+                result &= Validation.InRange(this.textBox11, -1, 1);
             return result;
         }
 
         /// <summary>
-        /// The box is parsed, then tested against its lower and upper bound, as DPVForm_EN does;
-        /// a box that fails is cleared.
-        /// </summary>
-        private bool check_range(TextBox box, double low, double upper)
-        {
-            if (!Validation.TryParseDouble(box.Text) || !Validation.InRangeLow(low, box.Text) || !Validation.InRangeUpper(upper, box.Text))
-            {
-                box.Text = "";
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// As check_range, with the bounds on the absolute value ("+/-0.001"), as DPVForm_EN
-        /// checks its increment.
-        /// </summary>
-        private bool check_abs_range(TextBox box, string low, string upper)
-        {
-            if (!Validation.TryParseDouble(box.Text) || !Validation.AbsInRangeLow(low, box.Text) || !Validation.AbsInRangeUpper(upper, box.Text))
-            {
-                box.Text = "";
-                return false;
-            }
-            return true;
-        }
-
         private void set_parameter()
         {
             SHACVParameter parameter = new SHACVParameter();

@@ -115,5 +115,33 @@ namespace SECMGUI
             }
             return true;
         }
+
+        /// <summary>
+        /// The parameter forms' check of one text box: it must parse and lie within aLow and
+        /// aUpper. A box that fails is cleared.
+        /// </summary>
+        public static bool InRange(System.Windows.Forms.TextBox aBox, double aLow, double aUpper)
+        {
+            if (!TryParseDouble(aBox.Text) || !InRangeLow(aLow, aBox.Text) || !InRangeUpper(aUpper, aBox.Text))
+            {
+                aBox.Text = "";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// As InRange, with the bounds on the absolute value ("+/-0.001"). A box that fails is
+        /// cleared.
+        /// </summary>
+        public static bool AbsInRange(System.Windows.Forms.TextBox aBox, string aLow, string aUpper)
+        {
+            if (!TryParseDouble(aBox.Text) || !AbsInRangeLow(aLow, aBox.Text) || !AbsInRangeUpper(aUpper, aBox.Text))
+            {
+                aBox.Text = "";
+                return false;
+            }
+            return true;
+        }
     }
 }
