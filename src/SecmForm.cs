@@ -889,6 +889,10 @@ namespace SECMGUI
             zedGraphControl2.Top = zedGraphControl1.Bottom + 10;
             zedGraphControl2.Width = zedGraphControl1.Width;                  
             zedGraphControl2.Visible = true;                       
+            // The hidden graph's window was made before the form's and is not yet inside it: added
+            // again, it is drawn in the form.
+            this.Controls.Remove(zedGraphControl2);
+            this.Controls.Add(zedGraphControl2);
             GraphPane pane = zedGraphControl2.GraphPane;
             pane.Title.Text = "";
             pane.XAxis.Title.Text = "real part(Ω)";

@@ -106,7 +106,8 @@ namespace SECMGUI
 				}
 			}
             
-             double result1=1.0;
+             // A sine of amplitude A summed against a unit sine over N samples gives A * N / 2.
+             double result1=(count - count % hz) / 2.0;
              real_1/=result1;
              imag_1/=result1;
              imp/=result1;

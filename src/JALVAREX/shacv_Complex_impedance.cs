@@ -92,7 +92,8 @@ namespace JALVAREX
                     we2_phase = we2_phase + 180;
                 }
             }
-            double nn = 1;
+            // A sine of amplitude A summed against a unit sine over N samples gives A * N / 2.
+            double nn = (count - count % T) / 2.0;
             sum_we2_cos /= nn;
             sum_we2_sin /= nn;
             we2_amp /= nn;

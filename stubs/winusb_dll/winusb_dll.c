@@ -63,7 +63,8 @@
 #define IR_BASELINE      1000      /* iR test samples before the step (IR1/IR2: 1000) */
 #define IR_AFTER         1000      /* iR test samples after the step ends */
 #define ADC_RATE         1.0e6     /* Hz: impedance sampling at >= 1 kHz */
-#define ADC_WINDOW       4000      /* samples analysed at >= 1 kHz (Complex_impedance.cs) */
+#define ADC_WINDOW       4000      /* at >= 1 kHz the analysis (Complex_impedance.cs) takes the
+                                      whole periods of 1e6/f samples that fit in 4000 */
 /* The program's impedance code corrects a phase of f * 0.00037 degrees at and
  * above 1 kHz (Complex_impedance.cs, acv_Complex_impedance.cs): a lag of the
  * current channel of 0.00037/360 s. The current samples carry that lag there. */
@@ -573,9 +574,10 @@ static int setup_impedance(program *p) /* 5000: IMP, IMPP, IMPT, ACV, SHACV */
         p->rate = (double)per_cycle * f;
         p->npoints = per_cycle * cycles;
         p->lag = 0;
-    } else {                               /* the converter at 1 MHz, the analysed window */
+    } else {                               /* the converter at 1 MHz, the analysed window: */
+        double per = ADC_RATE / f;         /* the whole periods that fit in ADC_WINDOW samples */
         p->rate = ADC_RATE;
-        p->npoints = ADC_WINDOW;
+        p->npoints = (long)floor(per * floor(ADC_WINDOW / per));
         p->lag = CURRENT_LAG;
     }
     p->clock = (double)p->npoints / p->rate;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -28,15 +29,39 @@ namespace SECMGUI.Tests
         {
             Ui.Run(() =>
             {
+                // The form's own sweep, 100 kHz down to 1 Hz, 10 per decade: from 1 kHz up the
+                // analysis takes the whole periods that fit in 4000 samples.
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
                 Form form = Jobs.Choose(main, "IMP");
                 Assert.IsType<IMPForm_EN>(form);
-                Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0.01", "custom_textBox2", "0.5", "custom_textBox3", "5000", "custom_textBox5", "1");
+                Ui.Field<ComboBox>(form, "custom_comboBox4").SelectedIndex = 1;
+                Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0.005", "custom_textBox2", "100000", "custom_textBox3", "1", "custom_textBox5", "10");
                 SecmForm chart = Jobs.Run(main);
-                Assert.Equal(new double[] { 0.5, 5, 50, 500, 5000 }, chart.getList().Select(p => p.X));
+                Assert.Equal(51, chart.getList().Count);
+                Assert.Equal(100000, chart.getList()[0].X, 1);
+                Assert.Equal(1, chart.getList()[50].X, 3);
                 AssertResistor(chart.getList(), chart.getList2());
+                // The real/imaginary chart below lies inside the window and holds the points.
+                ZedGraphControl nyquist = Ui.Field<ZedGraphControl>(chart, "zedGraphControl2");
+                Assert.True(nyquist.Visible);
+                Assert.Equal(nyquist.Location, chart.PointToClient(nyquist.PointToScreen(Point.Empty)));
+                IPointList points = nyquist.GraphPane.CurveList[0].Points;
+                Assert.Equal(51, points.Count);
+                for (int i = 0; i < points.Count; i++)
+                {
+                    Assert.InRange(points[i].X, 9900, 10100);
+                    Assert.InRange(points[i].Y, -10, 10);
+                }
                 SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
+
+                // A linear sweep, 1000 to 50000 Hz in steps of 7000 (the final one is not added).
+                form = Jobs.Choose(main, "IMP");
+                Ui.Field<ComboBox>(form, "custom_comboBox4").SelectedIndex = (int)IMP_Line_Log.Mode.Line;
+                Jobs.Ok(form, "custom_textBox2", "1000", "custom_textBox3", "50000", "custom_textBox6", "7000");
+                chart = Jobs.Run(main);
+                Assert.Equal(new double[] { 1000, 8000, 15000, 22000, 29000, 36000, 43000 }, chart.getList().Select(p => p.X));
+                AssertResistor(chart.getList(), chart.getList2());
             });
         }
 
@@ -93,13 +118,15 @@ namespace SECMGUI.Tests
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.CH);
                 Form form = Jobs.Choose(main, "ACV");
                 Assert.IsType<ACVForm_CH>(form);
-                Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0.02", "custom_textBox2", "0.01", "custom_textBox3", "0.01", "custom_textBox4", "100", "custom_textBox5", "1");
+                // The AC current's amplitude, 0.01 V / 10 kOhm, whatever the number of periods the
+                // sample period gives (2 at 0.04 s, 10 at 1 s).
+                Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0.02", "custom_textBox2", "0.01", "custom_textBox3", "0.01", "custom_textBox4", "100", "custom_textBox5", "0.04");
                 SecmForm chart = Jobs.Run(main);
+                foreach (PointPair p in chart.getList()) Assert.InRange(p.Y, 0.99e-6, 1.01e-6);
+                Jobs.Ok(Jobs.Choose(main, "ACV"), "custom_textBox5", "1");
+                chart = Jobs.Run(main);
                 Assert.Equal(new double[] { 0, 0.01, 0.02 }, chart.getList().Select(p => Math.Round(p.X, 6)));
-                // Half of 1 s at 100 Hz is 50 periods, but acv_Complex_impedance takes 10: it sums
-                // the current against the reference over their 4000 samples without dividing,
-                // 0.01 V / 10 kOhm * 2000.
-                foreach (PointPair p in chart.getList()) Assert.InRange(p.Y, 0.00198, 0.00202);
+                foreach (PointPair p in chart.getList()) Assert.InRange(p.Y, 0.99e-6, 1.01e-6);
                 SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
             });
