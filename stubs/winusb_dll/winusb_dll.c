@@ -55,13 +55,14 @@
 /* ---- the dummy cell, the instrument and the positioner ---------------------- */
 #define R_DUMMY          10000.0   /* ohm: the dummy cell */
 #define REST_POTENTIAL   0.215     /* V: what the instrument reads at open circuit */
-#define C_DOUBLE_LAYER   1.0e-6    /* F: seen only by the fast iR test, see ir_current() */
+#define C_DOUBLE_LAYER   1.0e-7    /* F: seen only by the fast iR test, see ir_current() */
 #define MOTOR_RANGE      25000.0   /* stepper motors move within +-MOTOR_RANGE */
 #define PIEZO_RANGE      100.0     /* piezo moves within +-PIEZO_RANGE */
 #define APPROACH_TRAVEL  1000.0    /* um: longest approach when no stop current is met */
 #define IR_SAMPLE_TIME   5.0e-6    /* s: iR test sampling; IR1.cs/IR2.cs assume 5 us */
 #define IR_BASELINE      1000      /* iR test samples before the step (IR1/IR2: 1000) */
 #define IR_AFTER         1000      /* iR test samples after the step ends */
+#define IR_ADC_LEVELS    32768.0   /* iR test: the current is read in steps of range / levels */
 #define ADC_RATE         1.0e6     /* Hz: impedance sampling at >= 1 kHz */
 #define ADC_WINDOW       4000      /* at >= 1 kHz the analysis (Complex_impedance.cs) takes the
                                       whole periods of 1e6/f samples that fit in 4000 */
@@ -101,6 +102,7 @@ enum {
 /* How the k-th point of a kept program becomes a record. */
 enum kind {
     K_E_AXIS,     /* (E, i1, i2): the program's value is the applied potential */
+    K_PULSE_DIFF, /* (E, i1, i2): E the step potential, i the difference current */
     K_T_AXIS,     /* (t, i1, i2): the value is the potential applied at time t */
     K_OCV,        /* (t, E, E_we2): the rest potential over time */
     K_GALVANO,    /* (E, i1, i2): the value is the applied current, E = i R clipped */
@@ -129,8 +131,9 @@ typedef struct {
     long nseg, cap;
     double e_high, e_low;             /* galvanostatic potential limits */
     double offset, amp, freq, rate, lag;   /* impedance */
-    double ir_e2, ir_reff, ir_tau;    /* iR test */
+    double ir_e2, ir_reff, ir_tau, ir_q;   /* iR test */
     long ir_step;
+    int ir_trial;                     /* a trial compensation level: the step and its settling */
     double p0[3];                     /* probe start position */
     double e_probe;                   /* probe potential */
     int axis, axis2;                  /* scan axis; raster: long-travel axis, other axis */
@@ -469,7 +472,9 @@ static int setup_step_table(program *p, int mcs)
 }
 
 /* DPV 2000, NPV 2001, DNPV 2002, SWV 2003: one point per step of the staircase
- * Ei -> Ef by IncrementPotential; the point is at the step potential. */
+ * Ei -> Ef by IncrementPotential; the point is at the step potential. NPV's
+ * current is its pulse's own; the others measure a difference, see
+ * pulse_difference(). */
 static int setup_staircase(program *p)
 {
     double ei = P(56), ef = P(60), inc = fabs(P(64)), period;
@@ -589,7 +594,11 @@ static int setup_impedance(program *p) /* 5000: IMP, IMPP, IMPT, ACV, SHACV */
  * The step is seen through the electrode's double-layer capacitance in series
  * with the resistor: a bare resistor gives a flat step that IR1/IR2 can't read
  * (they extrapolate a decay back to the step). The compensation removes
- * value * SentoR(sensitivity) / 65536 ohm (the inverse of IRComp.ir3). */
+ * value * SentoR(sensitivity) / 65536 ohm (the inverse of IRComp.ir3). A frame
+ * with a compensation value is a trial level (send_ir3): its trace is the step
+ * and its settling, without baseline or return, which getdec reads for ringing.
+ * The converter reads the current in steps of its range (10^-sensitivity A) /
+ * IR_ADC_LEVELS, so the settled current reads 0. */
 static int setup_ir_test(program *p)
 {
     long steps = count_steps(P(64), IR_SAMPLE_TIME), sens = as_int(P(72));
@@ -602,7 +611,9 @@ static int setup_ir_test(program *p)
     if (!(p->ir_reff > 0.01 * R_DUMMY))
         p->ir_reff = 0.01 * R_DUMMY;       /* over-compensated: the fastest it gets */
     p->ir_tau = p->ir_reff * C_DOUBLE_LAYER;
-    p->npoints = IR_BASELINE + steps + IR_AFTER;
+    p->ir_trial = P(12) != 0;
+    p->ir_q = (sens >= 1 && sens <= 13) ? pow(10.0, -(double)sens) / IR_ADC_LEVELS : 0.0;
+    p->npoints = (p->ir_trial ? 0 : IR_BASELINE) + steps + IR_AFTER;
     p->clock = (double)p->npoints * IR_SAMPLE_TIME;
     return 0;
 }
@@ -741,16 +752,36 @@ static double clip(double v, double low, double high)
     return v;
 }
 
-/* iR test current at sample k: baseline, step E2 for ir_step samples, back. */
+/* iR test current at sample k, as the converter reads it (in steps of ir_q):
+ * baseline, step E2 for ir_step samples, back; a trial level only the step and
+ * its settling. */
 static double ir_current(const program *p, long k)
 {
-    double i0 = p->ir_e2 / p->ir_reff;
-    if (k < IR_BASELINE)
-        return 0.0;
-    if (k < IR_BASELINE + p->ir_step)
-        return i0 * exp(-(double)(k - IR_BASELINE) * IR_SAMPLE_TIME / p->ir_tau);
-    return -i0 * (1.0 - exp(-(double)p->ir_step * IR_SAMPLE_TIME / p->ir_tau))
-        * exp(-(double)(k - IR_BASELINE - p->ir_step) * IR_SAMPLE_TIME / p->ir_tau);
+    double i0 = p->ir_e2 / p->ir_reff, i;
+    if (p->ir_trial)
+        i = i0 * exp(-(double)k * IR_SAMPLE_TIME / p->ir_tau);
+    else if (k < IR_BASELINE)
+        i = 0.0;
+    else if (k < IR_BASELINE + p->ir_step)
+        i = i0 * exp(-(double)(k - IR_BASELINE) * IR_SAMPLE_TIME / p->ir_tau);
+    else
+        i = -i0 * (1.0 - exp(-(double)p->ir_step * IR_SAMPLE_TIME / p->ir_tau))
+            * exp(-(double)(k - IR_BASELINE - p->ir_step) * IR_SAMPLE_TIME / p->ir_tau);
+    return p->ir_q > 0 ? p->ir_q * round(i / p->ir_q) : i;
+}
+
+/* The difference current at step potential e (@68 Amplitude): DPV the current at
+ * the end of the pulse e + amplitude less the one just before it (at e), DNPV that
+ * at the end of its second pulse (e + amplitude) less that at the end of its
+ * first (e), SWV the forward half-cycle's (e + amplitude) less the reverse one's
+ * (e - amplitude). WE2 likewise, at the potentials its mode gives. */
+static void pulse_difference(const program *p, double e, double *i1, double *i2)
+{
+    double a = P(68), b1, b2;
+    currents(p, e + a, i1, i2);
+    currents(p, p->code == 2003 ? e - a : e, &b1, &b2);
+    *i1 -= b1;
+    *i2 -= b2;
 }
 
 /* Fills rec (p->stride floats) with the k-th record and s with what is plotted. */
@@ -763,6 +794,11 @@ static void make_record(const program *p, long k, float *rec, summary *s)
     case K_E_AXIS:
         segment_value(p, k, &v, &t);
         currents(p, v, &i1, &i2);
+        r[0] = v; r[1] = i1; r[2] = i2;
+        break;
+    case K_PULSE_DIFF:
+        segment_value(p, k, &v, &t);
+        pulse_difference(p, v, &i1, &i2);
         r[0] = v; r[1] = i1; r[2] = i2;
         break;
     case K_T_AXIS:
@@ -973,7 +1009,8 @@ static int build_program(program *p)
     case 1007: p->kind = K_T_AXIS; return setup_itc(p);
     case 1008: p->kind = K_T_AXIS; return setup_be(p);
     case 1010: p->kind = K_T_AXIS; return setup_step_table(p, 0);
-    case 2000: case 2001: case 2002: case 2003: p->kind = K_E_AXIS; return setup_staircase(p);
+    case 2001: p->kind = K_E_AXIS; return setup_staircase(p);
+    case 2000: case 2002: case 2003: p->kind = K_PULSE_DIFF; return setup_staircase(p);
     case 4001: case 4002: case 4003: case 4004: p->kind = K_T_AXIS; return setup_pulses(p);
     case 4005: p->kind = K_GALVANO; return setup_cp(p);
     case 4006: p->kind = K_GALVANO; return setup_cpcr(p);

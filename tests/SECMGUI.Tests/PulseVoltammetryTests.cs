@@ -8,19 +8,22 @@ namespace SECMGUI.Tests
 {
     /// <summary>
     /// DPV, NPV, DNPV and SWV from the program's start: the parameter form, the run against the
-    /// stand-in (a 10 kOhm resistor: each point's current is its potential / 10 kOhm), save and
-    /// load.
+    /// stand-in (a 10 kOhm resistor: NPV's current is its potential / 10 kOhm, the difference
+    /// currents of DPV and DNPV amplitude / 10 kOhm, of SWV 2 amplitude / 10 kOhm), save and load.
     /// </summary>
     public class PulseVoltammetryTests
     {
         readonly string path = Path.Combine(Path.GetTempPath(), "pulse_voltammetry_test.bin");
 
-        /// <summary>The staircase from..to plotted point by point with the resistor's current.</summary>
-        static void AssertOnResistor(PointPairList list, double from, double to)
+        /// <summary>
+        /// The staircase from..to plotted point by point with the resistor's current, or with the
+        /// difference current given, the same at every step.
+        /// </summary>
+        static void AssertOnResistor(PointPairList list, double from, double to, double difference = double.NaN)
         {
             Assert.Equal(from, list[0].X, 5);
             Assert.Equal(to, list[list.Count - 1].X, 5);
-            foreach (PointPair p in list) Assert.Equal(p.X / 10000, p.Y, 9);
+            foreach (PointPair p in list) Assert.Equal(double.IsNaN(difference) ? p.X / 10000 : difference, p.Y, 9);
         }
 
         [Fact]
@@ -33,10 +36,14 @@ namespace SECMGUI.Tests
                 Jobs.Ok(form, "custom_textBox0", "0", "custom_textBox1", "0.5", "custom_textBox2", "0.01", "custom_textBox3", "0.05", "custom_textBox4", "0.05", "custom_textBox5", "0.2", "custom_textBox6", "0.01", "custom_textBox7", "0");
                 SecmForm chart = Jobs.Run(main);
                 Assert.Equal(51, chart.getList().Count);
-                AssertOnResistor(chart.getList(), 0, 0.5);
+                AssertOnResistor(chart.getList(), 0, 0.5, 5e-6);
                 Assert.Contains("Amplitude(V) = 0.05", chart.getLable());
                 SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
+
+                Jobs.Ok(Jobs.Choose(main, "DPV"), "custom_textBox3", "0.1");
+                chart = Jobs.Run(main);
+                AssertOnResistor(chart.getList(), 0, 0.5, 10e-6);
             });
         }
 
@@ -90,7 +97,7 @@ namespace SECMGUI.Tests
                 Thread reading = Ui.Field<Thread>(chart.getControl(), "reading");
                 Assert.True(Ui.WaitFor(() => !reading.IsAlive));
                 Assert.InRange(list.Count, paused + 1, 10000);
-                AssertOnResistor(list, -5, list[list.Count - 1].X);
+                AssertOnResistor(list, -5, list[list.Count - 1].X, 5e-6);
                 Assert.Equal(0.001, list[1].X - list[0].X, 5);
 
                 SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
@@ -109,7 +116,7 @@ namespace SECMGUI.Tests
                 Jobs.Ok(form, "custom_textBox0", "-0.4", "custom_textBox1", "0.2", "custom_textBox2", "0.004", "custom_textBox3", "0.025", "custom_textBox4", "100", "custom_textBox5", "0.001", "custom_textBox6", "0");
                 SecmForm chart = Jobs.Run(main);
                 Assert.Equal(151, chart.getList().Count);
-                AssertOnResistor(chart.getList(), -0.4, 0.2);
+                AssertOnResistor(chart.getList(), -0.4, 0.2, 5e-6);
                 Assert.Contains("频率(Hz) = 100", chart.getLable());
                 SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));

@@ -40,25 +40,28 @@ namespace SECMGUI.Tests
                 // As the menu item makes it, without its modal loop.
                 IRTestForm form = new IRTestForm();
                 form.Show();
-                Ui.Field<TextBox>(form, "textBox2").Text = "0.05";
-                Ui.Field<TextBox>(form, "textBox3").Text = "38";
-                Ui.Field<TextBox>(form, "textBox4").Text = "50";
-                Button test = Ui.Field<Button>(form, "button1");
-                Ui.Click(form, "button1_Click");
-                Assert.False(test.Enabled);
-                Assert.True(Ui.WaitFor(() => test.Enabled, 90000));
+                // No ringing on the resistor: the compensation applied is the percentage asked.
+                foreach (string level in new[] { "100", "50" })
+                {
+                    Ui.Field<TextBox>(form, "textBox2").Text = "0.05";
+                    Ui.Field<TextBox>(form, "textBox3").Text = "5";
+                    Ui.Field<TextBox>(form, "textBox4").Text = level;
+                    Button test = Ui.Field<Button>(form, "button1");
+                    Ui.Click(form, "button1_Click");
+                    Assert.False(test.Enabled);
+                    Assert.True(Ui.WaitFor(() => test.Enabled, 90000));
 
-                double ru = double.Parse(Ui.Field<TextBox>(form, "textBox5").Text);
-                double rc = double.Parse(Ui.Field<TextBox>(form, "textBox6").Text);
-                double percent = double.Parse(Ui.Field<TextBox>(form, "textBox7").Text);
-                double irpara = double.Parse(Ui.Field<TextBox>(form, "textBox8").Text);
-                Assert.InRange(ru, 9900, 10100);
-                Assert.InRange(rc, 0.009, 0.011);
-                // The trough grows with the compensation: over 38% of the peak from 40% on.
-                Assert.Equal(30, percent, 3);
-                // The value the stand-in takes off the resistor: irpara × 10^sensitivity / 65536 ohm.
-                Assert.Equal(ru * percent / 100, irpara * Math.Pow(10, GlobalParameter.Sensitivity) / 65536, 0);
-                Assert.Equal((float)irpara, new CV_struct(TechniqueData.getCVParameter()).IrPara, 0);
+                    double ru = double.Parse(Ui.Field<TextBox>(form, "textBox5").Text);
+                    double rc = double.Parse(Ui.Field<TextBox>(form, "textBox6").Text);
+                    double percent = double.Parse(Ui.Field<TextBox>(form, "textBox7").Text);
+                    double irpara = double.Parse(Ui.Field<TextBox>(form, "textBox8").Text);
+                    Assert.InRange(ru, 9900, 10100);
+                    Assert.InRange(rc, 0.0009, 0.0011);
+                    Assert.Equal(double.Parse(level), percent, 3);
+                    // The value the stand-in takes off the resistor: irpara × 10^sensitivity / 65536 ohm.
+                    Assert.Equal(ru * percent / 100, irpara * Math.Pow(10, GlobalParameter.Sensitivity) / 65536, 0);
+                    Assert.Equal((float)irpara, new CV_struct(TechniqueData.getCVParameter()).IrPara, 0);
+                }
             });
         }
 
