@@ -299,6 +299,8 @@ namespace SECMGUI
             be_file.load_bin(data, ref be, ref all_data_list, ref peak_data);
 
             TechniqueData.setBEParameter(be);
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = be.PreelectrolysisTime + be.MaxRunTime;
             SetForm(secm_main, m_sf);
 
             be_filter_data be_fd = new be_filter_data();

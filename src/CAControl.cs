@@ -388,6 +388,8 @@ namespace SECMGUI
             ca_file.load_bin(data, ref ca, ref all_data_list, ref peak_data);
 
             TechniqueData.setCAParameter(ca);
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = ca.PulseWidth * ca.NumberOfSteps;
             SetForm(secm_main, m_sf);
             
             ca_filter_data ca_fd = new ca_filter_data();

@@ -69,6 +69,8 @@ namespace SECMGUI
             all_data_list = new List<CC_data_struct>();
             cc_file.load_bin(data, ref cc, ref all_data_list, ref peak_data);
             TechniqueData.setCCParameter(cc);
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = cc.PulseWidth * cc.NumberOfSteps;
             SetForm(secm_main, m_sf);
             cc_filter_data t1 = new cc_filter_data();
             t1.set_cc_data(all_data_list, sf);

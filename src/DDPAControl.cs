@@ -466,7 +466,9 @@ namespace SECMGUI
             // The loaded settings become the global double-pulse settings. SetForm then reads them
             // back through get_fc to build the graph.
             TechniqueData.setDDPAParameter(ddpa);
-
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = (ddpa.FirstCleaningTime + ddpa.FirstPulseWidth + ddpa.SecondPulseWidth + ddpa.SecondCleaningTime
+                + ddpa.ThirdPulseWidth + ddpa.FourthPulseWidth) * ddpa.NumberOfCycles;
 
             SetForm( secm_main, m_sf );
             ddpa_filter_data ddpa_filter = new ddpa_filter_data();

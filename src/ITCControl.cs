@@ -407,6 +407,8 @@ namespace SECMGUI
             all_data_list = new List<ITC_data_struct>();
             itc_file.load_bin(data, ref this.itc, ref this.all_data_list, ref this.peak_data);
             TechniqueData.setITCParameter(itc);
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = itc.RunTime;
             this.SetForm(secm_main, m_sf);
 
             itc_filter_data lf = new itc_filter_data();

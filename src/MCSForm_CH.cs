@@ -280,7 +280,7 @@ namespace SECMGUI
             this.tabControl1.Margin = new System.Windows.Forms.Padding(4);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(783, 1185);
+            this.tabControl1.Size = new System.Drawing.Size(783, 910);
             this.tabControl1.TabIndex = 1;
             // 
             // tabPage2
@@ -481,7 +481,7 @@ namespace SECMGUI
             this.groupBox4.Margin = new System.Windows.Forms.Padding(4);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Padding = new System.Windows.Forms.Padding(4);
-            this.groupBox4.Size = new System.Drawing.Size(756, 524);
+            this.groupBox4.Size = new System.Drawing.Size(756, 250);
             this.groupBox4.TabIndex = 3;
             this.groupBox4.TabStop = false;
             this.groupBox4.Text = "描述";
@@ -492,7 +492,7 @@ namespace SECMGUI
             this.pictureBox1.Location = new System.Drawing.Point(7, 19);
             this.pictureBox1.Margin = new System.Windows.Forms.Padding(4);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(744, 497);
+            this.pictureBox1.Size = new System.Drawing.Size(744, 223);
             this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBox1.TabIndex = 2;
             this.pictureBox1.TabStop = false;
@@ -583,7 +583,7 @@ namespace SECMGUI
             this.custom_label0.Name = "custom_label0";
             this.custom_label0.Size = new System.Drawing.Size(63, 17);
             this.custom_label0.TabIndex = 0;
-            this.custom_label0.Text = "电位1(A)";
+            this.custom_label0.Text = "电流1(A)";
             // 
             // custom_textBox0
             // 
@@ -621,7 +621,7 @@ namespace SECMGUI
             this.custom_label2.Name = "custom_label2";
             this.custom_label2.Size = new System.Drawing.Size(63, 17);
             this.custom_label2.TabIndex = 2;
-            this.custom_label2.Text = "电位2(A)";
+            this.custom_label2.Text = "电流2(A)";
             // 
             // custom_textBox2
             // 
@@ -659,7 +659,7 @@ namespace SECMGUI
             this.custom_label4.Name = "custom_label4";
             this.custom_label4.Size = new System.Drawing.Size(63, 17);
             this.custom_label4.TabIndex = 4;
-            this.custom_label4.Text = "电位3(A)";
+            this.custom_label4.Text = "电流3(A)";
             // 
             // custom_textBox4
             // 
@@ -697,7 +697,7 @@ namespace SECMGUI
             this.custom_label6.Name = "custom_label6";
             this.custom_label6.Size = new System.Drawing.Size(63, 17);
             this.custom_label6.TabIndex = 6;
-            this.custom_label6.Text = "电位4(A)";
+            this.custom_label6.Text = "电流4(A)";
             // 
             // custom_textBox6
             // 
@@ -735,7 +735,7 @@ namespace SECMGUI
             this.custom_label8.Name = "custom_label8";
             this.custom_label8.Size = new System.Drawing.Size(63, 17);
             this.custom_label8.TabIndex = 8;
-            this.custom_label8.Text = "电位5(A)";
+            this.custom_label8.Text = "电流5(A)";
             // 
             // custom_textBox8
             // 
@@ -773,7 +773,7 @@ namespace SECMGUI
             this.custom_label10.Name = "custom_label10";
             this.custom_label10.Size = new System.Drawing.Size(63, 17);
             this.custom_label10.TabIndex = 10;
-            this.custom_label10.Text = "电位6(A)";
+            this.custom_label10.Text = "电流6(A)";
             // 
             // custom_textBox10
             // 
@@ -811,7 +811,7 @@ namespace SECMGUI
             this.custom_label12.Name = "custom_label12";
             this.custom_label12.Size = new System.Drawing.Size(63, 17);
             this.custom_label12.TabIndex = 12;
-            this.custom_label12.Text = "电位7(A)";
+            this.custom_label12.Text = "电流7(A)";
             // 
             // custom_textBox12
             // 
@@ -849,7 +849,7 @@ namespace SECMGUI
             this.custom_label14.Name = "custom_label14";
             this.custom_label14.Size = new System.Drawing.Size(63, 17);
             this.custom_label14.TabIndex = 14;
-            this.custom_label14.Text = "电位8(A)";
+            this.custom_label14.Text = "电流8(A)";
             // 
             // custom_textBox14
             // 
@@ -887,7 +887,7 @@ namespace SECMGUI
             this.custom_label16.Name = "custom_label16";
             this.custom_label16.Size = new System.Drawing.Size(63, 17);
             this.custom_label16.TabIndex = 16;
-            this.custom_label16.Text = "电位9(A)";
+            this.custom_label16.Text = "电流9(A)";
             // 
             // custom_textBox16
             // 
@@ -925,7 +925,7 @@ namespace SECMGUI
             this.custom_label18.Name = "custom_label18";
             this.custom_label18.Size = new System.Drawing.Size(71, 17);
             this.custom_label18.TabIndex = 18;
-            this.custom_label18.Text = "电位10(A)";
+            this.custom_label18.Text = "电流10(A)";
             // 
             // custom_textBox18
             // 
@@ -963,7 +963,7 @@ namespace SECMGUI
             this.custom_label20.Name = "custom_label20";
             this.custom_label20.Size = new System.Drawing.Size(71, 17);
             this.custom_label20.TabIndex = 20;
-            this.custom_label20.Text = "电位11(A)";
+            this.custom_label20.Text = "电流11(A)";
             // 
             // custom_textBox20
             // 
@@ -1001,7 +1001,7 @@ namespace SECMGUI
             this.custom_label22.Name = "custom_label22";
             this.custom_label22.Size = new System.Drawing.Size(71, 17);
             this.custom_label22.TabIndex = 22;
-            this.custom_label22.Text = "电位12(A)";
+            this.custom_label22.Text = "电流12(A)";
             // 
             // custom_textBox22
             // 
@@ -1311,7 +1311,7 @@ namespace SECMGUI
             // 
             // button2
             // 
-            this.button2.Location = new System.Drawing.Point(469, 1193);
+            this.button2.Location = new System.Drawing.Point(469, 918);
             this.button2.Margin = new System.Windows.Forms.Padding(4);
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(100, 31);
@@ -1322,7 +1322,7 @@ namespace SECMGUI
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(183, 1193);
+            this.button1.Location = new System.Drawing.Point(183, 918);
             this.button1.Margin = new System.Windows.Forms.Padding(4);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(100, 31);
@@ -1335,7 +1335,7 @@ namespace SECMGUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(777, 1057);
+            this.ClientSize = new System.Drawing.Size(777, 957);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button1);
@@ -1344,7 +1344,7 @@ namespace SECMGUI
             this.MaximizeBox = false;
             this.Name = "MCSForm_CH";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "多电位阶跃法";
+            this.Text = "多电流阶跃法";
             this.Load += new System.EventHandler(this.MCSForm_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage2.ResumeLayout(false);

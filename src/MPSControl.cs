@@ -385,7 +385,9 @@ namespace SECMGUI
             mps_file.load_bin(data, ref mps, ref all_data_list, ref peak_data);
 
             TechniqueData.setMPSParameter(mps);
-
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = (mps.StepTime1 + mps.StepTime2 + mps.StepTime3 + mps.StepTime4 + mps.StepTime5 + mps.StepTime6 + mps.StepTime7
+                + mps.StepTime8 + mps.StepTime9 + mps.StepTime10 + mps.StepTime11 + mps.StepTime12) * mps.NumberOfCycles;
             SetForm(secm_main, m_sf);
             mps_filter_data mfd = new mps_filter_data();
             mfd.set_mps_data(all_data_list, sf);

@@ -56,6 +56,8 @@ namespace SECMGUI
             all_data_list = new List<OCV_data_struct>();
             ocv_file.load_bin(data, ref ocv, ref all_data_list, ref peak_data);
             TechniqueData.setOCVParameter(ocv);
+            // The time axis ends where the loaded run ends, as the run's reply sets it.
+            GlobalParameter.Xmax = ocv.RunTime;
             SetForm(secm_main, m_sf);
 
             ocv_filter_data iod = new ocv_filter_data();

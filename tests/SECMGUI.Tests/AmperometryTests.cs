@@ -94,9 +94,15 @@ namespace SECMGUI.Tests
                 Assert.Contains("运行时间(s) = 0.2", chart.getLable());
                 Assert.Equal(20, chart.getList().Count);
                 Assert.Equal(0.2, chart.getList()[19].X, 6);
+                chart.getControl().Save(path);
 
-                SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
+                // After a shorter run the loaded file's time axis is still its own.
+                Jobs.Ok(Jobs.Choose(main, "OCV"), "custom_textBox0", "0.1");
+                Jobs.Run(main);
+                Ui.Invoke(main, "load_one_file", path);
+                SecmForm loaded = (SecmForm)Ui.Field<IForm>(main, "sf1");
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
+                Assert.Equal(0.2, Ui.Field<ZedGraphControl>(loaded, "zedGraphControl1").GraphPane.XAxis.Scale.Max, 6);
             });
         }
 
@@ -156,9 +162,15 @@ namespace SECMGUI.Tests
                 Assert.Equal(20, chart.getList().Count);
                 for (int i = 0; i < 20; i++)
                     Assert.Equal((i % 10 < 5 ? 0.2 : -0.1) / R, chart.getList()[i].Y, 9);
+                chart.getControl().Save(path);
 
-                SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
+                // After a run of one cycle the loaded file's time axis is still its own.
+                Jobs.Ok(Jobs.Choose(main, "MPS"), "custom_textBox25", "1");
+                Jobs.Run(main);
+                Ui.Invoke(main, "load_one_file", path);
+                SecmForm loaded = (SecmForm)Ui.Field<IForm>(main, "sf1");
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
+                Assert.Equal(0.2, Ui.Field<ZedGraphControl>(loaded, "zedGraphControl1").GraphPane.XAxis.Scale.Max, 6);
             });
         }
     }

@@ -209,6 +209,14 @@ namespace SECMGUI.Tests
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.CH);
                 Form form = Jobs.Choose(main, "MCS");
                 Assert.IsType<MCSForm_CH>(form);
+                Assert.Equal("多电流阶跃法", form.Text);
+                // OK and Cancel lie inside the dialog, on the screen.
+                foreach (string name in new[] { "button1", "button2" })
+                {
+                    Button button = Ui.Field<Button>(form, name);
+                    Assert.True(form.ClientRectangle.Contains(button.Bounds));
+                    Assert.True(Screen.PrimaryScreen.Bounds.Contains(button.RectangleToScreen(button.ClientRectangle)));
+                }
                 List<string> values = new List<string> { "custom_textBox0", "0.0001", "custom_textBox1", "0.01",
                     "custom_textBox2", "-0.0002", "custom_textBox3", "0.01" };
                 for (int i = 4; i < 24; i++)
