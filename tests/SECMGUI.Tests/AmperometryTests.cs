@@ -99,8 +99,7 @@ namespace SECMGUI.Tests
                 // After a shorter run the loaded file's time axis is still its own.
                 Jobs.Ok(Jobs.Choose(main, "OCV"), "custom_textBox0", "0.1");
                 Jobs.Run(main);
-                Ui.Invoke(main, "load_one_file", path);
-                SecmForm loaded = (SecmForm)Ui.Field<IForm>(main, "sf1");
+                SecmForm loaded = Jobs.Load(main, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
                 Assert.Equal(0.2, Ui.Field<ZedGraphControl>(loaded, "zedGraphControl1").GraphPane.XAxis.Scale.Max, 6);
             });
@@ -167,8 +166,7 @@ namespace SECMGUI.Tests
                 // After a run of one cycle the loaded file's time axis is still its own.
                 Jobs.Ok(Jobs.Choose(main, "MPS"), "custom_textBox25", "1");
                 Jobs.Run(main);
-                Ui.Invoke(main, "load_one_file", path);
-                SecmForm loaded = (SecmForm)Ui.Field<IForm>(main, "sf1");
+                SecmForm loaded = Jobs.Load(main, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
                 Assert.Equal(0.2, Ui.Field<ZedGraphControl>(loaded, "zedGraphControl1").GraphPane.XAxis.Scale.Max, 6);
             });

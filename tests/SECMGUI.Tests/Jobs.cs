@@ -60,6 +60,12 @@ namespace SECMGUI.Tests
         {
             chart.getControl().Save(path);
             chart.getControl().Export(path + ".txt");
+            return Load(main, path);
+        }
+
+        /// <summary>Opens a .bin as File ▸ LoadFile does; returns the new chart window.</summary>
+        public static SecmForm Load(SECMMainForm main, string path)
+        {
             Ui.Invoke(main, "load_one_file", path);
             return (SecmForm)Ui.Field<IForm>(main, "sf1");
         }
