@@ -62,6 +62,11 @@ namespace SECMGUI
         bool Stopped;
 
         /// <summary>
+        /// 本步读取失败
+        /// </summary>
+        bool ReadFailed;
+
+        /// <summary>
         /// draw_list_1
         /// </summary>
         List<ZedGraph.PointPairList> draw_list_1 = new List<ZedGraph.PointPairList>();
@@ -430,6 +435,10 @@ namespace SECMGUI
             //点频率循环，发送，
             SendSen(apotential, sensitivity);
             read_for_IMP(out current, out potential);
+            if (ReadFailed)
+            {
+                return;
+            }
             System.Console.WriteLine(current.Count + "," + potential.Count);
             acv_Complex_impedance aci = new acv_Complex_impedance();
             double amplitude = 0;
@@ -534,6 +543,7 @@ namespace SECMGUI
             byte[] read_data = new byte[512];
             current = new List<double>();
             potential = new List<double>();
+            ReadFailed = false;
             while (true)
             {
                 flag = ConfigData.ic.ReadFileSync(ref read_data);
@@ -541,6 +551,8 @@ namespace SECMGUI
                 // moves the state with stop. The lists returned may hold only part of the data.
                 if (flag != 0)//说明发送失败，需要break掉
                 {
+                    ReadFailed = true;
+                    Stopped = true;
                     OutTimeEvent.Set();//写队列
                     return;
                 }
