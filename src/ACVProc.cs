@@ -77,6 +77,7 @@ namespace SECMGUI
             this.zedgraph_refresh.Start();
             this.StopEvent.Reset();
             this.OutTimeEvent.Reset();
+            this.Stopped = false;
             TechniqueData.setStopped(false);
             this.sf.setRun(true);
             this.reading = new Thread(new ThreadStart(this.ReadingProc));
@@ -116,6 +117,10 @@ namespace SECMGUI
             Thread.Sleep(100);
             this.SendSen(apotential, sensitivity);
             this.read_for_IMP(out current, out potential);
+            if (current.Count == 0)
+            {
+                return;
+            }
             acv_Complex_impedance impedance = new acv_Complex_impedance();
             double num = 0.0;
             double num2 = 0.0;
@@ -216,6 +221,7 @@ namespace SECMGUI
                 number = ConfigData.ic.ReadFileSync(ref buffer);
                 if (number != 0)
                 {
+                    this.Stopped = true;
                     this.OutTimeEvent.Set();
                     return;
                 }
@@ -238,7 +244,7 @@ namespace SECMGUI
 
         private bool condition1_for_choosing_sensitivity(List<float> current,int i)
         {
-            // Max and Min throw on an empty list, for example when the first read times out.
+            // Max and Min throw on an empty list, so the caller checks for one first.
             return ((current.Max() < (this.senList[i] * 8.0))
                 && (current.Min() > (this.senList[i] * -8.0)));
         }
@@ -260,6 +266,10 @@ namespace SECMGUI
             // frequency.
             this.SendSen(freq_to_sent, 1f);
             List<float> current = this.read_for_sensitivity();
+            if (current.Count == 0)
+            {
+                return -1f;
+            }
             bool flag = this.condition1_for_choosing_sensitivity(current, 1);
             bool flag2 = this.condition2_for_choosing_sensitivity(current, 1, fact);
             if (!flag)
@@ -277,6 +287,10 @@ namespace SECMGUI
                 Console.WriteLine("freq:" + freq_to_sent + " s:" + i);
                 this.SendSen(freq_to_sent, (float) i);
                 current = this.read_for_sensitivity();
+                if (current.Count == 0)
+                {
+                    return -1f;
+                }
                 flag = this.condition1_for_choosing_sensitivity(current, i);
                 flag2 = this.condition2_for_choosing_sensitivity(current, i, fact);
                 Console.WriteLine("max:" + current.Max());
