@@ -224,13 +224,16 @@ namespace SECMGUI
             TechniqueData.setStopped(false);
             sf.setRun(true);            
             // The start command goes out before the quiet-time wait, so the instrument's quiet
-            // period and this wait overlap. The reader thread starts only after the wait.
+            // period and this wait overlap. The reader thread reads only after the wait.
             start();
-            //Sleep for a while.
-            Thread.Sleep((int)(Qtime*1000));
-            Console.WriteLine(Qtime);
-            //Start the thread for reading data.
-            reading = new Thread(new ThreadStart(ReadingProc));
+            int quietMs = (int)(Qtime * 1000);
+            //Start the thread for reading data, which sleeps for a while first.
+            reading = new Thread(() =>
+            {
+                Thread.Sleep(quietMs);
+                Console.WriteLine(Qtime);
+                ReadingProc();
+            });
             reading.Start();
         }
 
