@@ -19,6 +19,7 @@ namespace SECMGUI
         private AutoResetEvent StopEvent = new AutoResetEvent(false);
         private AutoResetEvent OutTimeEvent = new AutoResetEvent(false);
         private float Qtime;
+        private double charge;
 
         public override void SetForm(SECMMainForm amain, IForm asf)
         {
@@ -73,6 +74,7 @@ namespace SECMGUI
             this.OutTimeEvent.Reset();
             // Unlike HMV, the running state is set before the start command and before the
             // quiet-time sleep. The sleep blocks the UI thread.
+            this.charge = 0.0;
             TechniqueData.setStopped(false);
             this.sf.setRun(true);
             this.start();
@@ -84,9 +86,9 @@ namespace SECMGUI
 
         private void ReadingProc()
         {
-            // The charge total lives only as long as one reader thread. A reader started by Resume
-            // begins again from zero.
-            double x = 0.0;
+            // The charge total is kept across reader threads. A reader started by Resume
+            // continues from the total reached before the pause.
+            double x = this.charge;
             while (true)
             {
                 byte[] buffer = new byte[0x200];
@@ -109,6 +111,7 @@ namespace SECMGUI
                     // text. For example, currents 2 and 3 with an interval of 0.5 give charges of
                     // 1 and then 2.5.
                     x += y * float.Parse(TechniqueData.getCCDefault().getSampleinterval());
+                    this.charge = x;
                     this.sf.addPointTime(num5, x);
                     this.sf.addPointTime2(num5, y);
                 }
