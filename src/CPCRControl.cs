@@ -395,12 +395,13 @@ namespace SECMGUI
                 // A new 512-byte buffer is used for each packet, matching pack.size below.
                 byte[] data = new byte[512];
                 int ret = ConfigData.ic.ReadFileSync(ref data);
-                // Any non-zero read result is treated as a timeout. It signals OutTimeEvent and
-                // leaves the loop, but StopEvent is still set afterwards.
+                // Any non-zero read result is treated as a timeout. It publishes the data, signals
+                // OutTimeEvent and returns without setting StopEvent.
                 if (ret != 0)
                 {
+                    all_data_list.AddRange(all_data);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 CPCR_data_stream pack = new CPCR_data_stream();
                 pack.size = 512;
