@@ -110,13 +110,13 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Blocks the calling thread for the quiet time, e.g. 3 s gives 3000 ms.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
             System.Console.WriteLine(Qtime);
-            // The run flags are set only after the quiet time, just before the reader starts.
+            // The run flags are set on the calling thread before the reader thread starts.
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(ReadingProc));
+            // The reader thread waits the quiet time before reading, e.g. 3 s gives 3000 ms.
+            int quietMs = (int)(Qtime * 1000);
+            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 
