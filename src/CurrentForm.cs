@@ -498,8 +498,8 @@ namespace SECMGUI
             label1.Width = (int)(this.ClientRectangle.Width * 0.25);
             label1.Height = this.ClientRectangle.Height;
 
-            label2.Left = this.Left + 30;
-            label2.Top = this.Bottom - 50;
+            label2.Left = 30;
+            label2.Top = this.ClientRectangle.Height - 50;
         }
 
         //添加控件
@@ -555,7 +555,7 @@ namespace SECMGUI
                 ay = y;
                 az = z;
 
-                Color drawColor = Current2Color(z);
+                Color drawColor = Current2Color(Math.Min(Math.Max(z, this.Zmin), this.Zmax));
 
                 X_list.Add(x);
                 Y_list.Add(y);
@@ -641,8 +641,8 @@ namespace SECMGUI
             int colmax = 0x00008B;
             init(xmin, xmax, ymin, ymax, zmin, zmax, colmin, colmax, x_interval, y_interval);
 
-            label2.Left = this.Left + 30;
-            label2.Top = this.Bottom - 50;
+            label2.Left = 30;
+            label2.Top = this.ClientRectangle.Height - 50;
         }
 
         /// <summary>
