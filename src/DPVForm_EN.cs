@@ -374,7 +374,7 @@ namespace SECMGUI
         private void set_parameter()
         {
             // A new object is filled from scratch, so every field is written, including WE2 values
-            // whose boxes are disabled.
+            // whose boxes are disabled; text that cannot be read is stored as 0.
             DPVParameter parameter = new DPVParameter();
 
             // Values are validated as double and stored as float; the range limits keep them far
@@ -391,8 +391,8 @@ namespace SECMGUI
             // Sensitivities and filters are stored as list indices, the same indices Load feeds
             // back into SelectedIndex.
             parameter.Sensitivity = this.custom_comboBox8.SelectedIndex;
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
 
             // The five buttons share groupBox2, so only one of these conditions holds and WE2Mode
