@@ -16,6 +16,7 @@ namespace SECMGUI
         private Thread reading;
         private float Qtime;
         private bool Stopped;
+        private bool ReadFailed;
         private SECMMainForm mainForm;
         private SecmForm sf;
         private TechData current_tech;
@@ -61,6 +62,8 @@ namespace SECMGUI
             List<double> current = new List<double>();
             List<double> potential = new List<double>();
             read_for_IMP(out current, out potential);
+            if (ReadFailed)
+                return;
 
             Complex_impedance complex = new Complex_impedance();
             double out_amplitude = 0;
@@ -171,7 +174,7 @@ namespace SECMGUI
         /// <summary>
         /// This follows the same packet layout as read_for_IMP but keeps only the current float of
         /// each pair. It returns an empty list when the device ends with no samples, and the
-        /// Max/Min calls in the callers then throw.
+        /// caller then reports -2.
         /// </summary>
         private List<float> read_for_sensitivity()
         {
@@ -214,12 +217,15 @@ namespace SECMGUI
             byte[] read = new byte[512];
             current = new List<double>();
             potential = new List<double>();
+            ReadFailed = false;
             while (true)
             {
                 iResult = ConfigData.ic.ReadFileSync(ref read);
                 if (iResult != 0)
                 {
                     OutTimeEvent.Set();
+                    Stopped = true;
+                    ReadFailed = true;
                     return;
                 }
                 float data_size = (float)BitConverter.ToSingle(read, 4);
@@ -276,6 +282,8 @@ namespace SECMGUI
             SendSen(freq_to_sent, 1);
             List<float> current;
             current = read_for_sensitivity();
+            if (current.Count == 0)
+                return -2;
 
             // Index 1 of senList is the range that matches the sensitivity value 1 just sent.
             bool condition1 = condition1_for_choosing_sensitivity(current, 1);///已经设了s=1
@@ -298,6 +306,8 @@ namespace SECMGUI
                 SendSen(freq_to_sent, i);
 
                 current = read_for_sensitivity();
+                if (current.Count == 0)
+                    return -2;
                 condition1 = condition1_for_choosing_sensitivity(current, i);
                 condition2 = condition2_for_choosing_sensitivity(current, i, fact);
                 Console.WriteLine("max:" + current.Max());
@@ -395,9 +405,9 @@ namespace SECMGUI
             senList[8] = 0.00000001;
             senList[9] = 0.000000001;
             senList[10] = 0.0000000001;
-            senList[11] = 0.0000000001;
-            senList[12] = 0.00000000001;
-            senList[13] = 0.000000000001;
+            senList[11] = 0.00000000001;
+            senList[12] = 0.000000000001;
+            senList[13] = 0.0000000000001;
 
             ConfigData.ic.OpenFile();
 
