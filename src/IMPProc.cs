@@ -22,6 +22,7 @@ namespace SECMGUI
 
         private FormConfig fc;
         private bool Stopped = false;
+        private bool ReadFailed;
 
         private System.Windows.Forms.Timer zedgraph_refresh;  //zedgraph's refresh timer
 
@@ -146,6 +147,7 @@ namespace SECMGUI
             // Clear any leftover signals so a previous run cannot end this one at the first tick.
             StopEvent.Reset();
             OutTimeEvent.Reset();
+            Stopped = false;
             // Needs dict from SetForm. start() must come next because it fills the frequency list
             // that the reading thread walks.
             InitFre_Sen();
@@ -198,6 +200,10 @@ namespace SECMGUI
             List<double> potential;
             //读取
             read_for_IMP(out current, out potential);
+            if (ReadFailed)
+            {
+                return;
+            }
             //calculate
             Complex_impedance ci = new Complex_impedance();
             double amplitude = 0, phase = 0, capacitance = 0, resistance=0;
@@ -347,6 +353,7 @@ namespace SECMGUI
             byte[] byte213 = new byte[512];
             current = new List<double>();
             potential = new List<double>();
+            ReadFailed = false;
             while (true)
             {
                 // A nonzero result is treated as a timeout. The timer is signalled, and whatever
@@ -355,6 +362,8 @@ namespace SECMGUI
                 if (outTimeControl != 0)
                 {
                     OutTimeEvent.Set();
+                    Stopped = true;
+                    ReadFailed = true;
                     return ;
                 }
                 //把每次读到的值塞入容器current, i 为每个大数据包的长度
@@ -406,9 +415,12 @@ namespace SECMGUI
             // returned.
             SendSen(freq_to_sent, 1);
             List<float> current;
-            // On a timeout this list is empty, and Max/Min on an empty list throw
-            // InvalidOperationException.
+            // On a timeout this list is empty, and -2 is returned before Max/Min are reached.
             current = read_for_sensitivity();
+            if (current.Count == 0)
+            {
+                return -2;
+            }
             //check the conditions of the reaction method
             bool C1 = condition1_for_choosing_sensitivity(current, 1);
             bool C2 = condition2_for_choosing_sensitivity(current, 1, fact);
@@ -434,6 +446,10 @@ namespace SECMGUI
                 System.Console.WriteLine("freq:" + freq_to_sent + " s:" + s);
                 SendSen(freq_to_sent, s);
                 current = read_for_sensitivity();
+                if (current.Count == 0)
+                {
+                    return -2;
+                }
 
                 //check the conditions of the reaction method
                 C1 = condition1_for_choosing_sensitivity(current, s);
@@ -448,8 +464,9 @@ namespace SECMGUI
                 Console.WriteLine("s*8.0" + senList[s] * 8.0);
                 Console.WriteLine("cond 1:" + C1);
                 Console.WriteLine("cond 2:" + C2);
-                // Either case picks the previous code, s - 1. That is the first range whose swing
-                // was large enough, or the last one that did not overflow.
+                // Either case picks the previous code, s - 1. A swing above fact x senList[s]
+                // already exceeds range s, so s - 1 is the finest range that holds the signal, or
+                // the last one that did not overflow.
                 if ((C1 && C2) || !C1)
                 {             
                     return s - 1;
@@ -526,9 +543,9 @@ namespace SECMGUI
             senList[8] = 0.00000001; //!< Do not change the order
             senList[9] = 0.000000001; //!< Do not change the order
             senList[10] = 0.0000000001; //!< Do not change the order
-            senList[11] = 0.0000000001; //!< Do not change the order
-            senList[12] = 0.00000000001; //!< Do not change the order
-            senList[13] = 0.000000000001; //!< Do not change the order
+            senList[11] = 0.00000000001; //!< Do not change the order
+            senList[12] = 0.000000000001; //!< Do not change the order
+            senList[13] = 0.0000000000001; //!< Do not change the order
 
 
             ConfigData.ic.OpenFile();  //open the .port file
@@ -569,6 +586,10 @@ namespace SECMGUI
                     int ii = 0;
                     while (true)  //create frequency container
                     {
+                        if (initf == 0)
+                        {
+                            break;
+                        }
                         // Each point is the previous one times 10^(1/stepsperdecade). For example,
                         // 2 steps per decade from 1 to 100 gives 1, 3.16, 10, 31.6, 100. The end
                         // point is kept only if its float value does not overshoot finalf.
