@@ -81,6 +81,7 @@ namespace SECMGUI
 		List<PointPairList> draw_list=new List<PointPairList>();
 		
 		bool Stopped;
+		bool ReadFailed;
 
 		SECMMainForm mainForm;
 		
@@ -275,6 +276,10 @@ namespace SECMGUI
             List<double> inDataY;
 
             read_for_IMP(out inDataX,out inDataY);
+            if (ReadFailed)
+            {
+                return;
+            }
 			
             //calculate impedance
 
@@ -452,6 +457,7 @@ namespace SECMGUI
 
             current=new List<double>();
             potential=new List<double>();
+            ReadFailed = false;
 			
 
             while (true)
@@ -461,6 +467,7 @@ namespace SECMGUI
                 if (indexResult != 0) //Read error or time out
                 {
                     OutTimeEvent.Set();
+                    ReadFailed = true;
                     return;
                 }
 
@@ -523,8 +530,12 @@ namespace SECMGUI
             int index = 2;
 
             SendSen(freq_to_sent, 1);
-            // An empty reading makes Max and Min throw an exception.
+            // An empty reading is not passed to Max and Min, which need at least one value.
             List<float> inDataY = read_for_sensitivity();
+            if (inDataY.Count == 0)
+            {
+                return -1;
+            }
             bool condition1 = condition1_for_choosing_sensitivity(inDataY, 1);
             bool condition2 = condition2_for_choosing_sensitivity(inDataY, 1, fact);
 
@@ -544,6 +555,10 @@ namespace SECMGUI
 				
                 
                 inDataY = read_for_sensitivity();
+                if (inDataY.Count == 0)
+                {
+                    return index - 1;
+                }
                 condition1 = condition1_for_choosing_sensitivity(inDataY, index);
                 condition2 = condition2_for_choosing_sensitivity(inDataY, index, fact);
 				
@@ -594,10 +609,10 @@ namespace SECMGUI
             senList[9] = 1.0e-9;
             senList[10] = 1.0e-10;
 
-            senList[11] = 1.0e-10;
-            senList[12] = 1.0e-11;
+            senList[11] = 1.0e-11;
+            senList[12] = 1.0e-12;
 
-            senList[13] = 1.0e-12;
+            senList[13] = 1.0e-13;
 
 
             #endregion
@@ -619,10 +634,12 @@ namespace SECMGUI
                 GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.stop);
                 sf.setRun(false);
                 zedgraph_refresh.Stop();
+                Stopped = true;
+                TimeEvent.Set();
             }
             // This paces sampling: the worker thread waits on TimeEvent, which is set here once
             // every Tick ticks.
-            if (TickNum == Tick)//timeout
+            if (Tick > 0 && TickNum >= Tick)//timeout
             {
 				TimeEvent.Set();
 				TickNum=1;
@@ -696,6 +713,10 @@ namespace SECMGUI
             if (s < 0.5)
             {
                 s = ChooseSensitivityOnCurrent(freqInAHZ, 2f);
+                if (s < 0)
+                {
+                    s = V;
+                }
             }
 
 		int indexStart=0;
@@ -718,7 +739,7 @@ namespace SECMGUI
 				
 				// A stop is noticed only after the next tick signal, because WaitOne has no
 				// timeout.
-				if(TimeEvent.WaitOne())
+				if(TimeEvent.WaitOne() && !Stopped)
 				{
 					IMP(freqInAHZ,s,index);
                     index=index+interval;
