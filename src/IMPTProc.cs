@@ -108,26 +108,30 @@ namespace SECMGUI
 
             instance.getSensitivity();
             float sensitivity = (float)dict["Sensitivity"];
-            // A stored sensitivity below 0.5 selects automatic ranging. Whatever
-            // ChooseSensitivityOnCurrent returns is used for every sample in this run, including
-            // -1.
+            // A stored sensitivity below 0.5 selects automatic ranging. What
+            // ChooseSensitivityOnCurrent returns is used for every sample in this run; -1 falls
+            // back to V.
             if (sensitivity <0.5)
             {
                 sensitivity = ChooseSensitivityOnCurrent(freq, 2.0f);
+                if (sensitivity < 0)
+                {
+                    sensitivity = V;
+                }
                 TickNum = 1;
             }
 
-            int X_time = 0; 
+            double X_time = 0; 
             string runtime = instance.getRuntime();
             // The run time is cut to whole seconds, so 10.9 runs like 10. X_time counts in the
             // same units and goes up by sampleinterval each pass.
             int runtimeint = (int)(double.Parse(runtime));
-            int sampleinterval = (int)(double.Parse(instance.getSampleinterval()));
+            double sampleinterval = double.Parse(instance.getSampleinterval());
             
             // The UI timer fires every 100 ms, so the reading loop gets one sample every Tick
             // timer ticks, which is sampleinterval seconds. For example, sampleinterval 2 gives
             // Tick 20, and 20 × 100 ms = 2 s.
-            Tick = sampleinterval*10;
+            Tick = Math.Max(1, (int)Math.Round(sampleinterval*10));
             Console.WriteLine("Tick= " + Tick);
             while (X_time < runtimeint)
             {
@@ -136,8 +140,8 @@ namespace SECMGUI
                     break;
                 }
                 // This blocks until TimerProcess sets TimeEvent. A Stop request is therefore seen
-                // only after the next sample has been taken.
-                if (TimeEvent.WaitOne())
+                // only when the next sample is due, and that sample is skipped.
+                if (TimeEvent.WaitOne() && !Stopped)
                 {
                     IMP(freq, sensitivity, X_time);
                     X_time = X_time + sampleinterval;
@@ -147,7 +151,7 @@ namespace SECMGUI
           
         }
 
-        private void IMP(float freq,float sensitivity,int X_time)  
+        private void IMP(float freq,float sensitivity,double X_time)  
         {
             Console.WriteLine("here IMP");
             SendSen(freq,sensitivity);
@@ -313,9 +317,10 @@ namespace SECMGUI
             Console.WriteLine("==============\nchoosing freq:" + freq_to_sent + " s:1");
             int i = 2;
             SendSen(freq_to_sent, 1);
-            // If the read times out before any data arrives, the list is empty and Max/Min throw
-            // InvalidOperationException.
+            // If the read times out before any data arrives, the list is empty and -1 is
+            // returned.
             List<float> current = read_for_sensitivity();
+            if (current.Count == 0) return -1;
             
 
             bool cond1 = condition1_for_choosing_sensitivity(current, 1);
@@ -340,6 +345,7 @@ namespace SECMGUI
                 Console.WriteLine("freq:" + freq_to_sent + " s:" + i);
                 SendSen(freq_to_sent, i);
                 current = read_for_sensitivity();
+                if (current.Count == 0) return -1;
 
                 cond1 = condition1_for_choosing_sensitivity(current, i);
                 cond2 = condition2_for_choosing_sensitivity(current, i, fact);
@@ -368,6 +374,15 @@ namespace SECMGUI
         {
             // WaitOne(0) polls without blocking the UI thread. The events are auto-reset, so each
             // signal is handled once.
+            if (OutTimeEvent.WaitOne(0, true))
+            {
+                zedgraph_refresh.Stop();
+                Stopped = true;
+                TimeEvent.Set();
+                MessageBox.Show("连接错误");
+                mainForm.ExperBtn(true, false, false);
+                zedgraph_refresh.Start();
+            }
             if (StopEvent.WaitOne(0, true))
             {
                 mainForm.ExperBtn(true, false, false);
@@ -377,14 +392,8 @@ namespace SECMGUI
                 // The flag is cleared here so that the next run does not end at its first sample.
                 Stopped = false;
             }
-            if (OutTimeEvent.WaitOne(0, true))
-            {
-                zedgraph_refresh.Stop();
-                MessageBox.Show("连接错误");
-                mainForm.ExperBtn(true, false, false);
-            }
 
-            if (TickNum == Tick)
+            if (Tick > 0 && TickNum >= Tick)
             {
                 TimeEvent.Set();
                 Console.WriteLine("set");
@@ -425,9 +434,9 @@ namespace SECMGUI
             senList[8] = 1e-08;
             senList[9] = 1e-09;
             senList[10] = 1e-10;
-            senList[11] = 1e-10;
-            senList[12] = 1e-11;
-            senList[13] = 1e-12;
+            senList[11] = 1e-11;
+            senList[12] = 1e-12;
+            senList[13] = 1e-13;
             ConfigData.ic.OpenFile();
         }
     }
