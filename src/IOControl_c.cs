@@ -68,7 +68,10 @@ namespace SECMGUI
                     ++j;
                 }
             }
-            write(hWinUSBHandle, 512, sendData);
+            if (!write(hWinUSBHandle, 512, sendData))
+            {
+                return 1;
+            }
             return 0;
         }
         public int ReadFile(ref byte[] viewData)
@@ -104,7 +107,10 @@ namespace SECMGUI
             {
                 return -1;
             }
-            write(hWinUSBHandle, 512, down_data.buffer);
+            if (!write(hWinUSBHandle, 512, down_data.buffer))
+            {
+                return 1;
+            }
             return 0;
         }
         /// <summary>
