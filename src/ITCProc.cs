@@ -321,7 +321,7 @@ namespace SECMGUI
 
         /// <summary>
         /// The old timer is stopped and replaced with a new 50 ms timer, and both signals are
-        /// cleared before the reader thread restarts, so an old signal cannot end the resumed run.
+        /// cleared before reading goes on, so an old signal cannot end the resumed run.
         /// </summary>
         public override void Resume()
         {
@@ -333,10 +333,13 @@ namespace SECMGUI
             zedgraph_refresh.Start();
             StopEvent.Reset();
             OutTimeEvent.Reset();
-            // Code 7003 resumes the run. It is sent before the new reader thread starts.
+            // Code 7003 resumes the run. It is sent before a new reader thread, if one is needed, starts.
             resumecmd();
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
             
         }
 
