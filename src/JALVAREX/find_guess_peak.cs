@@ -50,17 +50,17 @@ namespace JALVAREX
                     x[i] = x_flip * 2 - x[i];
                 }
             }
-            // Keeps every span-th sample. With 100 samples and span 10 the array has 10 slots, but
-            // the loop fills only 9 (i stops before 90), so the last slot stays 0.
+            // Keeps every span-th sample. With 100 samples and span 10 the array has 10 slots, and
+            // the loop fills all 10 (i stops at 90).
             spanx_after = new double[(x_length / span)];
             spany_after = new double[(y_length / span)];
             int counterx_temp = 0, countery_temp = 0;
-            for (int i = 0; i < x.Length - span; i += span)
+            for (int i = 0; i <= x.Length - span; i += span)
             {
                 spanx_after[counterx_temp] = x[i];
                 counterx_temp++;
             }
-            for (int j = 0; j < y.Length - span; j += span)
+            for (int j = 0; j <= y.Length - span; j += span)
             {
                 spany_after[countery_temp] = y[j];
                 countery_temp++;
@@ -223,7 +223,7 @@ namespace JALVAREX
                        
             // An inner candidate is kept when it is at least five steps away from both neighbours.
             // The same x can be added twice if an earlier rule also kept it.
-            for (int i = 0; i < zerox_row1.Length - 3; i++)
+            for (int i = 0; i < zerox_row1.Length - 2; i++)
             {
                 if(Math.Abs(zerox_row1[i + 1] -x_flip)<2*span*interval )
                 {
@@ -274,8 +274,11 @@ namespace JALVAREX
             peakyfind_list.CopyTo(peakyfind_row);
             peakposition_list.CopyTo(peakposition_row);
             
-            // Throws if no kept peak was matched.
-            Console.WriteLine("peakx" + spanx_after[(int)(peakposition_list[0])]);
+            // Printed only when a kept peak was matched.
+            if (peakposition_list.Count > 0)
+            {
+                Console.WriteLine("peakx" + spanx_after[(int)(peakposition_list[0])]);
+            }
 
             //judge if two peaks are neridded
             double[] dddx_after1 = new double[dx_after1.Length - 1];
@@ -301,8 +304,9 @@ namespace JALVAREX
 
             }
             // The spread of the second differences sets the rounding digits. For a spread of
-            // 0.003, Log10 gives -2.52, which truncates to -2, so values are rounded to 3
-            // decimals. Rounding to more than 15 digits throws.
+            // 0.003, Log10 gives -2.52, which truncates to -2, so values are rounded to 1
+            // decimal. A spread above 0.1 would give negative digits, so 0 is used then.
+            // Rounding to more than 15 digits throws.
             double standard = standard_y(dddy_after1_);
             double y_lg = Math.Log10(standard);
             int round_interger = (int)Math.Truncate(y_lg);
@@ -316,7 +320,7 @@ namespace JALVAREX
             // Walks back from the first peak to find the nearest window where every slope is
             // inside ±tangent_threshold and every rounded second difference is 0. Both counters
             // start at 1, so a full match equals windowsize + 1.
-            if (peakposition_row.Length > 1 && peakposition_row[0] > windowsize)
+            if (peakposition_row.Length > 0 && peakposition_row[0] > windowsize)
             {
                 for (int i = (int)peakposition_row[0] - windowsize; i >= 0; i--)
                 {
@@ -331,7 +335,7 @@ namespace JALVAREX
                     }
                     for (int k = i; k < i + windowsize; k++)
                     {
-                        double temp = Math.Round(dddy_after1_[k], -1 * round_interger - 1, MidpointRounding.AwayFromZero);
+                        double temp = Math.Round(dddy_after1_[k], Math.Max(0, -1 * round_interger - 1), MidpointRounding.AwayFromZero);
                         if (temp == 0)
                         {
                             counter_dddtemprow_zero = counter_dddtemprow_zero + 1;
@@ -377,7 +381,7 @@ namespace JALVAREX
                         }
                         for (int k = i; k < i + windowsize; k++)
                         {
-                            double temp = Math.Round(dddy_after1_[k], -1 * round_interger - 1, MidpointRounding.AwayFromZero);
+                            double temp = Math.Round(dddy_after1_[k], Math.Max(0, -1 * round_interger - 1), MidpointRounding.AwayFromZero);
                             if (temp == 0)
                             {
                                 counter_dddtemprow_zero = counter_dddtemprow_zero + 1;
@@ -427,8 +431,8 @@ namespace JALVAREX
                 if (Math.Abs(peakyfind_row[i] - morepeaky_row[i]) > peak_height)
                 {
                     // The slope is taken from five reduced steps before the flat point to the flat
-                    // point itself. This needs position_extend[i] >= 5.
-                    peak_height_row[i] = (morepeaky_row[i] - spany_after[(int)position_extend[i] - 5]) / (morepeakx_row[i] - spanx_after[(int)position_extend[i] - 5]);
+                    // point itself. Closer to the start, the first reduced sample is used instead.
+                    peak_height_row[i] = (morepeaky_row[i] - spany_after[Math.Max(0, (int)position_extend[i] - 5)]) / (morepeakx_row[i] - spanx_after[Math.Max(0, (int)position_extend[i] - 5)]);
                 }
             }
 
