@@ -192,10 +192,10 @@ namespace JALVAREX
 			int num22 = 0;
 			for (int n = 0; n < x.Length; n++)
 			{
-				for (int num23 = 0; num23 < array5.Length; num23++)
+				for (int num23 = 0; num23 < num13; num23++)
 				{
-					// Exact double match works because array5 values were copied from x itself; an
-					// unfilled slot is 0 and can match an x of 0.
+					// Exact double match works because array5 values were copied from x itself; only
+					// the num13 filled slots are compared.
 					if (x[n] != array5[num23])
 					{
 						continue;
@@ -236,7 +236,7 @@ namespace JALVAREX
 			{
 				// Slope over two raw samples before the point for slots 0 and 4, after the point
 				// for 2 and 6; this needs index at least 2 and at most Length-3.
-				if (num24 == 0 || num24 == 4)
+				if ((num24 == 0 || num24 == 4) && num24 < num22)
 				{
 					array8[num24] = (y[array7[num24]] - y[array7[num24] - 2]) / (x[array7[num24]] - x[array7[num24] - 2]);
 					if (x[0] < num2)
