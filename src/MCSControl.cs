@@ -273,8 +273,11 @@ namespace SECMGUI
             // The resume command goes out before the reader thread starts, so the thread waits for
             // fresh packets.
             resumecmd();
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
         }
 
         private void resumecmd()
