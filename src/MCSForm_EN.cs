@@ -638,9 +638,13 @@ namespace SECMGUI
             p.HighLimitPotential = float.Parse(this.custom_textBox27.Text);
             p.LowLimitPotential = float.Parse(this.custom_textBox28.Text);
             // Both WE2 potential boxes are parsed whatever mode is selected, so their text is
-            // stored even when the mode does not use them.
-            p.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            p.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            // stored even when the mode does not use them. Text that cannot be read is stored as 0.
+            float we2Constant;
+            float we2Difference;
+            float.TryParse(this.textBox10.Text, out we2Constant);
+            float.TryParse(this.textBox11.Text, out we2Difference);
+            p.WE2ConstantPotential = we2Constant;
+            p.WE2DifferencePotential = we2Difference;
             // The sensitivity is stored as the list index, not as the text, so the order of
             // comboBox1's items is what gets sent. Index 0 is the empty first item and index 3 is
             // "1mA". Inserting or reordering items changes the meaning of every stored value.
