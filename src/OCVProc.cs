@@ -289,7 +289,7 @@ namespace SECMGUI
 
         /// <summary>
         /// Replaces the timer with a 50 ms one, clears both signals, sends 7003, then starts a new
-        /// reader thread.
+        /// reader thread if the previous one has ended.
         /// </summary>
         public override void Resume()
         {
@@ -302,8 +302,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
             
         }
 
