@@ -121,8 +121,11 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             this.resumecmd();
             
-            reading = new System.Threading.Thread(this.ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new System.Threading.Thread(this.ReadingProc);
+                reading.Start();
+            }
         }
         private void resumecmd()
         {
