@@ -14,8 +14,8 @@ namespace SECMGUI
     {
         public override void Save(string path)
         {
-            // Hands over the data from the last completed read; before any run this is the empty
-            // list set at construction.
+            // Hands over the data from the last completed read or load; before any run or load this
+            // is the empty list set at construction.
             pacu_file.save_export_init(all_data_list, pacu);
             List<List<float>> data = new List<List<float>>();
             List<float> para = new List<float>();
@@ -42,6 +42,7 @@ namespace SECMGUI
             // Fills pacu from the file and makes it the current PACU parameter set before SetForm,
             // which reads it back to build the graph and side panel.
             pacu_file.load_bin(data, ref pacu, ref pacu_data);
+            all_data_list = pacu_data;
             TechniqueData.setPACUParameter(pacu);
             SetForm(secm_main, m_sf);
             pacu_filter_data fm = new pacu_filter_data();
