@@ -118,11 +118,13 @@ namespace SECMGUI
             //开始实验,发送7000
             start();
 
-            //等待Qtime时间
-            Thread.Sleep((int)(Qtime*1000));
-             
             //开始发送数据，等待反馈数据
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() =>
+            {
+                //等待Qtime时间
+                Thread.Sleep((int)(Qtime*1000));
+                ReadingProc();
+            });
             reading.Start();
 
         }
@@ -243,8 +245,11 @@ namespace SECMGUI
             //发送继续命令
             resumecmd();
              //开始发送数据，等待反馈数据
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
         }
         private void resumecmd()
         {
