@@ -288,8 +288,11 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             resumecmd();
             //下面是data reading
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()
@@ -361,8 +364,9 @@ namespace SECMGUI
                 int ret = ConfigData.ic.ReadFileSync(ref buf);
                 if (ret != 0)
                 {
+                    all_data_list.AddRange(data_out);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 //=====================从Socket接收数据结束
                 SECMA_data_stream receive_data = new SECMA_data_stream();
