@@ -321,8 +321,9 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Rebuilds the timer at 50 ms and starts a new reader thread. The events are reset first
-        /// so a signal left from before the pause does not end the resumed run.
+        /// Rebuilds the timer at 50 ms and starts a new reader thread if the previous one has
+        /// ended. The events are reset first so a signal left from before the pause does not end
+        /// the resumed run.
         /// </summary>
         public override void Resume()
         {
@@ -340,8 +341,11 @@ namespace SECMGUI
             resumecmd();
 
             //下面是data reading
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
 
 
