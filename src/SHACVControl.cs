@@ -153,6 +153,7 @@ namespace SECMGUI
         /// 控制界面循环刷新，启动接收数据并且显示的线程
         System.Windows.Forms.Timer zedgraph_refresh;
         bool Stopped;
+        bool ReadFailed;
         Thread reading;
         /// <summary>
         /// Starts the 100 ms UI refresh timer and the worker thread that drives the sweep.
@@ -170,6 +171,7 @@ namespace SECMGUI
             // once.
             StopEvent.Reset();//为了重新使用事件
             OutTimeEvent.Reset();
+            ReadFailed = false;
             reading = new Thread(new ThreadStart(ReadingProc));
             reading.Start();
         }
@@ -177,8 +179,7 @@ namespace SECMGUI
         /// Measures one potential step. It sends the potential and sensitivity, reads sample pairs
         /// until the device ends the block, computes magnitude, real part and phase at
         /// shacv.Frequency, and appends a point to all_data_list. The 100 ms sleep runs before each
-        /// command is sent. On a read error the lists may be partial or empty, and they are still
-        /// passed to the impedance routine.
+        /// command is sent. On a read error no point is added.
         /// </summary>
         private void IMP(float apotential, float sensitivity)
         {
@@ -187,6 +188,10 @@ namespace SECMGUI
             List<double> potential = new List<double>();
             SendSen(apotential, sensitivity);
             read_for_IMP(out current, out potential);
+            if (ReadFailed)
+            {
+                return;
+            }
             Console.WriteLine(current.Count + "," + potential.Count);
             shacv_Complex_impedance complex_impedance = new shacv_Complex_impedance();
             double mag = 0, realz = 0, imgz = 0, phi = 0;
@@ -217,7 +222,7 @@ namespace SECMGUI
             int num = (int)((shacv.FinalProtential - shacv.InitProtential) / shacv.IncrProtential);
             for (int i = 0; i <= num; i++)
             {
-                if(Stopped == true)
+                if(Stopped == true || ReadFailed)
                 {
                     break;
                 }
@@ -283,6 +288,7 @@ namespace SECMGUI
                 rc = ConfigData.ic.ReadFileSync(ref readbuf);
                 if (rc != 0)
                 {
+                    ReadFailed = true;
                     OutTimeEvent.Set();
                     return;
                 }
