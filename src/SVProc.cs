@@ -173,13 +173,13 @@ namespace SECMGUI
             // earlier run cannot end this one at once.
             OutTimeEvent.Reset();
             this.start();
-            // Blocks the calling thread for the quiet time after the start command. The reading
-            // thread starts only afterwards.
-            Thread.Sleep((int)(Qtime * 1000));
+            // The reading thread waits for the quiet time after the start command before it
+            // reads.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(delegate { Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 
@@ -303,8 +303,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()
