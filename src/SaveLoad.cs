@@ -88,7 +88,7 @@ namespace SECMGUI
                         saveIntoFileTxt((float)expData_for_IMP[i].Y + "\r\n", fs_txt);
                     }
                 }
-                else if (isY2 || SaveLoadConfig.ExpData2.Count>0)
+                else if (isY2 || SaveLoadConfig.Tech.Equals("DDPA"))
                 {
                     PointPairList expData2 = SaveLoadConfig.ExpData2;
                     for (int i = 0; i < expCount; i++)
@@ -118,6 +118,7 @@ namespace SECMGUI
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
