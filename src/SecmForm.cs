@@ -348,7 +348,7 @@ namespace SECMGUI
         private void guess_peak(double[] peak_x, double[] peak_y)
         {
             PointPairList peak_list;
-            for (int i = 0; i < peak_x.Length; i+=3)
+            for (int i = 0; i + 2 < peak_x.Length; i+=3)
             {
                 // An anchor x of exactly 0 marks an empty group, so an anchor that really sits at
                 // x = 0 is skipped as well.
@@ -383,7 +383,7 @@ namespace SECMGUI
         private void s_peak(double[] peak_x, double[] peak_y, double[] peak_half)
         {
             PointPairList peak_list;
-            for (int i = 0; i < peak_x.Length-1; i += 4)
+            for (int i = 0; i + 3 < peak_x.Length; i += 4)
             {
                 if (peak_x[i + 1] != 0 && peak_x[i + 3] != 0)
                 {
@@ -444,7 +444,7 @@ namespace SECMGUI
         private void set_label_guess_peak(double[] peak_x, double[] peak_y)
         {
             string peak_parameter = "";
-            for (int i = 0; i < peak_x.Length; i += 3)
+            for (int i = 0; i + 2 < peak_x.Length; i += 3)
             {
                 
                 if (peak_x[i+1] != 0)
@@ -670,7 +670,7 @@ namespace SECMGUI
                 zedGraphControl2.Width = zedGraphControl1.Width;
                 
             }
-            label2.Top = this.Bottom-80;
+            label2.Top = this.Height-80;
         }
 
         private void SecmForm_Resize(object sender, EventArgs e)
