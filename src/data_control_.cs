@@ -269,7 +269,7 @@ namespace SECMGUI
                 }
                 bw.Flush();
             }
-            catch { }
+            catch { throw; }
             finally
             {
                 bw.Close();
