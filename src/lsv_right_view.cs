@@ -42,7 +42,7 @@ namespace SECMGUI
 						ResxConfig.getRM().GetString("DifferencePotential")));
 					right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"),
 						ResxConfig.get_ch().GetString("Sensitivity"), 
-						lsv.WE2Sensitivity.ToString()));
+						GlobalParameter.sensitivity_list[(int)lsv.WE2Sensitivity]));
 					right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"),
 						ResxConfig.get_ch().GetString("DifferencePotential"), 
 						lsv.WE2DifferencePotential.ToString()));
