@@ -53,9 +53,9 @@ namespace SECMGUI
                     {
                        
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                        // This branch shows the raw sensitivity number rather than its text from
-                        // the sensitivity list, unlike the other modes.
-                        right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), tpa.WE2Sensitivity.ToString()));
+                        // This branch shows the sensitivity text from the sensitivity list, like
+                        // the other modes.
+                        right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)tpa.WE2Sensitivity]));
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), tpa.WE2DifferencePotential.ToString()));
                         break;
                     }
