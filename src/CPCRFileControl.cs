@@ -118,9 +118,7 @@ namespace SECMGUI
                     break;
                 case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
-                    // In difference mode the raw sensitivity number is written, not the
-                    // sensitivity_list entry used by the other modes.
-                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), m_para.WE2Sensitivity.ToString()));
+                    para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), m_para.WE2DifferencePotential.ToString()));
                     break;
                 case (int)ALLConfig.WE2_mode.open_circuit_potential:

@@ -113,9 +113,7 @@ namespace SECMGUI
 				return;
 			case (int)ALLConfig.WE2_mode.different_scan:
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
-				// In this mode the raw sensitivity number is written, whereas the other modes look
-				// it up as text in sensitivity_list.
-				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), this.m_para.WE2Sensitivity.ToString()));
+				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));
 				para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), this.m_para.WE2DifferencePotential.ToString()));
 				return;
 			case (int)ALLConfig.WE2_mode.open_circuit_potential:

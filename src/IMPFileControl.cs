@@ -118,7 +118,7 @@ namespace SECMGUI
                 case (int)ALLConfig.WE2_mode.different_scan:
                     {
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
-                        para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), this.m_para.WE2Sensitivity.ToString()));
+                        para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));
                         para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), this.m_para.WE2DifferencePotential.ToString()));
                     }
                     break;

@@ -134,8 +134,6 @@ namespace SECMGUI {
                         ResxConfig.get_ch().GetString("Sensitivity"),
                         GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     break;
-                // In difference mode, WE2Sensitivity is written as its raw number rather than
-                // looked up in sensitivity_list, unlike the constant and scan branches.
                 case (int)ALLConfig.WE2_mode.different_scan:
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("WE2_Mode"),
@@ -144,7 +142,7 @@ namespace SECMGUI {
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("Sensitivity"),
                         ResxConfig.get_ch().GetString("Sensitivity"),
-                        m_para.WE2Sensitivity.ToString()));
+                        GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("DifferencePotential"),
                         ResxConfig.get_ch().GetString("DifferencePotential"),

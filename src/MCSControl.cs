@@ -80,7 +80,7 @@ namespace SECMGUI
                     break;
                 case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), mcs.WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)mcs.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), mcs.WE2DifferencePotential.ToString()));
                     break;
                 case (int)ALLConfig.WE2_mode.open_circuit_potential:

@@ -189,10 +189,8 @@ namespace SECMGUI
                 case 4://difference
                     para.Add(new one_line_in_export
                         (ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferenceScan")));
-                    // In this mode the raw sensitivity number is printed instead of its entry in
-                    // sensitivity_list.
                     para.Add(new one_line_in_export
-                        (ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), this.m_para.WE2Sensitivity.ToString()));
+                        (ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)this.m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export
                         (ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), this.m_para.WE2DifferencePotential.ToString()));
                     break;

@@ -142,11 +142,9 @@ namespace SECMGUI
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"), 
                         ResxConfig.getRM().GetString("DifferenceScan")));
-                    // Unlike the other modes, this line prints the raw WE2Sensitivity number, not
-                    // the entry from sensitivity_list.
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("Sensitivity"),
                         ResxConfig.get_ch().GetString("Sensitivity"), 
-                        m_para.WE2Sensitivity.ToString()));
+                        GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]));
                     para.Add(new one_line_in_export(ResxConfig.get_en().GetString("DifferencePotential"),
                         ResxConfig.get_ch().GetString("DifferencePotential"), 
                         m_para.WE2DifferencePotential.ToString()));

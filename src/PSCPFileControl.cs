@@ -164,7 +164,7 @@ namespace SECMGUI
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("Sensitivity"),
                         ResxConfig.get_ch().GetString("Sensitivity"),
-                        m_para.WE2Sensitivity.ToString()
+                        GlobalParameter.sensitivity_list[(int)m_para.WE2Sensitivity]
                         ));
                     para.Add(new one_line_in_export(
                         ResxConfig.get_en().GetString("DifferencePotential"),

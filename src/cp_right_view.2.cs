@@ -65,9 +65,7 @@ namespace SECMGUI
                     break;
                 case 4:
                     right_view_list.Add(new one_line_in_right_view(("WE2_Mode" == null) ? "" : ResxConfig.get_en().GetString("WE2_Mode"), ("WE2_Mode" == null) ? "" : ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    // In mode 4 the sensitivity is shown as the raw number, not as its list entry
-                    // as in the other modes.
-                    right_view_list.Add(new one_line_in_right_view(("Sensitivity" == null) ? "" : ResxConfig.get_en().GetString("Sensitivity"), ("Sensitivity" == null) ? "" : ResxConfig.get_ch().GetString("Sensitivity"), pacu.WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(("Sensitivity" == null) ? "" : ResxConfig.get_en().GetString("Sensitivity"), ("Sensitivity" == null) ? "" : ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)pacu.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(("DifferencePotential" == null) ? "" : ResxConfig.get_en().GetString("DifferencePotential"), ("DifferencePotential" == null) ? "" : ResxConfig.get_ch().GetString("DifferencePotential"), pacu.WE2DifferencePotential.ToString()));
                     break;
                 case 5:

@@ -62,7 +62,7 @@ namespace SECMGUI
                         // In this mode the sensitivity is shown with ToString() instead of a
                         // sensitivity_list lookup, so its text differs from the Scan and
                         // ConstantPotential rows.
-                        right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), cp.WE2Sensitivity.ToString()));
+                        right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cp.WE2Sensitivity]));
                         right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"),ResxConfig.get_ch().GetString("DifferencePotential"), cp.WE2DifferencePotential.ToString()));
                         break;
                     }

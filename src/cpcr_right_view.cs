@@ -35,9 +35,7 @@ namespace SECMGUI
                     break;
                 case (int)ALLConfig.WE2_mode.different_scan:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    // In this mode the raw sensitivity value is shown, not a sensitivity_list
-                    // entry.
-                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), cpcr.WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cpcr.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), cpcr.WE2DifferencePotential.ToString()));
                     break;
                 // Open circuit adds only the mode row, with no value or sensitivity rows.

@@ -39,8 +39,7 @@ namespace SECMGUI
                     break;
                 case 4:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    // Unlike modes 2 and 3, the raw WE2Sensitivity number is shown here.
-                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), cv.WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)cv.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), cv.WE2DifferencePotential.ToString()));
                     break;
                 case 5:

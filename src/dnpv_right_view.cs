@@ -41,9 +41,7 @@ namespace SECMGUI
                     break;
                 case 4:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    // Here WE2Sensitivity is shown as its raw number instead of the
-                    // sensitivity_list label used by the other modes.
-                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"),dnpv  .WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"),GlobalParameter.sensitivity_list[(int)dnpv.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"),dnpv .WE2DifferencePotential.ToString()));
                     break;
                 case 5:

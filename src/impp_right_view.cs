@@ -42,8 +42,7 @@ namespace SECMGUI {
                 "Sensitivity",
                 "电流灵敏度",
                 GlobalParameter.sensitivity_list[(int)impp.Sensitivity]));
-            // WE2 rows vary by mode. Offset or an unknown mode adds none, and in difference mode
-            // WE2Sensitivity is shown raw rather than through sensitivity_list.
+            // WE2 rows vary by mode. Offset or an unknown mode adds none.
             switch ((int)impp.WE2Mode) {
                 case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(
@@ -67,7 +66,7 @@ namespace SECMGUI {
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("Sensitivity"),
                         ResxConfig.get_ch().GetString("Sensitivity"),
-                        impp.WE2Sensitivity.ToString()));
+                        GlobalParameter.sensitivity_list[(int)impp.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("DifferencePotential"),
                         ResxConfig.get_ch().GetString("DifferencePotential"),

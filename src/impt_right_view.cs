@@ -44,8 +44,7 @@ namespace SECMGUI {
                 "Sensitivity",
                 "电流灵敏度",
                 GlobalParameter.sensitivity_list[(int)impt.Sensitivity]));
-            // WE2 rows vary by mode. Offset or an unknown mode adds nothing. Difference mode shows
-            // WE2Sensitivity as a raw number, not a sensitivity_list entry.
+            // WE2 rows vary by mode. Offset or an unknown mode adds nothing.
             switch ((int)impt.WE2Mode) {
                 case (int)ALLConfig.WE2_mode.constant_potential:
                     right_view_list.Add(new one_line_in_right_view(
@@ -69,7 +68,7 @@ namespace SECMGUI {
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("Sensitivity"),
                         ResxConfig.get_ch().GetString("Sensitivity"),
-                        impt.WE2Sensitivity.ToString()));
+                        GlobalParameter.sensitivity_list[(int)impt.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("DifferencePotential"),
                         ResxConfig.get_ch().GetString("DifferencePotential"),

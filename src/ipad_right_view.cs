@@ -43,8 +43,7 @@ namespace SECMGUI
 
             right_view_list.Add(new one_line_in_right_view("Sensitivity", "电流灵敏度", GlobalParameter.sensitivity_list[(int)ipad.Sensitivity]));
 
-            // The second-electrode rows follow the same mode numbers as the PACU view. Mode 4
-            // again shows the raw sensitivity.
+            // The second-electrode rows follow the same mode numbers as the PACU view.
             switch ((int)ipad.WE2Mode)
             {
                 case 2:
@@ -54,7 +53,7 @@ namespace SECMGUI
                     break;
                 case 4:
                     right_view_list.Add(new one_line_in_right_view(("WE2_Mode" == null) ? "" : ResxConfig.get_en().GetString("WE2_Mode"), ("WE2_Mode" == null) ? "" : ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    right_view_list.Add(new one_line_in_right_view(("Sensitivity" == null) ? "" : ResxConfig.get_en().GetString("Sensitivity"), ("Sensitivity" == null) ? "" : ResxConfig.get_ch().GetString("Sensitivity"), ipad.WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(("Sensitivity" == null) ? "" : ResxConfig.get_en().GetString("Sensitivity"), ("Sensitivity" == null) ? "" : ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)ipad.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(("DifferencePotential" == null) ? "" : ResxConfig.get_en().GetString("DifferencePotential"), ("DifferencePotential" == null) ? "" : ResxConfig.get_ch().GetString("DifferencePotential"), ipad.WE2DifferencePotential.ToString()));
                     break;
                 case 5:

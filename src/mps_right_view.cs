@@ -81,9 +81,7 @@ namespace SECMGUI
                     break;
                 case 4:
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"), ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
-                    // Unlike cases 2 and 3, this row shows the raw enum text of WE2Sensitivity
-                    // rather than its sensitivity_list entry.
-                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), mps.WE2Sensitivity.ToString()));
+                    right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"), ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)mps.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"), ResxConfig.get_ch().GetString("DifferencePotential"), mps.WE2DifferencePotential.ToString()));
                     break;
                 case 5:

@@ -39,7 +39,7 @@ namespace SECMGUI
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("WE2_Mode"),
                         ResxConfig.get_ch().GetString("WE2_Mode"), ResxConfig.getRM().GetString("DifferencePotential")));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("Sensitivity"),
-                       ResxConfig.get_ch().GetString("Sensitivity"), ocv.WE2Sensitivity.ToString()));
+                       ResxConfig.get_ch().GetString("Sensitivity"), GlobalParameter.sensitivity_list[(int)ocv.WE2Sensitivity]));
                     right_view_list.Add(new one_line_in_right_view(ResxConfig.get_en().GetString("DifferencePotential"),
                       ResxConfig.get_ch().GetString("DifferencePotential"), ocv.WE2DifferencePotential.ToString()));
                     break;

@@ -62,7 +62,7 @@ namespace SECMGUI
                         right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("Sensitivity"),
                         ResxConfig.get_ch().GetString("Sensitivity"),
-                        secmp.WE2Sensitivity.ToString()));
+                        GlobalParameter.sensitivity_list[(int)secmp.WE2Sensitivity]));
                         right_view_list.Add(new one_line_in_right_view(
                         ResxConfig.get_en().GetString("DifferencePotential"),
                         ResxConfig.get_ch().GetString("DifferencePotential"),
