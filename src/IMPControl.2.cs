@@ -127,6 +127,7 @@ namespace SECMGUI
 
             List<IMPP_data_struct> data_list = new List<IMPP_data_struct>();
             impp_file.load_bin(data, ref impp, ref data_list,ref peak_data);
+            all_data_list = data_list;
             TechniqueData.setIMPPParameter(impp);
 
             SetForm(secm_main, m_sf);

@@ -573,6 +573,7 @@ namespace SECMGUI
         {
             List<IMP_data_struct> in_data_list = new List<IMP_data_struct>();
             imp_file.load_bin(data, ref imp, ref in_data_list, peak_data);
+            all_data_list = in_data_list;
 
             TechniqueData.setIMPParameter(imp);
 

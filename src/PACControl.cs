@@ -344,6 +344,7 @@ namespace SECMGUI
             // load_bin replaces pac with the stored parameters, and these are made global before
             // SetForm calls get_fc, so the graph is built with the loaded run's settings.
             pac_file.load_bin(data, ref pac, ref pac_draw_list);
+            this.all_data_list = pac_draw_list;
             TechniqueData.setPACParameter(pac);
 
 

@@ -148,6 +148,7 @@ namespace SECMGUI
             // because get_fc inside SetForm reads them back from there. Without this, the chart
             // would be built for the old settings.
             psca_file.load_bin(data, ref this.psca, ref the_result);
+            all_data_list = the_result;
             TechniqueData.setPSCAParameter(this.psca);
             SetForm(secm_main, m_sf);
             //filter

@@ -278,6 +278,7 @@ namespace SECMGUI
         {
             List<PSCCC_data_struct> s_s = new List<PSCCC_data_struct>();
             psccc_file.load_bin(data, ref psccc, ref s_s);
+            all_data_list = s_s;
 
             TechniqueData.setPSCCCParameter(psccc);
             

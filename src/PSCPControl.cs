@@ -274,11 +274,10 @@ namespace SECMGUI
         {
             List<PSCP_data_struct> all_data = new List<PSCP_data_struct>();
             pscp_file.load_bin(data, ref pscp,ref  all_data);
+            all_data_list = all_data;
             TechniqueData.setPSCPParameter(pscp);
             SetForm(secm_main, m_sf);
             pscp_filter_data pscp_filter = new pscp_filter_data();
-            // The loaded points go straight to the filter; they are not stored in all_data_list,
-            // so a later Save writes the last acquired run rather than the loaded file.
             pscp_filter.set_pscp_data(all_data,sf);
             pscp_filter.filter_y1_data();
             if (fc.getIsY2()==true)

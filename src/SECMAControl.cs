@@ -130,6 +130,7 @@ namespace SECMGUI
         {
             List<SECMA_data_struct> secma_array_list = new List<SECMA_data_struct>();
             secma_file.load_bin(data, ref secma, ref secma_array_list);
+            all_data_list = secma_array_list;
             TechniqueData.setSECMAParameter(secma);
 
             SetForm(secm_main, m_sf);

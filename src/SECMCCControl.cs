@@ -121,6 +121,7 @@ namespace SECMGUI
         {
             List<SECMCC_data_struct> s_s = new List<SECMCC_data_struct>();
             secmcc_file.load_bin(data, ref secmcc, ref s_s);
+            all_data_list = s_s;
             
             // The parameters are stored globally first, because SetForm rereads them through
             // get_fc.

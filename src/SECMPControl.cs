@@ -168,6 +168,7 @@ namespace SECMGUI
         {
             List<SECMP_data_struct> secmp_array_list = new List<SECMP_data_struct>();
             secmp_file.load_bin(data, ref secmp, ref secmp_array_list);
+            all_data_list = secmp_array_list;
             TechniqueData.setSECMPParameter(secmp);
 
             SetForm(secm_main, m_sf);
