@@ -142,8 +142,11 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             send_command_code(7003f);
 
-            reading = new Thread(new ThreadStart(this.ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(this.ReadingProc));
+                reading.Start();
+            }
         }
 
         /// <summary>

@@ -187,8 +187,11 @@ namespace SECMGUI
 
             // A new reading thread is started and given the same lr handling as a fresh run. Its
             // list starts empty; ReadingProc appends it to all_data_list when the run ends.
-            reading = new Thread(new ThreadStart(this.ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(this.ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()

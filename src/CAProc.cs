@@ -347,8 +347,11 @@ namespace SECMGUI
 
             // The resume command goes out before the new reader thread starts reading.
             resumecmd();
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()

@@ -268,8 +268,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

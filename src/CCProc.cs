@@ -168,8 +168,11 @@ namespace SECMGUI
             this.StopEvent.Reset();
             this.OutTimeEvent.Reset();
             this.resumecmd();
-            this.reading = new Thread(new ThreadStart(this.ReadingProc));
-            this.reading.Start();
+            if (this.reading == null || !this.reading.IsAlive)
+            {
+                this.reading = new Thread(new ThreadStart(this.ReadingProc));
+                this.reading.Start();
+            }
         }
 
         private void resumecmd()

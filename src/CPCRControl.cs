@@ -334,8 +334,11 @@ namespace SECMGUI
             // The resume command is sent before the new reader starts, so the first packets are
             // read by the new thread.
             resumecmd();
-            reading = new Thread(ReadingProc);     //启动读取线程
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);     //启动读取线程
+                reading.Start();
+            }
         }
 
         private void resumecmd()

@@ -246,8 +246,11 @@ namespace SECMGUI
             // The resume command is sent before the reader starts. The new reader begins with an
             // empty list and new cursors; its rows are appended to all_data_list when it ends.
             resumecmd();
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

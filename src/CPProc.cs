@@ -220,8 +220,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start(); 
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start(); 
+            }
         }
         #region private methods
         private void resumecmd()

@@ -335,9 +335,12 @@ namespace SECMGUI
 
             // The new reader starts with its own empty list. It is added to all_data_list at the
             // end, so a saved result keeps the data received before and after the pause.
-            reading = new System.Threading.Thread(new System.Threading.ThreadStart(this.ReadingProc));
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new System.Threading.Thread(new System.Threading.ThreadStart(this.ReadingProc));
 
-            reading.Start();
+                reading.Start();
+            }
         }
 
         private void resumecmd()

@@ -188,9 +188,12 @@ namespace SECMGUI
             // A new reader thread is started, and it calls proc_data again on a new list.
             // all_data_list and ddpa_filter are kept, so resumed data is appended to the earlier
             // run.
-            reading = new System.Threading.Thread( new System.Threading.ThreadStart( this.ReadingProc ) );
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new System.Threading.Thread( new System.Threading.ThreadStart( this.ReadingProc ) );
 
-            reading.Start();
+                reading.Start();
+            }
         }
 
         /// <summary>

@@ -242,8 +242,11 @@ namespace SECMGUI
             resumecmd();
 
             // now start reading thread
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
         //向下位机发送继续指令
         private void resumecmd()

@@ -107,8 +107,11 @@ namespace SECMGUI
             resumecmd();
             // A new reader starts with an empty data_list. After a resume, all_data_list holds
             // only the samples read since the resume.
-            this.reading = new Thread(new ThreadStart(this.ReadingProc));
-            reading.Start();
+            if (this.reading == null || !this.reading.IsAlive)
+            {
+                this.reading = new Thread(new ThreadStart(this.ReadingProc));
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

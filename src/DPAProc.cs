@@ -251,8 +251,11 @@ namespace SECMGUI
 
             resumecmd();
             // start a thread to receive the data
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

@@ -218,8 +218,11 @@ namespace SECMGUI
 
             resumecmd();
 
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()

@@ -120,8 +120,11 @@ namespace SECMGUI
             resumecmd();
 
 			//start reading thread
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();	
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();	
+            }
         }
 		
         private void resumecmd()

@@ -220,8 +220,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd(); //向下位机发送恢复指令
-            reading = new Thread(ReadingProc);                               
-            reading.Start();                                                 
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);                               
+                reading.Start();                                                 
+            }
         }
 
         private void resumecmd()

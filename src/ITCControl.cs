@@ -120,8 +120,11 @@ namespace SECMGUI
 
             // A new reader starts with an empty list; ReadingProc appends the points received
             // after resuming to all_data_list.
-            reading = new Thread(new ThreadStart(this.ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(this.ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()

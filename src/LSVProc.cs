@@ -259,8 +259,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            reading = new System.Threading.Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new System.Threading.Thread(ReadingProc);
+                reading.Start();
+            }
 
         }
         private void resumecmd()

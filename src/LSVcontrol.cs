@@ -361,8 +361,11 @@ namespace SECMGUI
 
             // A new reader starts with an empty list; its points are added to all_data_list, so
             // after a resume it holds the points from before and after the pause.
-            reading = new Thread(new ThreadStart(this.ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(this.ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()

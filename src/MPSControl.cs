@@ -174,8 +174,11 @@ namespace SECMGUI
             
             // A new reader thread starts with an empty data_list; ReadingProc appends it to
             // all_data_list when the run ends.
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

@@ -312,8 +312,11 @@ namespace SECMGUI
             resumecmd();
             // The new thread starts with an empty list; ReadingProc appends the points read after
             // resuming to all_data_list when this run ends.
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
 
         private void resumecmd()

@@ -204,8 +204,11 @@ namespace SECMGUI
             // The resume command is sent only after the events are reset and the timer is started,
             // and before the new reader thread begins.
             resumecmd();
-            reading = new System.Threading.Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new System.Threading.Thread(ReadingProc);
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

@@ -205,8 +205,11 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             resumecmd();
            
-            reading = new Thread(new ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(new ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

@@ -328,8 +328,11 @@ namespace SECMGUI
             resumecmd();
             // A new reader thread starts each time. Its local list starts empty, and its points
             // are appended to all_data_list when it ends.
-            this.reading = new Thread(new ThreadStart(ReadingProc));
-            this.reading.Start();
+            if (this.reading == null || !this.reading.IsAlive)
+            {
+                this.reading = new Thread(new ThreadStart(ReadingProc));
+                this.reading.Start();
+            }
         }
 
         private void resumecmd()

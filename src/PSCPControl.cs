@@ -90,8 +90,11 @@ namespace SECMGUI
             // A new reader is started because the previous ReadingProc exited its loop; its local
             // list starts empty, so after a resume all_data_list holds only the data read since
             // the resume.
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
         }
 
         private void resumecmd()

@@ -100,8 +100,11 @@ namespace SECMGUI
             resumecmd();
             // The new reader thread starts with an empty local list, and at its end that list is
             // added to all_data_list.
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

@@ -221,8 +221,11 @@ namespace SECMGUI
 
             // A new reader starts with an empty list; its points are appended to all_data_list
             // when it finishes.
-            reading = new System.Threading.Thread(new System.Threading.ThreadStart(ReadingProc));
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new System.Threading.Thread(new System.Threading.ThreadStart(ReadingProc));
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

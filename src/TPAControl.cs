@@ -154,8 +154,11 @@ namespace SECMGUI
             resumecmd();
             // A new reader thread is started on every Resume. Its in_data list starts empty, so at
             // exit all_data_list holds only the packets decoded after this resume.
-            reading = new Thread(this.ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(this.ReadingProc);
+                reading.Start();
+            }
         }
         private void resumecmd()
         {

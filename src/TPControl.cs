@@ -160,8 +160,11 @@ namespace SECMGUI
 
             resumecmd();
 
-            reading = new Thread(ReadingProc);
-            reading.Start();
+            if (reading == null || !reading.IsAlive)
+            {
+                reading = new Thread(ReadingProc);
+                reading.Start();
+            }
         }
 
         private void resumecmd()
