@@ -102,11 +102,11 @@ namespace SECMGUI
             TechniqueData.setStopped(false);
             sf.setRun(true);
             start();
-            // Seconds become milliseconds, so 2.5 s sleeps 2500 ms. This blocks the calling
-            // thread, so timer ticks on that thread wait too.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            // Seconds become milliseconds, so 2.5 s sleeps 2500 ms. The reader thread sleeps, so
+            // timer ticks go on meanwhile.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new System.Threading.Thread(ReadingProc);
+            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
 
         }

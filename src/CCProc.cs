@@ -73,14 +73,14 @@ namespace SECMGUI
             this.StopEvent.Reset();
             this.OutTimeEvent.Reset();
             // Unlike HMV, the running state is set before the start command and before the
-            // quiet-time sleep. The sleep blocks the UI thread.
+            // quiet-time sleep. The sleep runs on the reader thread.
             this.charge = 0.0;
             TechniqueData.setStopped(false);
             this.sf.setRun(true);
             this.start();
-            System.Threading.Thread.Sleep((int) (this.Qtime * 1000f));
+            int quietMs = (int) (this.Qtime * 1000f);
             Console.WriteLine(this.Qtime);
-            this.reading = new Thread(new ThreadStart(this.ReadingProc));
+            this.reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); this.ReadingProc(); }));
             this.reading.Start();
         }
 

@@ -105,13 +105,13 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Blocks the calling thread for the quiet time, e.g. 1.5 s gives 1500 ms.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            // The reader thread waits the quiet time, e.g. 1.5 s gives 1500 ms.
+            int quietMs = (int)(Qtime * 1000);
             System.Console.WriteLine(Qtime);
-            // The run flags are set only after the quiet time, just before the reader starts.
+            // The run flags are set on the calling thread before the reader thread starts.
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
         private void ReadingProc()

@@ -165,14 +165,14 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Blocks the calling thread for the quiet time after the start code and before any
+            // The reader thread waits the quiet time after the start code and before any
             // reading. Qtime 2.5 gives 2500 ms.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            // The form is marked running only after the quiet wait.
+            // The form is marked running at once, before the quiet wait ends.
             TechniqueData.setStopped(false);  //将停止标志设为假
             sf.setRun(true);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

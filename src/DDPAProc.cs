@@ -123,12 +123,12 @@ namespace SECMGUI
             start();
 
             //等待时间
-            Thread.Sleep((int)(Qtime * 1000));
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
             //启动读线程线程
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 

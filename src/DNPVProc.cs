@@ -108,13 +108,13 @@ namespace SECMGUI
             // earlier run cannot end this one at once.
             OutTimeEvent.Reset();
             this.start();
-            // Blocks the calling thread for the quiet time after the start command. The reading
-            // thread starts only afterwards, so no packets are read during the quiet time.
-            Thread.Sleep((int)(Qtime * 1000));
+            // The reading thread waits for the quiet time after the start command before it
+            // reads, so no packets are read during the quiet time.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 

@@ -126,15 +126,15 @@ namespace SECMGUI
             // start the experiment , send the technique parameter to the microprocess
             start();
 
-            // This blocks the calling thread for the whole quiet time, and reading starts only
+            // The reader thread waits the whole quiet time, and reading starts only
             // after it, so no data is read before the quiet time ends.
-            Thread.Sleep((int)(Qtime * 1000));
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
 
             TechniqueData.setStopped(false);
             sf.setRun(true);
             // start a thread to receive the data
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 

@@ -109,14 +109,14 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             start();
 
-            // Quiet time is in seconds, so 2.5 gives 2500 ms. This blocks the caller, and reading
-            // starts only after it.
-            Thread.Sleep((int)(Qtime * 1000));
+            // Quiet time is in seconds, so 2.5 gives 2500 ms. The reader thread waits it, and
+            // reading starts only after it.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
 
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 

@@ -95,15 +95,15 @@ namespace SECMGUI
             this.zedgraph_refresh.Start();
             this.StopEvent.Reset();
             this.OutTimeEvent.Reset();
-            // The start command is sent first. The UI thread then sleeps through the whole quiet
-            // time, so the window does not respond, and no samples are read until the sleep ends.
+            // The start command is sent first. The reader thread then sleeps through the whole
+            // quiet time, so no samples are read until the sleep ends.
             // For example, 2.5 s gives Sleep(2500).
             this.start();
-            Thread.Sleep((int) (this.Qtime * 1000f));
+            int quietMs = (int) (this.Qtime * 1000f);
             Console.WriteLine(this.Qtime);
             TechniqueData.setStopped(false);
             this.sf.setRun(true);
-            this.reading = new Thread(new ThreadStart(this.ReadingProc));
+            this.reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); this.ReadingProc(); }));
             this.reading.Start();
         }
 

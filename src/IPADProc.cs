@@ -111,13 +111,13 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start(); //向下位机发送启动指令
-            // This blocks the calling thread for the quiet time, so 2.5 s becomes 2500 ms. Reading
+            // The reader thread waits the quiet time, so 2.5 s becomes 2500 ms. Reading
             // starts only after it ends.
-            Thread.Sleep((int)(Qtime * 1000.0f));
+            int quietMs = (int)(Qtime * 1000.0f);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(ReadingProc);                               
+            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });                               
             reading.Start();                                                
         }
 

@@ -184,13 +184,13 @@ namespace SECMGUI
             TechniqueData.setStopped(false);
             sf.setRun(true);
             // The start command goes out before the quiet-time wait, so the instrument counts the
-            // quiet time while the UI thread sleeps. The form does not repaint during this wait.
+            // quiet time while the reader thread sleeps.
             start();
             // The quiet time is in seconds; for example 2.5 s gives a 2500 ms sleep. With no Quiet
             // Time(s) key, Qtime stays 0 and there is no wait.
-            Thread.Sleep((Int32)(Qtime * 1000));
+            int quietMs = (Int32)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
             
         }

@@ -157,14 +157,14 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Seconds to milliseconds: 2 s sleeps 2000 ms, blocking the calling thread after the
-            // start code is sent.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            // Seconds to milliseconds: 2 s sleeps 2000 ms on the reader thread after the start
+            // code is sent.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            // The run flags are set only after the quiet wait.
+            // The run flags are set at once, before the quiet wait ends.
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new System.Threading.Thread(ReadingProc);
+            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
 
         }

@@ -94,13 +94,13 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // This blocks the calling thread for the quiet time after the start command, before
+            // The reader thread waits the quiet time after the start command, before
             // any frame is read; a value of 0 means no wait.
-            System.Threading.Thread.Sleep((int)(Qtime*1000));
+            int quietMs = (int)(Qtime*1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

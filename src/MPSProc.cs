@@ -160,11 +160,11 @@ namespace SECMGUI
             TechniqueData.setStopped(false);  //将停止标志设为假
             sf.setRun(true);
             start();
-            // Blocks the calling thread for Qtime seconds before reading starts, so 0.5 gives 500
+            // The reader thread waits Qtime seconds before reading starts, so 0.5 gives 500
             // ms. If the key is absent, Qtime keeps its earlier value.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

@@ -106,13 +106,13 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Waits out the quiet time before the run is marked as not stopped and the reader
-            // starts.
-            Thread.Sleep((int)(Qtime * 1000));
+            // The run is marked as not stopped at once; the reader waits out the quiet time
+            // before it reads.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new System.Threading.Thread(ReadingProc);
+            reading = new System.Threading.Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

@@ -176,11 +176,11 @@ namespace SECMGUI
             TechniqueData.setStopped(false);
             sf.setRun(true);
             start();
-            // The UI thread sleeps for the quiet time after sending start; for example Qtime = 1.5
-            // gives 1500 ms.
-            Thread.Sleep((Int32)(Qtime * 1000));
+            // The reader thread sleeps for the quiet time after start is sent; for example
+            // Qtime = 1.5 gives 1500 ms.
+            int quietMs = (Int32)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
             
         }

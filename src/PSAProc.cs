@@ -92,11 +92,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Blocks the calling thread for the quiet time (2.5 s gives 2500 ms), so reading
+            // The reader thread waits the quiet time (2.5 s gives 2500 ms), so reading
             // starts only after it.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            int quietMs = (int)(Qtime * 1000);
             System.Console.WriteLine(Qtime);
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
         private void ReadingProc()

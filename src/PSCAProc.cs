@@ -111,10 +111,10 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             StopEvent.Reset();
             start();
-            // Blocks the calling thread (the UI thread, if PaintProc is called from a button) for
-            // the quiet time before reading starts. For example, Qtime 2.5 gives a 2500 ms sleep.
-            Thread.Sleep((int)(Qtime * 1000));
-            reading = new System.Threading.Thread(ReadingProc);
+            // The reader thread waits the quiet time before reading starts. For example, Qtime
+            // 2.5 gives a 2500 ms sleep.
+            int quietMs = (int)(Qtime * 1000);
+            reading = new System.Threading.Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

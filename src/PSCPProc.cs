@@ -103,10 +103,10 @@ namespace SECMGUI
             start();
 
             // The quiet time (in seconds) passes after the start command before reading begins.
-            // This blocks the calling thread for that whole time.
-            Thread.Sleep((int)(Qtime * 1000));
+            // The reader thread waits that whole time.
+            int quietMs = (int)(Qtime * 1000);
 
-            reading = new Thread(new ThreadStart(ReadingProc));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
             reading.Start();
         }
 

@@ -83,10 +83,10 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Seconds to milliseconds: 1.5 s sleeps 1500 ms on the calling thread.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            // Seconds to milliseconds: 1.5 s sleeps 1500 ms on the reader thread.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new System.Threading.Thread(ReadingProc);
+            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
 
         }

@@ -114,9 +114,9 @@ namespace SECMGUI
             zedgraph_refresh.Stop();
             zedgraph_refresh.Start();
             start();
-            // Blocks the calling thread for the quiet time. Qtime stays 0 when that key is absent.
-            Thread.Sleep((int)(Qtime * 1000));
-            reading = new Thread(ReadingProc);
+            // The reader thread waits the quiet time. Qtime stays 0 when that key is absent.
+            int quietMs = (int)(Qtime * 1000);
+            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

@@ -450,13 +450,13 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // This blocks the UI thread for the whole quiet time after start is sent and before
-            // the reader thread begins.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            // The reader thread waits the whole quiet time after start is sent before it
+            // reads.
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(this.ReadingProc);
+            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); this.ReadingProc(); });
             reading.Start();
         }
 

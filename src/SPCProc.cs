@@ -82,11 +82,11 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             start();
-            // Blocks the calling thread for the quiet time after the start code, so Qtime 1.5
+            // The reader thread waits the quiet time after the start code, so Qtime 1.5
             // gives 1500 ms. No run flags are set here.
-            System.Threading.Thread.Sleep((int)(Qtime * 1000));
+            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

@@ -91,12 +91,12 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             start();
             // The device is told to start before the quiet period elapses, and reading only begins
-            // after it. The wait runs on the calling thread.
-            Thread.Sleep((int)(Qtime*1000));
+            // after it. The wait runs on the reader thread.
+            int quietMs = (int)(Qtime*1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new System.Threading.Thread(ReadingProc);
+            reading = new System.Threading.Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
 

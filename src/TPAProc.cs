@@ -109,13 +109,13 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             
             start();
-            // This blocks the calling thread for the quiet time after the start command, and no
+            // The reader thread waits the quiet time after the start command, and no
             // points are read until the sleep ends.
-            Thread.Sleep((int)(Qtime*1000));
+            int quietMs = (int)(Qtime*1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(ReadingProc);
+            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
             reading.Start();
         }
         private void ReadingProc()
