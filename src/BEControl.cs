@@ -197,8 +197,9 @@ namespace SECMGUI
                 byte[] idata = new byte[512];
                 if (ConfigData.ic.ReadFileSync(ref idata) != 0)
                 {
+                    all_data_list.AddRange(lr);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 BE_data_stream st = new BE_data_stream();
                 st.size = 512;

@@ -120,8 +120,8 @@ namespace SECMGUI
         /// </summary>
         private void TimerProcess(Object myObject, EventArgs myEventArgs)
         {
-            // The reading thread sets StopEvent after it leaves its loop, either because decoding
-            // ended or after a timeout. It moves the state with last_packet instead of stop.
+            // The reading thread sets StopEvent only when decoding ends, not after a timeout. It
+            // moves the state with last_packet instead of stop.
             if (StopEvent.WaitOne(10, true))
             {        
                 GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.last_packet);
@@ -267,8 +267,9 @@ namespace SECMGUI
                 }
                 else
                 {
+                    all_data_list.AddRange(lr);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 CA_data_stream st = new CA_data_stream();
                 st.size = (int)tr;

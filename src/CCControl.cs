@@ -336,8 +336,9 @@ namespace SECMGUI
                 int ret = ConfigData.ic.ReadFileSync(ref buf);
                 if (ret != 0)//超时
                 {
+                    all_data_list.AddRange(lst_endstruct);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 CC_data_stream tempouts = new CC_data_stream();
                 tempouts.size = 512;

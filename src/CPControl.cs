@@ -303,12 +303,13 @@ namespace SECMGUI
             {
                 byte[] buf = new byte[512];
                 // Any nonzero return is treated as a timeout and ends the run via OutTimeEvent.
-                // StopEvent is still set afterwards.
+                // StopEvent is not set.
                 int ret = ConfigData.ic.ReadFileSync(ref buf);
                 if (ret != 0)//超时
                  {
+                    all_data_list.AddRange(lst_cpstruct);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 CP_data_stream tempouts = new CP_data_stream();
                 tempouts.size = 512;

@@ -408,8 +408,9 @@ namespace SECMGUI
                 if (time_out_flag != 0)
                 {
                     
+                    all_data_list.AddRange(data_list);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 CV_data_stream indata_stream = new CV_data_stream();
                 indata_stream.size =512;
@@ -439,8 +440,6 @@ namespace SECMGUI
                 }
                 
             }
-            // This is set only on a normal end. After a timeout the field keeps its earlier data,
-            // and neither Save nor the curves receive this run.
             all_data_list.AddRange(data_list);
             StopEvent.Set();
         }

@@ -286,7 +286,7 @@ namespace SECMGUI
                     this.OutTimeEvent.Set();
                     // After a timeout, StopEvent is never set, so the UI sees only the timeout
                     // path.
-                    break;
+                    return;
                 }
                 DDPA_data_stream indata_stream = new DDPA_data_stream();
                 indata_stream.size = 512;

@@ -220,7 +220,7 @@ namespace SECMGUI
         /// Background reader loop. Each pass reads one 512-byte block, decodes it into the shared
         /// list and redraws the filtered curves. It ends either when a read returns nonzero, which
         /// raises OutTimeEvent, or when decoding returns false. On both exits it appends the list to
-        /// all_data_list and raises StopEvent.
+        /// all_data_list; only the second raises StopEvent.
         /// </summary>
         private void ReadingProc()
         {
@@ -238,8 +238,9 @@ namespace SECMGUI
                 // byte count. The loop therefore continues only while the call returns 0.
                 if (read != 0)
                 {
+                    all_data_list.AddRange(a);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 DNPV_data_stream data_stream = new DNPV_data_stream();
                 // The declared size is always 512 and does not depend on what the read actually

@@ -185,8 +185,9 @@ namespace SECMGUI
                 // instead of the last-packet one.
                 if (len != 0) 
                 {
+                    all_data_list.AddRange(data_list);
                     this.OutTimeEvent.Set();						//下位机关闭自主退出
-                    break;
+                    return;
                 }
 
                 DPA_data_stream ods = new DPA_data_stream();

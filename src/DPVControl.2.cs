@@ -98,8 +98,8 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Runs on the UI thread. Each WaitOne may block for up to 10 ms. A read failure also leads
-        /// to StopEvent, so both branches can run in one tick.
+        /// Runs on the UI thread. Each WaitOne may block for up to 10 ms. A read failure sets only
+        /// OutTimeEvent, not StopEvent.
         /// </summary>
         private void TimerProcess(Object myObject, EventArgs myEventArgs)
         {
@@ -202,8 +202,9 @@ namespace SECMGUI
                 // A nonzero read result is treated as a timeout.
                 if (res != 0)
                 {
+                    all_data_list.AddRange(temp);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 DPV_data_stream in_d = new DPV_data_stream();

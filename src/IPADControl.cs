@@ -209,8 +209,9 @@ namespace SECMGUI
                 // OutTimeEvent without also setting StopEvent.
                 if (ret != 0) //Read error or time out
                 {
+                    all_data_list.AddRange(datastruct);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                     IPAD_data_stream ds = new IPAD_data_stream();
                     ds.size = 512;

@@ -191,8 +191,9 @@ namespace SECMGUI
                 int ret = ConfigData.ic.ReadFileSync(ref b);
                 if (ret != 0)
                 {
+                    this.all_data_list.AddRange(data_list);
                     this.OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 ITC_data_stream stream = new ITC_data_stream();

@@ -223,8 +223,8 @@ namespace SECMGUI
                 sf.setRun(false);
                 zedgraph_refresh.Stop();
             }
-            // A read failure breaks the reader loop, which still sets StopEvent afterwards. Both
-            // events are then pending, so one tick migrates last_packet and then stop.
+            // A read failure makes the reader return without setting StopEvent, so only stop is
+            // migrated.
             if (OutTimeEvent.WaitOne(10, true))
             {
                 GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.stop);
@@ -333,8 +333,9 @@ namespace SECMGUI
                 // Any nonzero read result is treated as a timeout and ends the run.
                 if (res != 0)
                 {
+                    all_data_list.AddRange(temp);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 MCS_data_stream in_d = new MCS_data_stream();

@@ -247,8 +247,9 @@ namespace SECMGUI
                 
                 if (res != 0)
                 {
+                    all_data_list.AddRange(data_list);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 MPS_data_stream mps_stream = new MPS_data_stream();

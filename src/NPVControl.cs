@@ -252,8 +252,8 @@ namespace SECMGUI
         /// </summary>
         private void TimerProcess(Object myObject, EventArgs myEventArgs)
         {
-            // StopEvent is set at the end of ReadingProc on every exit, including a timeout. After
-            // a timeout both branches can fire, on the same tick or on consecutive ticks.
+            // StopEvent is set at the end of ReadingProc on a normal end only; a timeout sets only
+            // OutTimeEvent.
             if (StopEvent.WaitOne(10, true))
             {
                 GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.last_packet);
@@ -377,8 +377,9 @@ namespace SECMGUI
                 // instead of last_packet.
                 if (ConfigData.ic.ReadFileSync(ref receive_buffer) != 0)
                 {
+                    all_data_list.AddRange(tmp_all_data);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 NPV_data_stream nds = new NPV_data_stream();
 

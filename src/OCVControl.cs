@@ -270,9 +270,10 @@ namespace SECMGUI
                 Int32 ret = ConfigData.ic.ReadFileSync(ref buf);
                 if (ret != 0)
                 {
-                    // A read failure sets only OutTimeEvent, and all_data_list is left as it was.
+                    // A read failure publishes the data and sets only OutTimeEvent.
+                    all_data_list.AddRange(data_list);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 OCV_data_stream ds = new OCV_data_stream();
                 ds.size = 512;

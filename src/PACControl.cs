@@ -199,8 +199,9 @@ namespace SECMGUI
                 int i = ConfigData.ic.ReadFileSync(ref return_data);
                 if (i != 0)
                 {
+                    this.all_data_list.AddRange(data_decodeds);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 PAC_data_stream data_c = new PAC_data_stream();

@@ -267,11 +267,12 @@ namespace SECMGUI
                 byte[] temp1 = new byte[512];
                 int size = ConfigData.ic.ReadFileSync(ref temp1);
                 // Any non-zero return from ReadFileSync ends the loop and is signalled as
-                // OutTimeEvent; StopEvent is also set below.
+                // OutTimeEvent; StopEvent is not set.
                 if (size != 0)
                 {
+                    all_data_list.AddRange(t_data);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 PACU_data_stream temp2 = new PACU_data_stream();
                 temp2.size = 512;

@@ -379,7 +379,7 @@ namespace SECMGUI
 
         /// <summary>
         /// Background loop. It reads 512-byte blocks until a read fails or decoding returns false.
-        /// Only then does it publish the points and signal StopEvent.
+        /// Only then does it publish the points; only a normal end signals StopEvent.
         /// </summary>
         private void ReadingProc()
         {
@@ -390,13 +390,14 @@ namespace SECMGUI
             {
                 byte[] dataResult = new byte[512];
                 int retCode;
-                // A nonzero code counts as a timeout. The run ends with OutTimeEvent, and
-                // all_data_list is left unchanged because the break skips the code after the loop.
+                // A nonzero code counts as a timeout. The points are published and the run ends
+                // with OutTimeEvent, without StopEvent.
                 retCode = ConfigData.ic.ReadFileSync(ref dataResult);//read 512 data
                 if (retCode != 0)
                 {
+                    this.all_data_list.AddRange(temp);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 //analysis data

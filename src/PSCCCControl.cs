@@ -138,7 +138,8 @@ namespace SECMGUI
         }
         /// <summary>
         /// Reads 512-byte packets into one growing list until a read error (timeout event) or a
-        /// failed decode (normal end). Only then is the list published and StopEvent set.
+        /// failed decode (normal end). Only then is the list published, and StopEvent set on a
+        /// normal end.
         /// </summary>
         void ReadingProc()
         {
@@ -149,12 +150,13 @@ namespace SECMGUI
             {
                 byte[] byte_buffer = new byte[512];
                 int i = ConfigData.ic.ReadFileSync(ref byte_buffer);
-                // A non-zero read result goes to the timeout path and leaves all_data_list as it
-                // was.
+                // A non-zero read result publishes the list and goes to the timeout path without
+                // StopEvent.
                 if (i != 0)
                 {
+                    all_data_list.AddRange(list_one_point);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 PSCCC_data_stream sds = new PSCCC_data_stream();
                 sds.size = 512;

@@ -158,8 +158,9 @@ namespace SECMGUI
                 // OutTimeEvent.
                 if (result != 0)
                 {
+                    this.all_data_list.AddRange(all_data_list);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 PSCP_data_stream data = new PSCP_data_stream();

@@ -324,8 +324,8 @@ namespace SECMGUI
         }
         /// <summary>
         /// Worker thread. It reads 512-byte packets until a read error (which signals the timeout
-        /// event) or a failed decode (which ends normally), then hands the points over and signals
-        /// StopEvent.
+        /// event) or a failed decode (which ends normally), then hands the points over; only the
+        /// normal end signals StopEvent.
         /// </summary>
         void ReadingProc()
         {
@@ -339,12 +339,13 @@ namespace SECMGUI
             {
                 byte[] byte_buffer = new byte[512];
                 int i = ConfigData.ic.ReadFileSync(ref byte_buffer);
-                // A non-zero return counts as a time-out or lost device. It skips the copy into
-                // all_data_list below, so Save keeps the earlier data.
+                // A non-zero return counts as a time-out or lost device. The points are handed
+                // over and the reader returns without StopEvent.
                 if (i != 0)
                 {
+                    all_data_list.AddRange(list_one_point);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 SECMCC_data_stream sds = new SECMCC_data_stream();
                 sds.size = 512;

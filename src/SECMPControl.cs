@@ -426,8 +426,9 @@ namespace SECMGUI
                 // skipped.
                 if (ret != 0)
                 {
+                    all_data_list.AddRange(data_out);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 //=====================从Socket接收数据结束
                 SECMP_data_stream receive_data = new SECMP_data_stream();

@@ -155,12 +155,13 @@ namespace SECMGUI
             {
                 byte[] temp = new byte[512];
                 int status_data = ConfigData.ic.ReadFileSync(ref temp);
-                // A nonzero status is treated as a timeout. The loop ends, and the data gathered
-                // so far is still stored below.
+                // A nonzero status is treated as a timeout. The data gathered so far is stored and
+                // the reader returns without StopEvent.
                 if (status_data != 0)
                 {
+                    all_data_list.AddRange(cv_data);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 SV_data_stream data = new SV_data_stream();
                 data.size = 512;

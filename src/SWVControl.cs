@@ -290,8 +290,9 @@ namespace SECMGUI
 
                 if (flag_doing != 0)
                 {
+                    all_data_list.AddRange(m_data);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }         
                 SWV_data_stream sds = new SWV_data_stream();
                 sds.size = 512;

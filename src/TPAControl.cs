@@ -104,8 +104,7 @@ namespace SECMGUI
                 this.zedgraph_refresh.Stop();
             }
             // OutTimeEvent is set when ReadFileSync returns a nonzero length, and that path is
-            // reported as a stop. On that path the reader thread also sets StopEvent as it exits.
-            // Whichever event this tick finds first decides the state message.
+            // reported as a stop. On that path the reader thread returns without StopEvent.
             if (OutTimeEvent.WaitOne(10, true))
             {
                 GlobalParameter.experiment_state.state_migrate(ExperimentState.msg.stop);
@@ -219,8 +218,9 @@ namespace SECMGUI
                 // the loop as a timeout.
                 if (read_length != 0)
                 {
+                    this.all_data_list.AddRange(in_data);
                     this.OutTimeEvent.Set();
-                    break;
+                    return;
                 }
 
                 TPA_data_stream stream = new TPA_data_stream();

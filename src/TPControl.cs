@@ -226,12 +226,12 @@ namespace SECMGUI
                 ret_data_buf = new byte[512];
                 int ret = ConfigData.ic.ReadFileSync(ref ret_data_buf);
                 // A nonzero result counts as a timeout: the UI is signalled through OutTimeEvent
-                // and the loop ends. StopEvent is still set after the loop, so both handlers can
-                // fire.
+                // and the reader returns without setting StopEvent.
                 if (ret != 0)//out of time
                 {
+                    all_data_list.AddRange(ret_data);
                     OutTimeEvent.Set();
-                    break;
+                    return;
                 }
                 TP_data_stream ds = new TP_data_stream();
                 ds.size = 512;
