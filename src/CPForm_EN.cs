@@ -164,8 +164,8 @@ namespace SECMGUI
             parameter.NumberOfSegments = float.Parse(custom_textBox7.Text);
             parameter.SampleInterval = float.Parse(custom_textBox8.Text);
 
-            parameter.WE2ConstantPotential = float.Parse(textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(textBox11.Text);
+            float.TryParse(textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = comboBox1.SelectedIndex;
             // radioButton0 to radioButton4 give WE2Mode 1 to 5.
             if (radioButton0.Checked) parameter.WE2Mode = 1;

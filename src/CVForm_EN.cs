@@ -200,8 +200,8 @@ namespace SECMGUI
             parameter.QuietTime = float.Parse(this.custom_textBox7.Text);
             parameter.Sensitivity = this.custom_comboBox8.SelectedIndex;
             parameter.EnableTerminatePotential = this.custom_checkBox9.Checked ? 1 : 0;
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
 
             if (this.radioButton0.Checked == true)

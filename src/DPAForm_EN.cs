@@ -169,8 +169,8 @@ namespace SECMGUI
             parameter.QuietTime = float.Parse(custom_textBox8.Text);
             parameter.Sensitivity = custom_comboBox9.SelectedIndex;
 
-            parameter.WE2ConstantPotential = float.Parse(textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(textBox11.Text);
+            float.TryParse(textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = comboBox1.SelectedIndex;
             // radioButton0 to radioButton4 give WE2Mode 1 to 5.
             if (radioButton0.Checked) parameter.WE2Mode = 1;

@@ -121,8 +121,8 @@ namespace SECMGUI
             for (int i = 0; i < decade.Length; i++)
                 parameter.Set_Frequency[i] = decade[i].SelectedIndex;
 
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
 
             if (this.radioButton0.Checked == true)

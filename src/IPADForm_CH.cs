@@ -365,8 +365,8 @@ namespace SECMGUI
 
 
             // Both WE2 boxes are read whatever the mode. Their designer text is "0.".
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
 
             // WE2Mode is 1 to 5 for radioButton0 to radioButton4 (Off, constant potential, scan,

@@ -2055,8 +2055,8 @@ namespace SECMGUI
             parameter.LowLimitPotential = float.Parse(custom_textBox28.Text);
             // Both WE2 potentials are parsed and stored whatever mode is selected. They are only
             // range-checked while their box is enabled.
-            parameter.WE2ConstantPotential = float.Parse(textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(textBox11.Text);
+            float.TryParse(textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(textBox11.Text, out parameter.WE2DifferencePotential);
             // The index is stored, not the text. Index 0 is the empty entry and index 3 is "1mA",
             // so any reordering of the combo items changes what the stored numbers mean.
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;

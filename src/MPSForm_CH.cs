@@ -669,8 +669,8 @@ namespace SECMGUI
             // value means.
             para.Sensitivity = this.custom_comboBox28.SelectedIndex;
 
-            para.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            para.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out para.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out para.WE2DifferencePotential);
             para.WE2Sensitivity = this.comboBox1.SelectedIndex;
             // The radio buttons map to modes 1 to 5 in order, for example radioButton3 gives 4f.
             // MPSForm_Load uses the same mapping in reverse, so keep the two in step. radioButton0

@@ -595,8 +595,8 @@ namespace SECMGUI
             mpsparameter.SampleInterval = float.Parse(this.custom_textBox26.Text);
             mpsparameter.QuietTime = float.Parse(this.custom_textBox27.Text);
             mpsparameter.Sensitivity = this.custom_comboBox28.SelectedIndex;
-            mpsparameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            mpsparameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out mpsparameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out mpsparameter.WE2DifferencePotential);
             mpsparameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
             if (this.radioButton0.Checked)
             {

@@ -336,8 +336,8 @@ namespace SECMGUI
             parameter.SampleWidth = float.Parse(this.custom_textBox5.Text);
             parameter.QuietTime = float.Parse(this.custom_textBox6.Text);
             parameter.Sensitivity = this.custom_comboBox7.SelectedIndex;
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
 
             if (this.radioButton0.Checked == true)

@@ -655,8 +655,8 @@ namespace SECMGUI
             parameter.SampleInterval = float.Parse(this.custom_textBox1.Text);
             parameter.HighLimitPotential = float.Parse(this.custom_textBox2.Text);
             parameter.LowLimitPotential = float.Parse(this.custom_textBox3.Text);
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             // This is the list index, not a current value. Index 0 is the blank entry and index 3
             // is "1mA".
             parameter.WE2Sensitivity = comboBox1.SelectedIndex;

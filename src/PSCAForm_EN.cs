@@ -162,8 +162,8 @@ namespace SECMGUI
             parameter.IncrementInterval = float.Parse(this.custom_textBox13.Text);
             parameter.QuietTime = float.Parse(this.custom_textBox14.Text);
 
-            parameter.WE2ConstantPotential = float.Parse(this.textBox10.Text);
-            parameter.WE2DifferencePotential = float.Parse(this.textBox11.Text);
+            float.TryParse(this.textBox10.Text, out parameter.WE2ConstantPotential);
+            float.TryParse(this.textBox11.Text, out parameter.WE2DifferencePotential);
             parameter.WE2Sensitivity = this.comboBox1.SelectedIndex;
             // The five buttons share groupBox2, so one of them gives WE2Mode its value 1 to 5.
             if (this.radioButton0.Checked == true)

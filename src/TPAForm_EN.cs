@@ -1125,8 +1125,8 @@ namespace SECMGUI
 			para.Sensitivity = custom_comboBox11.SelectedIndex;
 			
 			// WE2 values are parsed and stored whatever mode is chosen.
-			para.WE2ConstantPotential = float.Parse(textBox10.Text);
-			para.WE2DifferencePotential = float.Parse(textBox11.Text);
+			float.TryParse(textBox10.Text, out para.WE2ConstantPotential);
+			float.TryParse(textBox11.Text, out para.WE2DifferencePotential);
 			para.WE2Sensitivity = comboBox1.SelectedIndex;
 			
 				// Radio button N maps to WE2Mode N+1, so radioButton3 gives 4; TPAForm_Load
