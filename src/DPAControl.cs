@@ -105,8 +105,8 @@ namespace SECMGUI
             this.StopEvent.Reset();
             this.OutTimeEvent.Reset();
             resumecmd();
-            // A new reader starts with an empty data_list. After a resume, all_data_list holds
-            // only the samples read since the resume.
+            // A new reader starts with an empty data_list and appends it at its end to
+            // all_data_list, after the samples read before the pause.
             if (this.reading == null || !this.reading.IsAlive)
             {
                 this.reading = new Thread(new ThreadStart(this.ReadingProc));

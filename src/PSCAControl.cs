@@ -326,7 +326,7 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            // A new reader thread starts each time. Its local list starts empty, and its points
+            // A new reader thread starts once the last one has ended. Its local list starts empty, and its points
             // are appended to all_data_list when it ends.
             if (this.reading == null || !this.reading.IsAlive)
             {

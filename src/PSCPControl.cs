@@ -87,9 +87,9 @@ namespace SECMGUI
 
             resumecmd();
 
-            // A new reader is started because the previous ReadingProc exited its loop; its local
-            // list starts empty, so after a resume all_data_list holds only the data read since
-            // the resume.
+            // A new reader is started once the previous ReadingProc has exited its loop; its local
+            // list starts empty and is appended to all_data_list, after the data read before the
+            // pause.
             if (reading == null || !reading.IsAlive)
             {
                 reading = new Thread(ReadingProc);

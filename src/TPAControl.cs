@@ -151,8 +151,8 @@ namespace SECMGUI
             StopEvent.Reset();
             OutTimeEvent.Reset();
             resumecmd();
-            // A new reader thread is started on every Resume. Its in_data list starts empty, so at
-            // exit all_data_list holds only the packets decoded after this resume.
+            // A new reader thread is started once the last one has ended. Its in_data list starts
+            // empty and is appended at exit to all_data_list, after the packets read before the pause.
             if (reading == null || !reading.IsAlive)
             {
                 reading = new Thread(this.ReadingProc);
