@@ -44,6 +44,8 @@ namespace SECMGUI.Tests
             Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
             Assert.Equal(Jobs.Ys(chart.getList2()), Jobs.Ys(loaded.getList2()));
             Assert.Equal(chart.getLable(), loaded.getLable());
+            // The opened file saves its own points again.
+            Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(Jobs.SaveAndLoad(main, loaded, Bin(tech + "_again")).getList()));
         }
 
         [Fact]

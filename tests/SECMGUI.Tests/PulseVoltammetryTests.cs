@@ -41,7 +41,8 @@ namespace SECMGUI.Tests
                 SecmForm loaded = Jobs.SaveAndLoad(main, chart, path);
                 Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(loaded.getList()));
 
-                Jobs.Ok(Jobs.Choose(main, "DPV"), "custom_textBox3", "0.1");
+                // A blank WE2 potential, unused while WE2 is off, does not stop OK.
+                Jobs.Ok(Jobs.Choose(main, "DPV"), "custom_textBox3", "0.1", "textBox10", "");
                 chart = Jobs.Run(main);
                 AssertOnResistor(chart.getList(), 0, 0.5, 10e-6);
             });
