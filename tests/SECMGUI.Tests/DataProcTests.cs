@@ -159,6 +159,25 @@ namespace SECMGUI.Tests
                 Assert.Equal(2, curves.FindAll(c => ((LineItem)c).Line.Color == Color.Red).Count);
 
                 Assert.Contains(report, Jobs.SaveAndLoad(main, chart, path).getLable());
+
+                // An anodic peak close to the start of the sweep, at -0.03 V.
+                chart = LoadCv(main, Path.Combine(dir, "early.bin"), (e, up) => e / 1e4 + (up ? 1e-5 : -1e-5) / Math.Pow(Math.Cosh((e - (up ? -0.03 : 0.21)) / 0.03), 2));
+                DefinePeak(main, "radioButton1");
+                Assert.Contains("Segment 1\nEp = " + (double)-0.03f + "V", chart.getLable());
+                Assert.Contains("Segment 2\nEp = " + (double)0.21f + "V", chart.getLable());
+            });
+        }
+
+        [Fact]
+        public void Define_Peak_searches_a_resistor_CV_from_0_V_in_either_mode_and_finds_no_peak()
+        {
+            Ui.Run(() =>
+            {
+                SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
+                SecmForm chart = FileTests.RunCv(main, 0.6f);
+                DefinePeak(main, "radioButton1");
+                DefinePeak(main, "radioButton2");
+                Assert.DoesNotContain("Ep =", chart.getLable());
             });
         }
 
