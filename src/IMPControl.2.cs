@@ -84,6 +84,7 @@ namespace SECMGUI
 
         Dictionary<string, float> dict;
 	    bool Stopped;
+	    bool ReadFailed;
 
         SECMMainForm mainForm;
         SecmForm sf;
@@ -246,6 +247,8 @@ namespace SECMGUI
             List<Double> current = new List<Double>();
             List<Double> potential = new List<Double>();
             read_for_IMP(out current, out potential);
+            if (ReadFailed)
+                return;
             Complex_impedance c_imp = new Complex_impedance();
 
             double complex_modulus = 0;
@@ -391,13 +394,15 @@ namespace SECMGUI
             byte[] databuffer = new byte[512];
             current = new List<double>();
             potential = new List<double>();
+            ReadFailed = false;
             while (true)
             {
                 ret = ConfigData.ic.ReadFileSync(ref databuffer);
                 if (ret != 0)
                 {
                     OutTimeEvent.Set();
-                    
+                    Stopped = true;
+                    ReadFailed = true;
                     return;
                 }
 
@@ -456,6 +461,8 @@ namespace SECMGUI
 			int i_index = 2;
 			SendSen(impp.InitialPotential, 1);
 			List<float> current = read_for_sensitivity();
+			if (current.Count == 0)
+				return -1;
 			bool cond1 = condition1_for_choosing_sensitivity(current,1);
 			bool cond2 = condition2_for_choosing_sensitivity(current, 1, fact);
 			
@@ -473,6 +480,8 @@ namespace SECMGUI
 				Console.WriteLine("freq:" + freq_to_sent + " s:" + i_index);
 				SendSen(impp.InitialPotential, i_index);
 				current = read_for_sensitivity();
+				if (current.Count == 0)
+					return i_index - 1;
 				cond1 = condition1_for_choosing_sensitivity(current,i_index);
 				cond2 = condition2_for_choosing_sensitivity(current, i_index, fact);
 				Console.WriteLine("max:" + current.Max());
@@ -511,9 +520,9 @@ namespace SECMGUI
             senList[8] = 0.00000001;
             senList[9] = 0.000000001;
             senList[10] = 0.0000000001;
-            senList[11] = 0.0000000001;
-            senList[12] = 0.00000000001;
-            senList[13] = 0.000000000001;
+            senList[11] = 0.00000000001;
+            senList[12] = 0.000000000001;
+            senList[13] = 0.0000000000001;
           
             ConfigData.ic.OpenFile();
             
@@ -596,6 +605,8 @@ namespace SECMGUI
 		    if (actual_sensitivity<0.5)
 		    {
 			    actual_sensitivity = ChooseSensitivityOnCurrent(actual_freq, (float)2.0);
+			    if (actual_sensitivity < 0)
+				    actual_sensitivity = V;
 		    }
             for (int j = 0; j < potential.Count; ++j)
             {

@@ -278,9 +278,9 @@ namespace SECMGUI
 				senList[8]=0.00000001;
 				senList[9]=0.000000001;
 				senList[10]=0.0000000001;
-				senList[11]=0.0000000001;
-				senList[12]=0.00000000001;
-				senList[13]=0.000000000001;				
+				senList[11]=0.00000000001;
+				senList[12]=0.000000000001;
+				senList[13]=0.0000000000001;				
 			}
 			private void TimerProcess(Object myObject,EventArgs myEventArgs)
 			{

@@ -85,6 +85,7 @@ namespace SECMGUI
             // this run at its first tick.
             StopEvent.Reset();
             OutTimeEvent.Reset();
+            Stopped = false;
             TechniqueData.setStopped(false);
             sf.setRun(true);
             reading = new Thread(this.ReadingProc);
@@ -123,9 +124,11 @@ namespace SECMGUI
             List<double> current = new List<double>();
             List<double> potential = new List<double>();
             SendSen(apotential, sensitivity);
-            // If a read fails, this returns early with whatever it collected so far, and the
-            // impedance is still computed from those partial samples.
             read_for_IMP(out current, out potential);
+            if (current.Count == 0)
+            {
+                return;
+            }
             shacv_Complex_impedance cmx = new shacv_Complex_impedance();
             double impedance =0;
             double impedance_for_imp = 0;
@@ -229,6 +232,7 @@ namespace SECMGUI
                 state = ConfigData.ic.ReadFileSync(ref result);
                 if (state != 0)
                 {
+                    Stopped = true;
                     OutTimeEvent.Set();
                     return;
                 }
@@ -265,7 +269,7 @@ namespace SECMGUI
         /// <summary>
         /// Returns 1 when index 1 already fits and has a large enough swing, and -1 when index 1
         /// overflows. Otherwise it tries indices 2 to 13 and returns one less than the index where
-        /// the search stopped. Max and Min throw if a read returns no samples.
+        /// the search stopped. A read that returns no samples gives -1.
         /// </summary>
         public float ChooseSensitivityOnCurrent(float freq_to_sent,float fact)
         {
@@ -273,7 +277,10 @@ namespace SECMGUI
             // The first argument is sent to the device as the potential value.
             SendSen(freq_to_sent, 1);
             List<float> current = read_for_sensitivity();
-            
+            if (current.Count == 0)
+            {
+                return -1;
+            }
             bool cond1=condition1_for_choosing_sensitivity(current,1);
             bool cond2 = condition2_for_choosing_sensitivity(current, 1, fact);
             
@@ -295,6 +302,10 @@ namespace SECMGUI
                 Console.WriteLine("freq:" + freq_to_sent + " s:" + i);
                 SendSen(freq_to_sent, i);
                 current = read_for_sensitivity();
+                if (current.Count == 0)
+                {
+                    return -1;
+                }
                 cond1 = condition1_for_choosing_sensitivity(current, i);
                 cond2 = condition2_for_choosing_sensitivity(current, i, fact);
                 Console.WriteLine("max:"+current.Max());
