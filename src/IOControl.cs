@@ -77,7 +77,10 @@ namespace SECMGUI
 				}
 			}
 
-			write(hWinUSBHandle, 512, sendData);
+			if (!write(hWinUSBHandle, 512, sendData))
+			{
+				return 1;
+			}
 
 			return 0;
 		}
