@@ -22,7 +22,7 @@
  *   7101            link query: answered with 7101 at offset 0
  *   7500 / 7502     probe positioner move/reset and status (PMForm.cs)
  *
- * Field offsets are the byte offsets of src/Protocol_Analysis_up.10.cs.
+ * Field offsets are the byte offsets of src/Protocol_Analysis_up.FieldStarts.cs.
  * Data frame: @0 technique code, @4 number of floats that follow, @8 records.
  * Reply result @8: 0 accepted, 1 rejected (cannot run: a zero divisor such as
  * the sample interval, no points, more than MAX_POINTS, an unknown code).
@@ -177,7 +177,7 @@ static void put_f(unsigned char *b, int off, double v)
     memcpy(b + off, &f, 4);
 }
 
-/* A field of the kept frame at its byte offset (Protocol_Analysis_up.10.cs). */
+/* A field of the kept frame at its byte offset (Protocol_Analysis_up.FieldStarts.cs). */
 #define P(off) ((double)get_f(p->frame, (off)))
 
 static long as_int(double v)
@@ -331,7 +331,7 @@ static void segment_value(const program *p, long k, double *value, double *t)
     *t = g->t0 + g->dur * frac;
 }
 
-/* ---- technique programs (offsets: Protocol_Analysis_up.10.cs) ------------------ */
+/* ---- technique programs (offsets: Protocol_Analysis_up.FieldStarts.cs) ------------------ */
 /* Each returns 0 when the frame can run, or the result code to reply (1). */
 
 static int setup_cv(program *p)        /* 1000 */
