@@ -104,9 +104,8 @@ namespace SECMGUI
             start();
             // Seconds become milliseconds, so 2.5 s sleeps 2500 ms. The reader thread sleeps, so
             // timer ticks go on meanwhile.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
 
         }

@@ -226,11 +226,10 @@ namespace SECMGUI
             // The start command goes out before the quiet-time wait, so the instrument's quiet
             // period and this wait overlap. The reader thread reads only after the wait.
             start();
-            int quietMs = (int)(Qtime * 1000);
             //Start the thread for reading data, which sleeps for a while first.
             reading = new Thread(() =>
             {
-                Thread.Sleep(quietMs);
+                Thread.Sleep((int)(Qtime * 1000));
                 Console.WriteLine(Qtime);
                 ReadingProc();
             });

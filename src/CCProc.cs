@@ -78,9 +78,8 @@ namespace SECMGUI
             TechniqueData.setStopped(false);
             this.sf.setRun(true);
             this.start();
-            int quietMs = (int) (this.Qtime * 1000f);
             Console.WriteLine(this.Qtime);
-            this.reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); this.ReadingProc(); }));
+            this.reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep((int) (this.Qtime * 1000f)); this.ReadingProc(); }));
             this.reading.Start();
         }
 

@@ -106,12 +106,11 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             start();
             // The reader thread waits the quiet time, e.g. 1.5 s gives 1500 ms.
-            int quietMs = (int)(Qtime * 1000);
             System.Console.WriteLine(Qtime);
             // The run flags are set on the calling thread before the reader thread starts.
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
         private void ReadingProc()

@@ -115,8 +115,7 @@ namespace SECMGUI
             TechniqueData.setStopped(false);
             sf.setRun(true);
             // The reader thread waits the quiet time before reading, e.g. 3 s gives 3000 ms.
-            int quietMs = (int)(Qtime * 1000);
-            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

@@ -167,12 +167,11 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time after the start code and before any
             // reading. Qtime 2.5 gives 2500 ms.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             // The form is marked running at once, before the quiet wait ends.
             TechniqueData.setStopped(false);  //将停止标志设为假
             sf.setRun(true);
-            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
         }
 

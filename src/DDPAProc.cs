@@ -123,12 +123,11 @@ namespace SECMGUI
             start();
 
             //等待时间
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
             //启动读线程线程
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

@@ -110,11 +110,10 @@ namespace SECMGUI
             this.start();
             // The reading thread waits for the quiet time after the start command before it
             // reads, so no packets are read during the quiet time.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

@@ -128,13 +128,12 @@ namespace SECMGUI
 
             // The reader thread waits the whole quiet time, and reading starts only
             // after it, so no data is read before the quiet time ends.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
 
             TechniqueData.setStopped(false);
             sf.setRun(true);
             // start a thread to receive the data
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

@@ -111,12 +111,11 @@ namespace SECMGUI
 
             // Quiet time is in seconds, so 2.5 gives 2500 ms. The reader thread waits it, and
             // reading starts only after it.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
 
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

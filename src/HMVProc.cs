@@ -99,11 +99,10 @@ namespace SECMGUI
             // quiet time, so no samples are read until the sleep ends.
             // For example, 2.5 s gives Sleep(2500).
             this.start();
-            int quietMs = (int) (this.Qtime * 1000f);
             Console.WriteLine(this.Qtime);
             TechniqueData.setStopped(false);
             this.sf.setRun(true);
-            this.reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); this.ReadingProc(); }));
+            this.reading = new Thread(new ThreadStart(() => { Thread.Sleep((int) (this.Qtime * 1000f)); this.ReadingProc(); }));
             this.reading.Start();
         }
 

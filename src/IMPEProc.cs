@@ -92,9 +92,8 @@ namespace SECMGUI
             start();
             // Reading starts only after the quiet time. Qtime is in seconds, so 2.5 becomes 2500
             // ms.
-            int quietMs = (Int32)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { Thread.Sleep((Int32)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
             
 

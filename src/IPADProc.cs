@@ -113,11 +113,10 @@ namespace SECMGUI
             start(); //向下位机发送启动指令
             // The reader thread waits the quiet time, so 2.5 s becomes 2500 ms. Reading
             // starts only after it ends.
-            int quietMs = (int)(Qtime * 1000.0f);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });                               
+            reading = new Thread(() => { Thread.Sleep((int)(Qtime * 1000.0f)); ReadingProc(); });                               
             reading.Start();                                                
         }
 

@@ -188,9 +188,8 @@ namespace SECMGUI
             start();
             // The quiet time is in seconds; for example 2.5 s gives a 2500 ms sleep. With no Quiet
             // Time(s) key, Qtime stays 0 and there is no wait.
-            int quietMs = (Int32)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { Thread.Sleep((Int32)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
             
         }

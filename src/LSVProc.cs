@@ -159,12 +159,11 @@ namespace SECMGUI
             start();
             // Seconds to milliseconds: 2 s sleeps 2000 ms on the reader thread after the start
             // code is sent.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             // The run flags are set at once, before the quiet wait ends.
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
 
         }

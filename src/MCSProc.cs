@@ -96,11 +96,10 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time after the start command, before
             // any frame is read; a value of 0 means no wait.
-            int quietMs = (int)(Qtime*1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { System.Threading.Thread.Sleep((int)(Qtime*1000)); ReadingProc(); });
             reading.Start();
         }
 

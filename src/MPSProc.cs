@@ -162,9 +162,8 @@ namespace SECMGUI
             start();
             // The reader thread waits Qtime seconds before reading starts, so 0.5 gives 500
             // ms. If the key is absent, Qtime keeps its earlier value.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
         }
 

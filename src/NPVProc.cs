@@ -108,11 +108,10 @@ namespace SECMGUI
             start();
             // The run is marked as not stopped at once; the reader waits out the quiet time
             // before it reads.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new System.Threading.Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new System.Threading.Thread(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
         }
 

@@ -178,9 +178,8 @@ namespace SECMGUI
             start();
             // The reader thread sleeps for the quiet time after start is sent; for example
             // Qtime = 1.5 gives 1500 ms.
-            int quietMs = (Int32)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { Thread.Sleep((Int32)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
             
         }

@@ -94,9 +94,8 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time (2.5 s gives 2500 ms), so reading
             // starts only after it.
-            int quietMs = (int)(Qtime * 1000);
             System.Console.WriteLine(Qtime);
-            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
         private void ReadingProc()

@@ -113,8 +113,7 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time before reading starts. For example, Qtime
             // 2.5 gives a 2500 ms sleep.
-            int quietMs = (int)(Qtime * 1000);
-            reading = new System.Threading.Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new System.Threading.Thread(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
         }
 

@@ -104,9 +104,8 @@ namespace SECMGUI
 
             // The quiet time (in seconds) passes after the start command before reading begins.
             // The reader thread waits that whole time.
-            int quietMs = (int)(Qtime * 1000);
 
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

@@ -84,9 +84,8 @@ namespace SECMGUI
             OutTimeEvent.Reset();
             start();
             // Seconds to milliseconds: 1.5 s sleeps 1500 ms on the reader thread.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new System.Threading.Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
 
         }

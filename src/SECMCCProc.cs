@@ -115,8 +115,7 @@ namespace SECMGUI
             zedgraph_refresh.Start();
             start();
             // The reader thread waits the quiet time. Qtime stays 0 when that key is absent.
-            int quietMs = (int)(Qtime * 1000);
-            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
         }
 

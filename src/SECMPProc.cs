@@ -103,8 +103,7 @@ namespace SECMGUI
             start();
             // Reading starts only after the quiet time, converted to milliseconds (2.5 s → 2500
             // ms). If the key is missing, Qtime stays 0 and there is no wait.
-            int quietMs = (int)(Qtime * 1000);
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 

@@ -463,11 +463,10 @@ namespace SECMGUI
             start();
             // The reader thread waits the whole quiet time after start is sent before it
             // reads.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); this.ReadingProc(); });
+            reading = new Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); this.ReadingProc(); });
             reading.Start();
         }
 

@@ -84,9 +84,8 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time after the start code, so Qtime 1.5
             // gives 1500 ms. No run flags are set here.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
-            reading = new Thread(() => { System.Threading.Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { System.Threading.Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); });
             reading.Start();
         }
 

@@ -92,11 +92,10 @@ namespace SECMGUI
             start();
             // The device is told to start before the quiet period elapses, and reading only begins
             // after it. The wait runs on the reader thread.
-            int quietMs = (int)(Qtime*1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new System.Threading.Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new System.Threading.Thread(() => { Thread.Sleep((int)(Qtime*1000)); ReadingProc(); });
             reading.Start();
         }
 

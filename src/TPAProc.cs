@@ -111,11 +111,10 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time after the start command, and no
             // points are read until the sleep ends.
-            int quietMs = (int)(Qtime*1000);
             Console.WriteLine(Qtime);
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(() => { Thread.Sleep(quietMs); ReadingProc(); });
+            reading = new Thread(() => { Thread.Sleep((int)(Qtime*1000)); ReadingProc(); });
             reading.Start();
         }
         private void ReadingProc()

@@ -162,12 +162,11 @@ namespace SECMGUI
             start();
             // The reader thread waits the quiet time after the start command. Reading
             // begins only after it, and Qtime stays 0 when no quiet time is set.
-            int quietMs = (int)(Qtime * 1000);
             Console.WriteLine(Qtime);
 
             TechniqueData.setStopped(false);
             sf.setRun(true);
-            reading = new Thread(new ThreadStart(() => { Thread.Sleep(quietMs); ReadingProc(); }));
+            reading = new Thread(new ThreadStart(() => { Thread.Sleep((int)(Qtime * 1000)); ReadingProc(); }));
             reading.Start();
         }
 
