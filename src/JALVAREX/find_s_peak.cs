@@ -12,279 +12,279 @@ namespace JALVAREX
 		{
 			// Decimation factor: every 10 raw points become one point, so inputs need well over 10
 			// points per half sweep.
-			int num = 10;
-			double num2 = max_x(x);
+			int span = 10;
+			double x_flip = max_x(x);
 			// Threshold as a fraction of the derivative range (max minus min); 0.01 means 1% of
 			// that span.
-			double num3 = 0.01;
-			int num4 = 0;
-			int num5 = 0;
+			double threshold_ratio = 0.01;
+			int flip_data = 0;
+			int x_index = 0;
 			// From the first sample equal to the turning value onward, x is reflected about it,
 			// e.g. turn 0.5, x 0.4 becomes 0.6, so the return sweep continues monotonically.
-			while (num5 < x.Length)
+			while (x_index < x.Length)
 			{
-				if (x[num5] == num2)
+				if (x[x_index] == x_flip)
 				{
-					num4 = 1;
+					flip_data = 1;
 				}
-				if (num4 == 1)
+				if (flip_data == 1)
 				{
-					x[num5] = num2 * 2.0 - x[num5];
+					x[x_index] = x_flip * 2.0 - x[x_index];
 				}
-				num5++;
+				x_index++;
 			}
 			// Integer division drops the trailing x.Length % 10 samples; 105 points give 10
 			// decimated points.
-			double[] array = new double[x.Length / num];
-			double[] array2 = new double[y.Length / num];
-			int num6 = 0;
-			int num7 = 0;
+			double[] spanx_after = new double[x.Length / span];
+			double[] spany_after = new double[y.Length / span];
+			int spanx_count = 0;
+			int spany_count = 0;
 			// Takes the first x of each block of 10, while y below is the block mean.
-			for (int i = 0; i < x.Length - x.Length % num; i += num)
+			for (int i = 0; i < x.Length - x.Length % span; i += span)
 			{
-				array[num6] = x[i];
-				num6++;
+				spanx_after[spanx_count] = x[i];
+				spanx_count++;
 			}
-			int num8 = 0;
-			while (num8 < y.Length - y.Length % num)
+			int block_start = 0;
+			while (block_start < y.Length - y.Length % span)
 			{
-				double num9 = 0.0;
-				for (int j = 0; j < num; j++)
+				double block_sum = 0.0;
+				for (int j = 0; j < span; j++)
 				{
-					num9 += y[num8 + j];
+					block_sum += y[block_start + j];
 				}
-				array2[num7] = num9 / (double)num;
-				num7++;
-				num8 += num;
+				spany_after[spany_count] = block_sum / (double)span;
+				spany_count++;
+				block_start += span;
 			}
-			// Derivatives have one fewer entry than the decimated data; array3 holds the x at the
+			// Derivatives have one fewer entry than the decimated data; x_at_dy holds the x at the
 			// right end of each difference.
-			double[] array3 = new double[array.Length - 1];
-			double[] array4 = new double[array2.Length - 1];
-			int num10 = 0;
-			int num11 = 0;
-			for (int k = 1; k < array.Length; k++)
+			double[] x_at_dy = new double[spanx_after.Length - 1];
+			double[] dy_after = new double[spany_after.Length - 1];
+			int x_at_dy_count = 0;
+			int dy_count = 0;
+			for (int k = 1; k < spanx_after.Length; k++)
 			{
-				array3[num10] = array[k];
-				num10++;
+				x_at_dy[x_at_dy_count] = spanx_after[k];
+				x_at_dy_count++;
 			}
-			int num12 = 0;
-			while (num12 < array2.Length - 1)
+			int span_index = 0;
+			while (span_index < spany_after.Length - 1)
 			{
 				// Sweep direction is judged from x[1] against the middle sample, which is already
 				// mirrored; the sign of dx is flipped so the slope is measured along the scan.
 				if (x[1] > x[x.Length / 2])
 				{
-					array4[num11] = (array2[num12 + 1] - array2[num12]) / (array[num12] - array[num12 + 1]);
-					num11++;
+					dy_after[dy_count] = (spany_after[span_index + 1] - spany_after[span_index]) / (spanx_after[span_index] - spanx_after[span_index + 1]);
+					dy_count++;
 				}
 				if (x[1] < x[x.Length / 2])
 				{
-					array4[num11] = (array2[num12 + 1] - array2[num12]) / (array[num12 + 1] - array[num12]);
-					num11++;
+					dy_after[dy_count] = (spany_after[span_index + 1] - spany_after[span_index]) / (spanx_after[span_index + 1] - spanx_after[span_index]);
+					dy_count++;
 				}
-				num12++;
+				span_index++;
 			}
-			double[] array5 = new double[4];
-			double[] array6 = new double[4];
-			int num13 = 0;
-			double num14 = dy_max(array4);
-			double num15 = dy_min(array4);
+			double[] threshold_x = new double[4];
+			double[] threshold_dy = new double[4];
+			int threshold_count = 0;
+			double max_dy = dy_max(dy_after);
+			double min_dy = dy_min(dy_after);
 			// Compares the start of the averaged current with its midpoint to decide whether the
 			// first half rises or falls, which sets the sign each search looks for.
-			if (array2[0] < array2[(array2.Length - 1) / 2])
+			if (spany_after[0] < spany_after[(spany_after.Length - 1) / 2])
 			{
 				// Each search skips 5 to 6 points next to the ends and the midpoint, so edge and
 				// turning-point slopes are ignored.
-				int l = 5;
-				while (l < (array3.Length - 1) / 2)
+				int first_half_forward = 5;
+				while (first_half_forward < (x_at_dy.Length - 1) / 2)
 				{
-					if (array4[l] / (num14 - num15) > num3)
+					if (dy_after[first_half_forward] / (max_dy - min_dy) > threshold_ratio)
 					{
-						array5[num13] = array3[l];
-						array6[num13] = array4[l];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[first_half_forward];
+						threshold_dy[threshold_count] = dy_after[first_half_forward];
+						threshold_count++;
 						break;
 					}
-					l++;
+					first_half_forward++;
 				}
 				// Second search runs backward from the midpoint, giving the last crossing of the
 				// first half.
-				for (int num16 = (array3.Length - 1) / 2 - 6; num16 > 0; num16--)
+				for (int first_half_backward = (x_at_dy.Length - 1) / 2 - 6; first_half_backward > 0; first_half_backward--)
 				{
-					if (array4[num16] / (num14 - num15) > num3)
+					if (dy_after[first_half_backward] / (max_dy - min_dy) > threshold_ratio)
 					{
-						array5[num13] = array3[num16];
-						array6[num13] = array4[num16];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[first_half_backward];
+						threshold_dy[threshold_count] = dy_after[first_half_backward];
+						threshold_count++;
 						break;
 					}
 				}
-				for (int m = (array3.Length - 1) / 2 + 5; m < array4.Length; m++)
+				for (int second_half_forward = (x_at_dy.Length - 1) / 2 + 5; second_half_forward < dy_after.Length; second_half_forward++)
 				{
-					if (array4[m] / (num14 - num15) < -1.0 * num3)
+					if (dy_after[second_half_forward] / (max_dy - min_dy) < -1.0 * threshold_ratio)
 					{
-						array5[num13] = array3[m];
-						array6[num13] = array4[m];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[second_half_forward];
+						threshold_dy[threshold_count] = dy_after[second_half_forward];
+						threshold_count++;
 						break;
 					}
 				}
-				for (int num17 = array4.Length - 6; num17 > (array4.Length - 1) / 2; num17--)
+				for (int second_half_backward = dy_after.Length - 6; second_half_backward > (dy_after.Length - 1) / 2; second_half_backward--)
 				{
-					if (array4[num17] / (num14 - num15) < -1.0 * num3)
+					if (dy_after[second_half_backward] / (max_dy - min_dy) < -1.0 * threshold_ratio)
 					{
-						array5[num13] = array3[num17];
-						array6[num13] = array4[num17];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[second_half_backward];
+						threshold_dy[threshold_count] = dy_after[second_half_backward];
+						threshold_count++;
 						break;
 					}
 				}
 			}
-			if (array2[0] > array2[(array2.Length - 1) / 2])
+			if (spany_after[0] > spany_after[(spany_after.Length - 1) / 2])
 			{
-				int num18 = 5;
-				while (num18 < (array3.Length - 1) / 2)
+				int first_half_forward = 5;
+				while (first_half_forward < (x_at_dy.Length - 1) / 2)
 				{
-					if (array4[num18] / (num14 - num15) < -1.0 * num3)
+					if (dy_after[first_half_forward] / (max_dy - min_dy) < -1.0 * threshold_ratio)
 					{
-						array5[num13] = array3[num18];
-						array6[num13] = array4[num18];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[first_half_forward];
+						threshold_dy[threshold_count] = dy_after[first_half_forward];
+						threshold_count++;
 						break;
 					}
-					num18++;
+					first_half_forward++;
 				}
-				for (int num19 = (array3.Length - 1) / 2 - 6; num19 > 0; num19--)
+				for (int first_half_backward = (x_at_dy.Length - 1) / 2 - 6; first_half_backward > 0; first_half_backward--)
 				{
-					if (array4[num19] / (num14 - num15) < -1.0 * num3)
+					if (dy_after[first_half_backward] / (max_dy - min_dy) < -1.0 * threshold_ratio)
 					{
-						array5[num13] = array3[num19];
-						array6[num13] = array4[num19];
-						num13++;
-						break;
-					}
-				}
-				for (int num20 = (array3.Length - 1) / 2 + 5; num20 < array4.Length; num20++)
-				{
-					if (array4[num20] / (num14 - num15) > num3)
-					{
-						array5[num13] = array3[num20];
-						array6[num13] = array4[num20];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[first_half_backward];
+						threshold_dy[threshold_count] = dy_after[first_half_backward];
+						threshold_count++;
 						break;
 					}
 				}
-				for (int num21 = array4.Length - 6; num21 > (array4.Length - 1) / 2; num21--)
+				for (int second_half_forward = (x_at_dy.Length - 1) / 2 + 5; second_half_forward < dy_after.Length; second_half_forward++)
 				{
-					if (array4[num21] / (num14 - num15) > num3)
+					if (dy_after[second_half_forward] / (max_dy - min_dy) > threshold_ratio)
 					{
-						array5[num13] = array3[num21];
-						array6[num13] = array4[num21];
-						num13++;
+						threshold_x[threshold_count] = x_at_dy[second_half_forward];
+						threshold_dy[threshold_count] = dy_after[second_half_forward];
+						threshold_count++;
+						break;
+					}
+				}
+				for (int second_half_backward = dy_after.Length - 6; second_half_backward > (dy_after.Length - 1) / 2; second_half_backward--)
+				{
+					if (dy_after[second_half_backward] / (max_dy - min_dy) > threshold_ratio)
+					{
+						threshold_x[threshold_count] = x_at_dy[second_half_backward];
+						threshold_dy[threshold_count] = dy_after[second_half_backward];
+						threshold_count++;
 						break;
 					}
 				}
 			}
 			// Indices are stored at 0, 2, 4, 6; odd slots of peak_x and peak_y are filled with
 			// slopes below, so both output arrays need at least 8 entries.
-			int[] array7 = new int[8];
-			int num22 = 0;
+			int[] threshold_index = new int[8];
+			int next_slot = 0;
 			for (int n = 0; n < x.Length; n++)
 			{
-				for (int num23 = 0; num23 < num13; num23++)
+				for (int threshold_slot = 0; threshold_slot < threshold_count; threshold_slot++)
 				{
-					// Exact double match works because array5 values were copied from x itself; only
-					// the num13 filled slots are compared.
-					if (x[n] != array5[num23])
+					// Exact double match works because threshold_x values were copied from x itself; only
+					// the threshold_count filled slots are compared.
+					if (x[n] != threshold_x[threshold_slot])
 					{
 						continue;
 					}
-					array7[num22] = n;
-					if (x[0] < num2)
+					threshold_index[next_slot] = n;
+					if (x[0] < x_flip)
 					{
-						if (x[n] < num2)
+						if (x[n] < x_flip)
 						{
-							peak_x[num22] = x[n];
-							peak_y[num22] = y[n];
+							peak_x[next_slot] = x[n];
+							peak_y[next_slot] = y[n];
 						}
-						if (x[n] > num2)
+						if (x[n] > x_flip)
 						{
 							// Undoes the mirror so the reported potential is the real one.
-							peak_x[num22] = 2.0 * num2 - x[n];
-							peak_y[num22] = y[n];
+							peak_x[next_slot] = 2.0 * x_flip - x[n];
+							peak_y[next_slot] = y[n];
 						}
 					}
-					if (x[0] > num2)
+					if (x[0] > x_flip)
 					{
-						if (x[n] > num2)
+						if (x[n] > x_flip)
 						{
-							peak_x[num22] = x[n];
-							peak_y[num22] = y[n];
+							peak_x[next_slot] = x[n];
+							peak_y[next_slot] = y[n];
 						}
-						if (x[n] < num2)
+						if (x[n] < x_flip)
 						{
-							peak_x[num22] = 2.0 * num2 - x[n];
-							peak_y[num22] = y[n];
+							peak_x[next_slot] = 2.0 * x_flip - x[n];
+							peak_y[next_slot] = y[n];
 						}
 					}
-					num22 += 2;
+					next_slot += 2;
 				}
 			}
-			double[] array8 = new double[8];
-			for (int num24 = 0; num24 < array7.Length; num24++)
+			double[] threshold_slope = new double[8];
+			for (int slot = 0; slot < threshold_index.Length; slot++)
 			{
 				// Slope over two raw samples before the point for slots 0 and 4, after the point
 				// for 2 and 6; this needs index at least 2 and at most Length-3.
-				if ((num24 == 0 || num24 == 4) && num24 < num22)
+				if ((slot == 0 || slot == 4) && slot < next_slot)
 				{
-					array8[num24] = (y[array7[num24]] - y[array7[num24] - 2]) / (x[array7[num24]] - x[array7[num24] - 2]);
-					if (x[0] < num2)
+					threshold_slope[slot] = (y[threshold_index[slot]] - y[threshold_index[slot] - 2]) / (x[threshold_index[slot]] - x[threshold_index[slot] - 2]);
+					if (x[0] < x_flip)
 					{
-						if (x[array7[num24]] < num2)
+						if (x[threshold_index[slot]] < x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = threshold_slope[slot]);
 						}
-						if (x[array7[num24]] > num2)
+						if (x[threshold_index[slot]] > x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = -1.0 * array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = -1.0 * threshold_slope[slot]);
 						}
 					}
-					if (x[0] > num2)
+					if (x[0] > x_flip)
 					{
-						if (x[array7[num24]] > num2)
+						if (x[threshold_index[slot]] > x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = threshold_slope[slot]);
 						}
-						if (x[array7[num24]] < num2)
+						if (x[threshold_index[slot]] < x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = -1.0 * array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = -1.0 * threshold_slope[slot]);
 						}
 					}
 				}
-				if (num24 == 2 || num24 == 6)
+				if (slot == 2 || slot == 6)
 				{
-					array8[num24] = (y[array7[num24]] - y[array7[num24] + 2]) / (x[array7[num24]] - x[array7[num24] + 2]);
-					if (x[0] < num2)
+					threshold_slope[slot] = (y[threshold_index[slot]] - y[threshold_index[slot] + 2]) / (x[threshold_index[slot]] - x[threshold_index[slot] + 2]);
+					if (x[0] < x_flip)
 					{
-						if (x[array7[num24]] < num2)
+						if (x[threshold_index[slot]] < x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = threshold_slope[slot]);
 						}
-						if (x[array7[num24]] > num2)
+						if (x[threshold_index[slot]] > x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = -1.0 * array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = -1.0 * threshold_slope[slot]);
 						}
 					}
-					if (x[0] > num2)
+					if (x[0] > x_flip)
 					{
-						if (x[array7[num24]] > num2)
+						if (x[threshold_index[slot]] > x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = threshold_slope[slot]);
 						}
-						if (x[array7[num24]] < num2)
+						if (x[threshold_index[slot]] < x_flip)
 						{
-							peak_x[num24 + 1] = (peak_y[num24 + 1] = -1.0 * array8[num24]);
+							peak_x[slot + 1] = (peak_y[slot + 1] = -1.0 * threshold_slope[slot]);
 						}
 					}
 				}
@@ -292,84 +292,84 @@ namespace JALVAREX
 			// The tolerance for half-peak matching scales with the order of magnitude of the
 			// derivative spread: truncated log10 of sigma, e.g. sigma 0.02 gives exponent -1,
 			// tolerance 5e-4.
-			double num25 = standard_y(array4);
-			double num26 = Math.Log10(num25);
-			double num27 = Math.Truncate(num26);
-			double[] array9 = new double[2];
+			double standard = standard_y(dy_after);
+			double y_lg = Math.Log10(standard);
+			double exponent = Math.Truncate(y_lg);
+			double[] half_peak_target = new double[2];
 			// Half-peak targets are midpoints in current between the two points of each half
 			// sweep.
-			array9[0] = y[array7[0]] + (y[array7[2]] - y[array7[0]]) / 2.0;
-			array9[1] = y[array7[6]] + (y[array7[4]] - y[array7[6]]) / 2.0;
-			int num28 = 0;
+			half_peak_target[0] = y[threshold_index[0]] + (y[threshold_index[2]] - y[threshold_index[0]]) / 2.0;
+			half_peak_target[1] = y[threshold_index[6]] + (y[threshold_index[4]] - y[threshold_index[6]]) / 2.0;
+			int forward_sweep_index = 0;
 			// First half of raw data is searched for the forward half-peak, indices past the
 			// middle for the reverse one; the first sample within tolerance wins.
-			while (num28 < y.Length / 2)
+			while (forward_sweep_index < y.Length / 2)
 			{
-				if (Math.Abs(array9[0] - y[num28]) < 5.0 * Math.Pow(10.0, num27 - 3.0))
+				if (Math.Abs(half_peak_target[0] - y[forward_sweep_index]) < 5.0 * Math.Pow(10.0, exponent - 3.0))
 				{
-					if (x[0] < num2)
+					if (x[0] < x_flip)
 					{
-						if (x[num28] < num2)
+						if (x[forward_sweep_index] < x_flip)
 						{
-							half_peak[0] = x[num28];
-							half_peak[1] = y[num28];
+							half_peak[0] = x[forward_sweep_index];
+							half_peak[1] = y[forward_sweep_index];
 						}
-						if (x[num28] > num2)
+						if (x[forward_sweep_index] > x_flip)
 						{
-							half_peak[0] = 2.0 * num2 - x[num28];
-							half_peak[1] = y[num28];
+							half_peak[0] = 2.0 * x_flip - x[forward_sweep_index];
+							half_peak[1] = y[forward_sweep_index];
 						}
 					}
-					if (x[0] <= num2)
+					if (x[0] <= x_flip)
 					{
 						break;
 					}
-					if (x[num28] > num2)
+					if (x[forward_sweep_index] > x_flip)
 					{
-						half_peak[0] = x[num28];
-						half_peak[1] = y[num28];
+						half_peak[0] = x[forward_sweep_index];
+						half_peak[1] = y[forward_sweep_index];
 					}
-					if (x[num28] < num2)
+					if (x[forward_sweep_index] < x_flip)
 					{
-						half_peak[0] = 2.0 * num2 - x[num28];
-						half_peak[1] = y[num28];
+						half_peak[0] = 2.0 * x_flip - x[forward_sweep_index];
+						half_peak[1] = y[forward_sweep_index];
 					}
 					break;
 				}
-				num28++;
+				forward_sweep_index++;
 			}
-			for (int num29 = y.Length / 2 + 1; num29 < y.Length; num29++)
+			for (int reverse_sweep_index = y.Length / 2 + 1; reverse_sweep_index < y.Length; reverse_sweep_index++)
 			{
-				if (!(Math.Abs(y[num29] - array9[1]) < 5.0 * Math.Pow(10.0, num27 - 3.0)))
+				if (!(Math.Abs(y[reverse_sweep_index] - half_peak_target[1]) < 5.0 * Math.Pow(10.0, exponent - 3.0)))
 				{
 					continue;
 				}
-				if (x[0] < num2)
+				if (x[0] < x_flip)
 				{
-					if (x[num29] < num2)
+					if (x[reverse_sweep_index] < x_flip)
 					{
-						half_peak[2] = x[num29];
-						half_peak[3] = y[num29];
+						half_peak[2] = x[reverse_sweep_index];
+						half_peak[3] = y[reverse_sweep_index];
 					}
-					if (x[num29] > num2)
+					if (x[reverse_sweep_index] > x_flip)
 					{
-						half_peak[2] = 2.0 * num2 - x[num29];
-						half_peak[3] = y[num29];
+						half_peak[2] = 2.0 * x_flip - x[reverse_sweep_index];
+						half_peak[3] = y[reverse_sweep_index];
 					}
 				}
-				if (x[0] <= num2)
+				if (x[0] <= x_flip)
 				{
 					break;
 				}
-				if (x[num29] > num2)
+				if (x[reverse_sweep_index] > x_flip)
 				{
-					half_peak[2] = x[num29];
-					half_peak[3] = y[num29];
+					half_peak[2] = x[reverse_sweep_index];
+					half_peak[3] = y[reverse_sweep_index];
 				}
-				if (x[num29] < num2)
+				if (x[reverse_sweep_index] < x_flip)
 				{
-					half_peak[2] = 2.0 * num2 - x[num29];
-					half_peak[3] = y[num29];
+					half_peak[2] = 2.0 * x_flip - x[reverse_sweep_index];
+					half_peak[3] = y[reverse_sweep_index];
 				}
 				break;
 			}
@@ -381,14 +381,14 @@ namespace JALVAREX
 		/// </summary>
 		private double max_x(double[] x)
 		{
-			double num = x[0];
+			double x_max = x[0];
 			if (x[1] < x[x.Length / 2])
 			{
 				for (int i = 0; i < x.Length; i++)
 				{
-					if (num <= x[i])
+					if (x_max <= x[i])
 					{
-						num = x[i];
+						x_max = x[i];
 					}
 				}
 			}
@@ -396,39 +396,39 @@ namespace JALVAREX
 			{
 				for (int j = 0; j < x.Length; j++)
 				{
-					if (num >= x[j])
+					if (x_max >= x[j])
 					{
-						num = x[j];
+						x_max = x[j];
 					}
 				}
 			}
-			return num;
+			return x_max;
 		}
 
 		private double dy_max(double[] dy)
 		{
-			double num = dy[0];
+			double max_dy = dy[0];
 			for (int i = 0; i < dy.Length; i++)
 			{
-				if (num <= dy[i])
+				if (max_dy <= dy[i])
 				{
-					num = dy[i];
+					max_dy = dy[i];
 				}
 			}
-			return num;
+			return max_dy;
 		}
 
 		private double dy_min(double[] dy)
 		{
-			double num = dy[0];
+			double min_dy = dy[0];
 			for (int i = 0; i < dy.Length; i++)
 			{
-				if (num >= dy[i])
+				if (min_dy >= dy[i])
 				{
-					num = dy[i];
+					min_dy = dy[i];
 				}
 			}
-			return num;
+			return min_dy;
 		}
 
 		/// <summary>
@@ -437,18 +437,18 @@ namespace JALVAREX
 		/// </summary>
 		private double standard_y(double[] dy)
 		{
-			double num = 0.0;
-			double num2 = 0.0;
+			double sum = 0.0;
+			double squared_sum = 0.0;
 			for (int i = 0; i < dy.Length; i++)
 			{
-				num += dy[i];
+				sum += dy[i];
 			}
-			double num3 = num / (double)dy.Length;
+			double avg = sum / (double)dy.Length;
 			for (int j = 0; j < dy.Length; j++)
 			{
-				num2 += Math.Pow(dy[j] - num3, 2.0);
+				squared_sum += Math.Pow(dy[j] - avg, 2.0);
 			}
-			return Math.Sqrt(num2 / (double)(dy.Length + 1));
+			return Math.Sqrt(squared_sum / (double)(dy.Length + 1));
 		}
 	}
 }
