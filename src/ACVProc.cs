@@ -89,15 +89,15 @@ namespace SECMGUI
             // The parsed value is thrown away. The call only fails early if the frequency text is
             // not a number.
             float.Parse(this.instance.getFrequency());
-            float num = this.dict["Sensitivity"];
-            float num2 = float.Parse(this.instance.getInitprotential());
-            float num3 = float.Parse(this.instance.getFinalprotential());
-            float num4 = float.Parse(this.instance.getIncrprotential());
+            float sensitivity = this.dict["Sensitivity"];
+            float start = float.Parse(this.instance.getInitprotential());
+            float stop = float.Parse(this.instance.getFinalprotential());
+            float increase = float.Parse(this.instance.getIncrprotential());
             // The step count is cut toward zero. Initial 0, final 1 and step 0.3 give 3, so 4
             // points are sent: 0, 0.3, 0.6 and 0.9. A step of zero gives a float infinity or NaN
             // before the int cast.
-            int num5 = (int) ((num3 - num2) / num4);
-            for (int i = 0; i <= num5; i++)
+            int steps = (int) ((stop - start) / increase);
+            for (int i = 0; i <= steps; i++)
             {
                 // Stop only sets this flag, so the sweep ends after the point in progress, not in
                 // the middle of it.
@@ -105,7 +105,7 @@ namespace SECMGUI
                 {
                     break;
                 }
-                this.IMP(num2 + (num4 * i), num);
+                this.IMP(start + (increase * i), sensitivity);
             }
             this.StopEvent.Set();
         }
@@ -122,19 +122,19 @@ namespace SECMGUI
                 return;
             }
             acv_Complex_impedance impedance = new acv_Complex_impedance();
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            double num4 = 0.0;
+            double amplitude = 0.0;
+            double real_part = 0.0;
+            double imaginary_part = 0.0;
+            double phase = 0.0;
             // The frequency for the impedance calculation is read from the dictionary, not from
             // the ACV defaults that SendSen sends.
             this.dict = ExperimentParameter.getDictionary();
             float frequency = (float)this.dict["Frequency"];
-            impedance.complex_impedance(current, current.Count, potential, frequency, ref num, ref num2, ref num3, ref num4);
-            this.sf.addPoint(apotential, num);
-            this.sf.addPoint2(apotential, num3);
-            this.sf.addPoint_for_IMP(apotential, num2);
-            Console.WriteLine("freq + amplitude + phase:" + frequency + " " + num + " " + num4);
+            impedance.complex_impedance(current, current.Count, potential, frequency, ref amplitude, ref real_part, ref imaginary_part, ref phase);
+            this.sf.addPoint(apotential, amplitude);
+            this.sf.addPoint2(apotential, imaginary_part);
+            this.sf.addPoint_for_IMP(apotential, real_part);
+            Console.WriteLine("freq + amplitude + phase:" + frequency + " " + amplitude + " " + phase);
         }
 
         private void SendSen(float potential, float sensitivity)
@@ -155,24 +155,24 @@ namespace SECMGUI
             list.Add(3f);
             list.Add(0f);
             list.Add(potential);
-            float num = float.Parse(this.instance.getAmplitude());
-            list.Add(num);
-            float num2 = float.Parse(this.instance.getFrequency());
-            list.Add(num2);
-            float num3 = float.Parse(this.instance.getSampleperiod());
-            float num4 = 0f;
+            float amplitude = float.Parse(this.instance.getAmplitude());
+            list.Add(amplitude);
+            float frequency = float.Parse(this.instance.getFrequency());
+            list.Add(frequency);
+            float sampletime = float.Parse(this.instance.getSampleperiod());
+            float sampling_points = 0f;
             // Below 1000 the sample period is halved, and the extra field is set to the halved
             // period times the frequency. For example, a period of 0.02 at 100 gives 0.01 and 1.
             // At 1000 or above, the full period is sent and the field is 0.
-            if (num2 < 1000.0)
+            if (frequency < 1000.0)
             {
-                num3 /= 2f;
-                num4 = num3 * num2; 
+                sampletime /= 2f;
+                sampling_points = sampletime * frequency; 
             }
-            list.Add(num3);
+            list.Add(sampletime);
             list.Add(sensitivity);
             list.Add(400f);
-            list.Add(num4);
+            list.Add(sampling_points);
             list.Add(2f);
             list.Add(0.001f);
             list.Add(0f);
@@ -194,14 +194,14 @@ namespace SECMGUI
                     this.OutTimeEvent.Set();
                     return list;
                 }
-                float num2 = BitConverter.ToSingle(buffer, 4);
-                if (num2 == 0f)
+                float count = BitConverter.ToSingle(buffer, 4);
+                if (count == 0f)
                 {
                     return list;
                 }
                 // Records here are 8 bytes long. Only the first float of each is kept; the second
                 // is read and discarded.
-                for (int i = 8; i < (((int) num2 * 4) + 4); i += 8)
+                for (int i = 8; i < (((int) count * 4) + 4); i += 8)
                 {
                     float item = BitConverter.ToSingle(buffer, i);
                     BitConverter.ToSingle(buffer, i + 4);
@@ -225,19 +225,19 @@ namespace SECMGUI
                     this.OutTimeEvent.Set();
                     return;
                 }
-                float num2 = BitConverter.ToSingle(buffer, 4);
-                if (num2 == 0f)
+                float count = BitConverter.ToSingle(buffer, 4);
+                if (count == 0f)
                 {
                     return;
                 }
                 // Each 8-byte record is one current and potential pair. A timeout returns whatever
                 // was collected so far, which may be empty.
-                for (int i = 8; i < (((int) num2 * 4) + 4); i += 8)
+                for (int i = 8; i < (((int) count * 4) + 4); i += 8)
                 {
-                    float num4 = BitConverter.ToSingle(buffer, i);
-                    float num5 = BitConverter.ToSingle(buffer, i + 4);
-                    current.Add((double) num4);
-                    potential.Add((double) num5);
+                    float current_value = BitConverter.ToSingle(buffer, i);
+                    float potential_value = BitConverter.ToSingle(buffer, i + 4);
+                    current.Add((double) current_value);
+                    potential.Add((double) potential_value);
                 }
             }
         }
@@ -270,13 +270,13 @@ namespace SECMGUI
             {
                 return -1f;
             }
-            bool flag = this.condition1_for_choosing_sensitivity(current, 1);
-            bool flag2 = this.condition2_for_choosing_sensitivity(current, 1, fact);
-            if (!flag)
+            bool in_range = this.condition1_for_choosing_sensitivity(current, 1);
+            bool large_enough = this.condition2_for_choosing_sensitivity(current, 1, fact);
+            if (!in_range)
             {
                 return -1f;
             }
-            if (flag && flag2)
+            if (in_range && large_enough)
             {
                 return 1f;
             }
@@ -291,8 +291,8 @@ namespace SECMGUI
                 {
                     return -1f;
                 }
-                flag = this.condition1_for_choosing_sensitivity(current, i);
-                flag2 = this.condition2_for_choosing_sensitivity(current, i, fact);
+                in_range = this.condition1_for_choosing_sensitivity(current, i);
+                large_enough = this.condition2_for_choosing_sensitivity(current, i, fact);
                 Console.WriteLine("max:" + current.Max());
                 Console.WriteLine("min:" + current.Min());
                 Console.WriteLine("max-min:" + (current.Max() - current.Min()));
@@ -300,9 +300,9 @@ namespace SECMGUI
                 Console.WriteLine("sen:" + this.senList[i]);
                 Console.WriteLine("fact:" + fact);
                 Console.WriteLine("s*8.0" + (this.senList[i] * 8.0));
-                Console.WriteLine("cond 1:" + flag);
-                Console.WriteLine("cond 2:" + flag2);
-                if (((flag && flag2) || !(flag)))
+                Console.WriteLine("cond 1:" + in_range);
+                Console.WriteLine("cond 2:" + large_enough);
+                if (((in_range && large_enough) || !(in_range)))
                 {
                     return (float) (i - 1);
                 }

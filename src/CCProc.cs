@@ -91,28 +91,28 @@ namespace SECMGUI
             while (true)
             {
                 byte[] buffer = new byte[0x200];
-                int num2 = ConfigData.ic.ReadFileSync(ref buffer);
-                if (num2 != 0)
+                int res = ConfigData.ic.ReadFileSync(ref buffer);
+                if (res != 0)
                 {
                     this.OutTimeEvent.Set();
                     break;
                 }
-                float num3 = BitConverter.ToSingle(buffer, 4);
-                if (num3 == 0f)
+                float count = BitConverter.ToSingle(buffer, 4);
+                if (count == 0f)
                 {
                     break;
                 }
-                for (int i = 8; i < (((int) num3 * 4) + 4); i += 12)
+                for (int i = 8; i < (((int) count * 4) + 4); i += 12)
                 {
-                    float num5 = BitConverter.ToSingle(buffer, i);
+                    float time = BitConverter.ToSingle(buffer, i);
                     float y = BitConverter.ToSingle(buffer, i + 4);
                     // The sample interval is parsed again for every record and must be numeric
                     // text. For example, currents 2 and 3 with an interval of 0.5 give charges of
                     // 1 and then 2.5.
                     x += y * float.Parse(TechniqueData.getCCDefault().getSampleinterval());
                     this.charge = x;
-                    this.sf.addPointTime(num5, x);
-                    this.sf.addPointTime2(num5, y);
+                    this.sf.addPointTime(time, x);
+                    this.sf.addPointTime2(time, y);
                 }
             }
             this.StopEvent.Set();

@@ -111,28 +111,28 @@ namespace SECMGUI
             while (true)
             {
                 byte[] buffer = new byte[0x200];
-                int num2 = ConfigData.ic.ReadFileSync(ref buffer);
+                int res = ConfigData.ic.ReadFileSync(ref buffer);
                 // A non-zero return from the read counts as a connection error. OutTimeEvent is
                 // set, and StopEvent is still set after the loop ends.
-                if (num2 != 0)
+                if (res != 0)
                 {
                     this.OutTimeEvent.Set();
                     break;
                 }
-                float num3 = BitConverter.ToSingle(buffer, 4);
-                if (num3 == 0f)
+                float count = BitConverter.ToSingle(buffer, 4);
+                if (count == 0f)
                 {
                     break;
                 }
                 // Records are 12 bytes long and start at byte 8, and the loop stops before the
                 // offset count*4+4. For example, a count of 7 gives records at 8 and 20.
-                for (int i = 8; i < (((int) num3 * 4) + 4); i += 12)
+                for (int i = 8; i < (((int) count * 4) + 4); i += 12)
                 {
                     float x = BitConverter.ToSingle(buffer, i);
                     float y = BitConverter.ToSingle(buffer, i + 4);
-                    float num7 = BitConverter.ToSingle(buffer, i + 8);
+                    float y2 = BitConverter.ToSingle(buffer, i + 8);
                     this.sf.addPoint(x, y);
-                    this.sf.addPoint2(x, num7);
+                    this.sf.addPoint2(x, y2);
                 }
             }
             this.StopEvent.Set();

@@ -32,9 +32,9 @@ namespace SECMGUI
             config.setIsX2(false);
             config.setYresult(TechSetting.getTechData().GetResult1());
             Dictionary<string, float> dictionary = ExperimentParameter.getDictionary();
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            bool constant = false;
+            bool difference = false;
+            bool sensitivity2 = false;
             // Quiet time comes from the PAC default settings, not from the parameter dictionary;
             // float.Parse throws if that text is not a number.
             this.Qtime = float.Parse(TechniqueData.getPACDefault().getQuiettime());
@@ -78,36 +78,36 @@ namespace SECMGUI
                     {
                         // The cast to int drops any fraction, so a stored 1.5 is treated as mode
                         // 1.
-                        float num = (int) pair.Value;
+                        float mode = (int) pair.Value;
                         // Modes 0 and 4 clear all three flags, so the constant-potential,
                         // difference-potential and WE2 sensitivity lines are not shown. Only mode
                         // 4 adds a mode line.
-                        if ((num == 4f) || (num == 0f))
+                        if ((mode == 4f) || (mode == 0f))
                         {
-                            flag3 = false;
-                            flag2 = false;
-                            flag = false;
-                            if (num == 4f)
+                            sensitivity2 = false;
+                            difference = false;
+                            constant = false;
+                            if (mode == 4f)
                             {
                                 this.sf.setLable_for_we2("WE2 Mode = OCV");
                             }
                             continue;
                         }
-                        if (num == 1f)
+                        if (mode == 1f)
                         {
-                            flag = true;
-                            flag3 = true;
+                            constant = true;
+                            sensitivity2 = true;
                             this.sf.setLable_for_we2("WE2 Mode = Constant Potential");
                         }
-                        else if (num == 2f)
+                        else if (mode == 2f)
                         {
-                            flag3 = true;
+                            sensitivity2 = true;
                             this.sf.setLable_for_we2("WE2 Mode = Scan");
                         }
-                        else if (num == 3f)
+                        else if (mode == 3f)
                         {
-                            flag2 = true;
-                            flag3 = true;
+                            difference = true;
+                            sensitivity2 = true;
                             this.sf.setLable_for_we2("WE2 Mode = Difference Scan");
                         }
                         continue;
@@ -116,7 +116,7 @@ namespace SECMGUI
                     // comes before this key in the dictionary's enumeration order.
                     if (pair.Key.Equals("ConstantPotential"))
                     {
-                        if (flag)
+                        if (constant)
                         {
                             this.sf.setLable_for_we2("WE2 Constant Potential = " + pair.Value.ToString());
                         }
@@ -124,7 +124,7 @@ namespace SECMGUI
                     }
                     if (pair.Key.Equals("DifferencePotential"))
                     {
-                        if (flag2)
+                        if (difference)
                         {
                             this.sf.setLable_for_we2("WE2 Difference Potential = " + pair.Value.ToString());
                         }
@@ -138,7 +138,7 @@ namespace SECMGUI
                     }
                     else if (pair.Key.Equals("WE2Sensitivity"))
                     {
-                        if (flag3)
+                        if (sensitivity2)
                         {
                             this.sf.setLable_for_we2("WE2 Sensitivity=" + GlobalParameter.sensitivity_list[(int) pair.Value]);
                         }
@@ -172,39 +172,39 @@ namespace SECMGUI
         {
             // Counts the blocks read. The first read sets begin_read, which switches the timer
             // from the quiet-time countdown to the live chart.
-            int num2 = 0;
+            int read_count = 0;
             while (true)
             {
                 byte[] buffer = new byte[0x200];
-                int num = ConfigData.ic.ReadFileSync(ref buffer);
-                if (num2 == 0)
+                int res = ConfigData.ic.ReadFileSync(ref buffer);
+                if (read_count == 0)
                 {
                     this.begin_read = true;
                 }
-                num2++;
+                read_count++;
                 // A non-zero return from the read is treated as a timeout. OutTimeEvent is set and
                 // the loop ends, and StopEvent is then set as well.
-                if (num != 0)
+                if (res != 0)
                 {
                     this.OutTimeEvent.Set();
                     break;
                 }
                 // The float at byte 4 is the number of 4-byte values in the block. A count of zero
                 // marks the end of the run.
-                float num3 = BitConverter.ToSingle(buffer, 4);
-                if (num3 == 0f)
+                float count = BitConverter.ToSingle(buffer, 4);
+                if (count == 0f)
                 {
                     break;
                 }
                 // Each record is 0x1C (28) bytes, and the floats at +8, +16 and +24 are plotted.
                 // With a count of 15 the loop ends at 64, so i = 8 and 36 give two records.
-                for (int i = 8; i < (((int) num3 * 4) + 4); i += 0x1c)
+                for (int i = 8; i < (((int) count * 4) + 4); i += 0x1c)
                 {
-                    float num5 = BitConverter.ToSingle(buffer, i + 8);
+                    float distance = BitConverter.ToSingle(buffer, i + 8);
                     float y = BitConverter.ToSingle(buffer, i + 0x10);
-                    float num7 = BitConverter.ToSingle(buffer, i + 0x18);
-                    this.sf.addPoint(num5, y);
-                    this.sf.addPoint2(num5, num7);
+                    float y2 = BitConverter.ToSingle(buffer, i + 0x18);
+                    this.sf.addPoint(distance, y);
+                    this.sf.addPoint2(distance, y2);
                 }
             }
             try

@@ -129,107 +129,107 @@ namespace SECMGUI
 		}
 		
 		/// <summary>
-		/// Each failing check empties its box and clears the flag, so later checks on the same box
-		/// see the emptied text. The flag only records that at least one field failed.
+		/// Each failing check empties its box and clears the valid flag, so later checks on the same
+		/// box see the emptied text. The valid flag only records that at least one field failed.
 		/// </summary>
 		private void button1_Click(object sender, EventArgs e)
 		{
-			bool flag = true;
+			bool valid = true;
 			if (!Validation.TryParseDouble(this.custom_textBox2.Text))
 			{
 				this.custom_textBox2.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// X distance must lie in -25000..25000.
 			if (!Validation.InRangeLow(-25000.0, this.custom_textBox2.Text))
 			{
 				this.custom_textBox2.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.InRangeUpper(25000.0, this.custom_textBox2.Text))
 			{
 				this.custom_textBox2.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.TryParseDouble(this.custom_textBox3.Text))
 			{
 				this.custom_textBox3.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// Y distance must lie in -25000..25000.
 			if (!Validation.InRangeLow(-25000.0, this.custom_textBox3.Text))
 			{
 				this.custom_textBox3.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.InRangeUpper(25000.0, this.custom_textBox3.Text))
 			{
 				this.custom_textBox3.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.TryParseDouble(this.custom_textBox4.Text))
 			{
 				this.custom_textBox4.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// Speed must lie in 100..1000.
 			if (!Validation.InRangeLow(100.0, this.custom_textBox4.Text))
 			{
 				this.custom_textBox4.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.InRangeUpper(1000.0, this.custom_textBox4.Text))
 			{
 				this.custom_textBox4.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.TryParseDouble(this.custom_textBox5.Text))
 			{
 				this.custom_textBox5.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// Distance increment must lie in 0.002..100.
 			if (!Validation.InRangeLow(0.002, this.custom_textBox5.Text))
 			{
 				this.custom_textBox5.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.InRangeUpper(100.0, this.custom_textBox5.Text))
 			{
 				this.custom_textBox5.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.TryParseDouble(this.custom_textBox6.Text))
 			{
 				this.custom_textBox6.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// Increment interval must lie in 0.001..1.
 			if (!Validation.InRangeLow(0.001, this.custom_textBox6.Text))
 			{
 				this.custom_textBox6.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.InRangeUpper(1.0, this.custom_textBox6.Text))
 			{
 				this.custom_textBox6.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.TryParseDouble(this.custom_textBox7.Text))
 			{
 				this.custom_textBox7.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// Quiet time must lie in 0..100000.
 			if (!Validation.InRangeLow(0.0, this.custom_textBox7.Text))
 			{
 				this.custom_textBox7.Text = "";
-				flag = false;
+				valid = false;
 			}
 			if (!Validation.InRangeUpper(100000.0, this.custom_textBox7.Text))
 			{
 				this.custom_textBox7.Text = "";
-				flag = false;
+				valid = false;
 			}
 			// textBox10 and textBox11 are checked only when enabled. The radio-button Click
 			// handlers decide that, so a disabled box may hold any text without blocking OK.
@@ -238,18 +238,18 @@ namespace SECMGUI
 				if (!Validation.TryParseDouble(this.textBox10.Text))
 				{
 					this.textBox10.Text = "";
-					flag = false;
+					valid = false;
 				}
 				// The constant potential must lie in -10..10.
 				if (!Validation.InRangeLow(-10.0, this.textBox10.Text))
 				{
 					this.textBox10.Text = "";
-					flag = false;
+					valid = false;
 				}
 				if (!Validation.InRangeUpper(10.0, this.textBox10.Text))
 				{
 					this.textBox10.Text = "";
-					flag = false;
+					valid = false;
 				}
 			}
 			if (this.textBox11.Enabled)
@@ -257,23 +257,23 @@ namespace SECMGUI
 				if (!Validation.TryParseDouble(this.textBox11.Text))
 				{
 					this.textBox11.Text = "";
-					flag = false;
+					valid = false;
 				}
 				// The difference potential must lie in -1..1.
 				if (!Validation.InRangeLow(-1.0, this.textBox11.Text))
 				{
 					this.textBox11.Text = "";
-					flag = false;
+					valid = false;
 				}
 				if (!Validation.InRangeUpper(1.0, this.textBox11.Text))
 				{
 					this.textBox11.Text = "";
-					flag = false;
+					valid = false;
 				}
 			}
 			// The stored defaults and the ready flag are set before checkParameter runs. They
 			// therefore persist even when the check returns an error and the dialog stays open.
-			if (flag)
+			if (valid)
 			{
 				SECMPDefault sECMPDefault = new SECMPDefault();
 				sECMPDefault.setMotorselection(this.custom_comboBox0.Text);
@@ -310,109 +310,109 @@ namespace SECMGUI
 				Dictionary<string, float> dictionary = new Dictionary<string, float>();
 				dictionary.Add("TechCode", 6006f);
 				// Filter choices are sent as list indices; an empty selection would give -1.
-				float num = (float)this.listBox1.SelectedIndex;
-				float num2 = (float)this.listBox2.SelectedIndex;
-				float num3 = (float)this.listBox3.SelectedIndex;
-				float num4 = (float)this.listBox4.SelectedIndex;
-				float num5 = (float)this.listBox5.SelectedIndex;
+				float PotentialFilter = (float)this.listBox1.SelectedIndex;
+				float WE1ConvFilter = (float)this.listBox2.SelectedIndex;
+				float WE1SignalFilter = (float)this.listBox3.SelectedIndex;
+				float WE2ConvFilter = (float)this.listBox4.SelectedIndex;
+				float WE2SignalFilter = (float)this.listBox5.SelectedIndex;
 				// Stays -1 only if no radio button is checked. The buttons share one group box, so
 				// at most one of the branches below applies.
-				float num6 = -1f;
+				float RadioButtons = -1f;
 				if (this.radioButton0.Checked)
 				{
-					num6 = 0f;
+					RadioButtons = 0f;
 				}
 				if (this.radioButton1.Checked)
 				{
-					num6 = 1f;
+					RadioButtons = 1f;
 				}
 				if (this.radioButton2.Checked)
 				{
-					num6 = 2f;
+					RadioButtons = 2f;
 				}
 				if (this.radioButton3.Checked)
 				{
-					num6 = 3f;
+					RadioButtons = 3f;
 				}
 				if (this.radioButton4.Checked)
 				{
-					num6 = 4f;
+					RadioButtons = 4f;
 				}
 				// A disabled box contributes 0 rather than its text. This matches the validation
 				// above, which skipped it.
-				float num7 = 0f;
+				float ConstantPotential = 0f;
 				if (this.textBox10.Enabled)
 				{
-					num7 = float.Parse(this.textBox10.Text);
+					ConstantPotential = float.Parse(this.textBox10.Text);
 				}
-				float num8 = 0f;
+				float DifferencePotential = 0f;
 				if (this.textBox11.Enabled)
 				{
-					num8 = float.Parse(this.textBox11.Text);
+					DifferencePotential = float.Parse(this.textBox11.Text);
 				}
-				float num9 = 0f;
+				float WE2Sensitivity = 0f;
 				// The first entry of comboBox1 is blank, so index 0 is sent both for that entry
 				// and when the box is disabled.
 				if (this.comboBox1.Enabled)
 				{
-					num9 = (float)this.comboBox1.SelectedIndex;
+					WE2Sensitivity = (float)this.comboBox1.SelectedIndex;
 				}
-				float num10 = 0f;
+				float SwapWE1WE2 = 0f;
 				if (this.checkBox1.Checked)
 				{
-					num10 = 1f;
+					SwapWE1WE2 = 1f;
 				}
 				dictionary.Add("ParaNumber", GlobalParameter.ParaNumber);
 				dictionary.Add("UseDummyResistor", GlobalParameter.UseDummyResistor);
 				dictionary.Add("IRparameter", GlobalParameter.IRparameter);
-				dictionary.Add("PotentialFilter", num);
-				dictionary.Add("WE1ConvFilter", num2);
-				dictionary.Add("WE1SignalFilter", num3);
-				dictionary.Add("WE2ConvFilter", num4);
-				dictionary.Add("WE2SignalFilter", num5);
-				dictionary.Add("RadioButtons", num6);
-				dictionary.Add("ConstantPotential", num7);
-				dictionary.Add("DifferencePotential", num8);
-				dictionary.Add("WE2Sensitivity", num9);
-				dictionary.Add("SwapWE1WE2", num10);
-				float num11 = (float)this.custom_comboBox0.SelectedIndex;
-				dictionary.Add("Motor Selection", num11);
-				float num12 = (float)this.custom_comboBox1.SelectedIndex;
-				dictionary.Add("Long Travel Direction", num12);
+				dictionary.Add("PotentialFilter", PotentialFilter);
+				dictionary.Add("WE1ConvFilter", WE1ConvFilter);
+				dictionary.Add("WE1SignalFilter", WE1SignalFilter);
+				dictionary.Add("WE2ConvFilter", WE2ConvFilter);
+				dictionary.Add("WE2SignalFilter", WE2SignalFilter);
+				dictionary.Add("RadioButtons", RadioButtons);
+				dictionary.Add("ConstantPotential", ConstantPotential);
+				dictionary.Add("DifferencePotential", DifferencePotential);
+				dictionary.Add("WE2Sensitivity", WE2Sensitivity);
+				dictionary.Add("SwapWE1WE2", SwapWE1WE2);
+				float MotorSelection = (float)this.custom_comboBox0.SelectedIndex;
+				dictionary.Add("Motor Selection", MotorSelection);
+				float LongTravelDirection = (float)this.custom_comboBox1.SelectedIndex;
+				dictionary.Add("Long Travel Direction", LongTravelDirection);
 				// The parses below rely on the validation above having rejected unparsable text;
 				// float.Parse throws otherwise.
-				float num13 = float.Parse(this.custom_textBox2.Text);
-				dictionary.Add("X Distance(mum)", num13);
-				float num14 = float.Parse(this.custom_textBox3.Text);
-				dictionary.Add("Y Distance(mum)", num14);
-				float num15 = float.Parse(this.custom_textBox4.Text);
-				dictionary.Add("Moto Speed(mum/s)", num15);
-				float num16 = float.Parse(this.custom_textBox5.Text);
-				dictionary.Add("Distance Increment(mum)", num16);
-				float num17 = float.Parse(this.custom_textBox6.Text);
-				dictionary.Add("Increment Interval(S)", num17);
-				float num18 = float.Parse(this.custom_textBox7.Text);
-				dictionary.Add("Quiet Time(S)", num18);
-				float num19;
+				float XDistance = float.Parse(this.custom_textBox2.Text);
+				dictionary.Add("X Distance(mum)", XDistance);
+				float YDistance = float.Parse(this.custom_textBox3.Text);
+				dictionary.Add("Y Distance(mum)", YDistance);
+				float MotoSpeed = float.Parse(this.custom_textBox4.Text);
+				dictionary.Add("Moto Speed(mum/s)", MotoSpeed);
+				float DistanceIncrement = float.Parse(this.custom_textBox5.Text);
+				dictionary.Add("Distance Increment(mum)", DistanceIncrement);
+				float IncrementInterval = float.Parse(this.custom_textBox6.Text);
+				dictionary.Add("Increment Interval(S)", IncrementInterval);
+				float QuietTime = float.Parse(this.custom_textBox7.Text);
+				dictionary.Add("Quiet Time(S)", QuietTime);
+				float BackToInitialPosition;
 				if (this.custom_checkBox8.Checked)
 				{
-					num19 = 1f;
+					BackToInitialPosition = 1f;
 				}
 				else
 				{
-					num19 = 0f;
+					BackToInitialPosition = 0f;
 				}
-				dictionary.Add("Back to Initial Position", num19);
+				dictionary.Add("Back to Initial Position", BackToInitialPosition);
 				ExperimentParameter.setDictionary(dictionary);
 				// A result of 0 means accepted. Any other code n selects errorlist entry n - 1,
 				// e.g. code 1 shows the first entry.
-				int num20 = ExperimentParameter.checkParameter();
-				if (num20 == 0)
+				int errcode = ExperimentParameter.checkParameter();
+				if (errcode == 0)
 				{
 					this.Close();
 					return;
 				}
-				MessageBox.Show(GlobalParameter.errorlist[num20 - 1].errorinfo);
+				MessageBox.Show(GlobalParameter.errorlist[errcode - 1].errorinfo);
 				return;
 			}
 			else

@@ -112,18 +112,18 @@ namespace SECMGUI
                     OutTimeEvent.Set();
                     break;
                 }
-                float num0 = System.BitConverter.ToSingle(bytes, 4);
+                float count = System.BitConverter.ToSingle(bytes, 4);
                 // A packet whose count field is zero ends the run. Leaving the loop signals
                 // StopEvent, which the timer turns into the normal stop.
-                if (num0 == 0.0f)
+                if (count == 0.0f)
                 {
                     break;
                 }
                 // The float at byte 4 counts the values that follow from byte 8, so points stop at
-                // byte num0*4+4. With num0 = 6, the bound is 28, so i takes 8 and 20, giving two
+                // byte count*4+4. With count = 6, the bound is 28, so i takes 8 and 20, giving two
                 // points. The second test keeps a large count from reading past the 512-byte
                 // buffer.
-                for (int i = 8; i < (int)num0 * 4 + 4 && i + 12 <= bytes.Length; i = i + 12)
+                for (int i = 8; i < (int)count * 4 + 4 && i + 12 <= bytes.Length; i = i + 12)
                 {
                     // Each 12-byte record holds x, then the value for the first curve, then the
                     // value for the second, all sharing the same x.
