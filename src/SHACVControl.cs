@@ -171,7 +171,6 @@ namespace SECMGUI
             // once.
             StopEvent.Reset();//为了重新使用事件
             OutTimeEvent.Reset();
-            ReadFailed = false;
             reading = new Thread(new ThreadStart(ReadingProc));
             reading.Start();
         }
