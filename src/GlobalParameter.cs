@@ -175,7 +175,7 @@ namespace SECMGUI
 		                                                     new _experiment_info(2003.0f,"SWV"),
 		                                                     new _experiment_info(2004.0f,"HMV"),
 		                                                     new _experiment_info(3000.0f,"ACV"),
-		                                                     new _experiment_info(30001.0f,"SHACV"),
+		                                                     new _experiment_info(3001.0f,"SHACV"),
 		                                                     new _experiment_info(4001.0f,"DPA"),
 		                                                     new _experiment_info(4002.0f,"DDPA"),
 		                                                     new _experiment_info(4003.0f,"TPA"),

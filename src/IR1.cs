@@ -39,9 +39,8 @@ namespace SECMGUI
             double max=current.Max();
             // Takes the first sample equal to the maximum, so this is never -1 here.
             int max_index = lookup_index(current,max);  //先前没有内置函数，手写一个
-            // Despite the name, this is half the rise above baseline, not the baseline plus half
-            // the rise.
-            double midvalue=(max-avg_first1000)/2;
+            // The baseline plus half the rise.
+            double midvalue=avg_first1000+(max-avg_first1000)/2;
 
             Console.WriteLine("I_MID = " + midvalue);
             Console.WriteLine("I_MAX = " + max);
@@ -97,8 +96,9 @@ namespace SECMGUI
             i2 /= n;
             t2 = 0;
             t2 = ((current_min_diff_index - zeroindex)) * dt;
-            // tau = (t2-t1)/ln(i1/i2) for an exponential decay, so i1 and i2 must have the same sign.
-            ir_rc = Math.Abs((t2 - t1) / Math.Log(i1 / i2));
+            // tau = (t2-t1)/ln(i1/i2) for an exponential decay to the baseline, so i1 and i2 must
+            // lie on the same side of it.
+            ir_rc = Math.Abs((t2 - t1) / Math.Log((i1 - avg_first1000) / (i2 - avg_first1000)));
             
             Console.WriteLine("N = " + n);
             Console.WriteLine("T1 = " + t1);

@@ -67,7 +67,7 @@ namespace SECMGUI
 
             // Picks the point after the peak whose current is closest to half the peak height
             // above background.
-            double half_maxI = (maxI - current_bg) / 2;
+            double half_maxI = current_bg + (maxI - current_bg) / 2;
             double temp_diff = 99999;
             for (int i = start_point_num; i < current.Count; i++)
             {
@@ -100,9 +100,9 @@ namespace SECMGUI
             T2 = 0;
             T2 = (T2_point_num - original_point_num) * oneSampleTime;
 
-            // tau = (T2-T1)/ln(I1/I2), which assumes exponential decay. Both averages must be
-            // positive for Math.Log to be defined.
-            ir_rc = (T2 - T1) / (Math.Log(average_current_1) - Math.Log(average_current_2));
+            // tau = (T2-T1)/ln(I1/I2), which assumes exponential decay to the background. Both
+            // averages must lie above the background for Math.Log to be defined.
+            ir_rc = (T2 - T1) / (Math.Log(average_current_1 - current_bg) - Math.Log(average_current_2 - current_bg));
 
             Console.WriteLine("T1 = " + T1);
             Console.WriteLine("T2 = " + T2);

@@ -196,13 +196,13 @@ namespace SECMGUI
 						OutTimeEvent.Set();
 						return byte_out;
 					}
-					// The float at offset 4 holds the record count of this packet. A count of 0
-					// marks the end of the data.
+					// The float at offset 4 holds the float count of this packet, three per
+					// record. A count of 0 marks the end of the data.
 					float who_speaks=BitConverter.ToSingle(byte_info,4);
 					//since we need to wan't the outer data.
 					if(who_speaks==0.0f)	break;
 					// Records are 12 bytes from offset 8, and the current value is the second
-					// float of each one. For example, a count of 3 reads offsets 12 and 24.
+					// float of each one. For example, a count of 6 reads offsets 12 and 24.
 					for(int i=8;i<(int)who_speaks*4+4;i+=12)
 					{
 						float temp=BitConverter.ToSingle(byte_info,i+4);

@@ -734,6 +734,11 @@ namespace SECMGUI
             // This is a local controller, so loading a file leaves untouched the field fm that
             // pause, stop and resume use.
             ExpControl fm = reflection_manager.get_experiment(TechSetting.getTechData().GetTechName());
+            // A technique with no controller opens nothing.
+            if (fm == null)
+            {
+                return;
+            }
             
             // The window must exist before fm.Load so that sf1 points at it.
             ShowNewForm(file_name);//建立新的窗口

@@ -195,5 +195,20 @@ namespace SECMGUI.Tests
                 Assert.Equal(new float[7], TechniqueData.getIMPParameter().Set_Frequency);
             });
         }
+
+        [Fact]
+        public void A_file_of_a_technique_that_has_no_controller_opens_nothing()
+        {
+            Ui.Run(() =>
+            {
+                SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
+                TechData unknown = new TechData();
+                unknown.SetTechName("XYZ");
+                new FileSaveLoad().savedata(new List<List<float>> { new List<float> { 0, 0 } }, new List<float> { 0 }, unknown, Path.Combine(dir, "xyz.bin"));
+
+                Ui.Invoke(main, "load_one_file", Path.Combine(dir, "xyz.bin"));
+                Assert.Empty(main.MdiChildren);
+            });
+        }
     }
 }

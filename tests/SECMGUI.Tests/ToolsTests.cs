@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Xunit;
 
@@ -63,6 +64,21 @@ namespace SECMGUI.Tests
                     Assert.Equal((float)irpara, new CV_struct(TechniqueData.getCVParameter()).IrPara, 0);
                 }
             });
+        }
+
+        [Fact]
+        public void IR1_and_IR2_time_the_decay_above_a_background_current()
+        {
+            // 1000 samples of 25 uA before the step, then 100 uA more that decays with
+            // tau = 1 ms (200 samples of 5 us).
+            List<double> trace = new List<double>();
+            for (int k = 0; k < 2000; k++)
+                trace.Add(2.5e-5 + (k < 1000 ? 0 : 1e-4 * Math.Exp(-(k - 1000) / 200.0)));
+            double r = 0, rc = 0;
+            new IR1(trace).calculate(1, ref r, ref rc);
+            Assert.InRange(rc, 0.00097, 0.00103);
+            new IR2(trace).calculate(1, ref r, ref rc);
+            Assert.InRange(rc, 0.00097, 0.00103);
         }
 
         [Fact]
