@@ -25,7 +25,8 @@ namespace SECMGUI
         private List<float> potential = new List<float>();
         private List<float> indataX = new List<float>();
         private List<float> indataY = new List<float>();
-        private double[] senList = new double[14];
+        // The full-scale current of each sensitivity index; entry 0 is not used.
+        private double[] senList = { 0, 0.1, 0.01, 0.001, 0.0001, 0.00001, 0.000001, 0.0000001, 0.00000001, 0.000000001, 0.0000000001, 0.00000000001, 0.000000000001, 0.0000000000001 };
         private float V = 1f;
         private Dictionary<float, float> frequence_sensitivity = new Dictionary<float, float>();
         private bool Stopped;

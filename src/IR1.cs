@@ -45,9 +45,8 @@ namespace SECMGUI
             Console.WriteLine("I_MID = " + midvalue);
             Console.WriteLine("I_MAX = " + max);
 
-            int startIndex = 0;
-            // Scans the whole trace, so a sample before the peak can be chosen as the closest
-            // match.
+            // Scans from the peak on, so a sample on the rise is never chosen.
+            int startIndex = max_index;
             for (int i = startIndex; i < current.Count; i++)
             {
                 if (Math.Abs(current[i] - midvalue) < current_min_diff)
@@ -68,8 +67,9 @@ namespace SECMGUI
 
             GetBestR(n, E2, max_index, current_min_diff_index);
             // Refines the window from the first R estimate. If R is outside [-10000, 100000), RtoN
-            // returns -1, and the second pass then divides by -1.
-            n = RtoN(IR_R);
+            // returns -1, and the first window is kept.
+            int refined = RtoN(IR_R);
+            if (refined > 0) n = refined;
             GetBestR(n, E2, max_index, current_min_diff_index);
 
             ir_r = IR_R;

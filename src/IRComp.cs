@@ -85,9 +85,16 @@ namespace SECMGUI
 				// The sensitivity comes back as an index into senList, or -1 when even index 1 is
 				// overloaded.
 				float sen=this.lookup_sensitivity();
+				// 0 means a send or read failed, which OutTimeEvent has already reported.
+				if(sen==0)	return;
 				GlobalParameter.Sensitivity = sen;
-				send_for_ir(sen);
+				if(!send_for_ir(sen))	return;
 				List<double> cur = read_for_ir();
+				if(cur.Count==0)
+				{
+					OutTimeEvent.Set();
+					return;
+				}
 				// Indexes 1 to 6 use IR1 and 7 and above use IR2. SentoN splits at the same 6.5
 				// boundary.
 				if(sen < 6.5)
@@ -101,8 +108,8 @@ namespace SECMGUI
 					temp.calculate(irdata.getAmplitude(),ref irr,ref ir_rc);					
 				}
                 irpara = (float)ir3(irr);
-				// ir3 returns -1 only when a send_ir3 read fails; -2 and other non-zero status
-				// codes fall through and are stored.
+				// ir3 returns -1 only when a send_ir3 read or a trace read fails; -2 and other
+				// non-zero status codes fall through and are stored.
 				if(irpara == -1)
 				{
 					MessageBox.Show("连接错误");
@@ -117,21 +124,23 @@ namespace SECMGUI
 				StopEvent.Set();
 			}
 			//begin to send some mcs-like data to check the sensitivity should be.
-			public void send_for_ir(float sensitivity)
+			public bool send_for_ir(float sensitivity)
 			{
 				// 0 means the instrument accepted the parameters, -1 means the read failed, and
-				// any other value is a status code that ends the run.
+				// any other value is a status code that ends the run. Both failures are reported
+				// through OutTimeEvent, and false is returned.
 				int x=send_para(sensitivity);
 				if(x==-1)
 				{
 					OutTimeEvent.Set();
-					return;
+					return false;
 				}
 				else if(x!=0)
-				{	StopEvent.Set();
-					return;
+				{	OutTimeEvent.Set();
+					return false;
 				}
 				send_start();
+				return true;
 			}
 			//send the parameters to server and client,as the sencond "except send para and start"
 			
@@ -217,8 +226,10 @@ namespace SECMGUI
 				// The peak-to-peak swing must be over 8% of the range to count as a usable signal.
 				float test_fact=0.08f;
 				int i=2;
-				send_for_ir(1.0f);
+				// A failed send or read, or a trace with no samples, gives 0.
+				if(!send_for_ir(1.0f))	return 0;
 				List<double> cur=read_for_ir();
+				if(cur.Count==0){	OutTimeEvent.Set();	return 0;}
 				bool con1=condition1_for_choosing_sensitivity(cur,1);
 				bool con2=condition2_for_choosing_sensitivity(cur,1,test_fact);	
 				// If the widest range, index 1, already overloads, no sensitivity can work.
@@ -235,8 +246,9 @@ namespace SECMGUI
 				// the loop leaves i at 14.
 				for(i=2;i<14;i++)
 				{
-					send_for_ir(i);
+					if(!send_for_ir(i))	return 0;
 					cur=read_for_ir();
+					if(cur.Count==0){	OutTimeEvent.Set();	return 0;}
 					//condition1 failed, the value of last i is what we
 					//want.
 					con1=condition1_for_choosing_sensitivity(cur,i);
@@ -374,6 +386,7 @@ namespace SECMGUI
 						}
 						double dec=getdec(
 							persent,x_init,irr);
+						if(dec<0)	return -1;
 						if(dec>irdata.getOvershoot())//the magic data 
 						{
 							// Overshoot went past the limit, so fall back one step to the last
@@ -397,6 +410,7 @@ namespace SECMGUI
 						}
 						double dec=getdec(
 							persent,x_init,irr);
+						if(dec<0)	return -1;
 						if(dec>irdata.getOvershoot())
 						{
 							x1=x_init*(persent-0.02);	
@@ -421,6 +435,8 @@ namespace SECMGUI
 				List<double>  cur=new List<double>();
 				send_start();
 				cur=read_for_ir();
+				// A trace with no samples gives -1, which ir3 returns; a ratio is never negative.
+				if(cur.Count==0)	return -1;
                 int n = SentoN(GlobalParameter.Sensitivity, IR_R);
 				System.Console.WriteLine("Sensitivity = " + GlobalParameter.Sensitivity);
 				System.Console.WriteLine("N = " + n);

@@ -890,8 +890,13 @@ namespace SECMGUI
                 new FileSaveLoad().loaddata(filepath_list[i], ref tech1, ref list_float, ref error);
                 float_list_list.Add(list_float);
             }
-            // Replaces the field fm, the same controller that pause, stop and resume act on.
-            fm = reflection_manager.get_experiment(TechSetting.getTechData().GetTechName());
+            // A local controller, so the field fm that pause, stop and resume act on stays with
+            // the run. A technique with no controller overlays nothing.
+            ExpControl fm = reflection_manager.get_experiment(TechSetting.getTechData().GetTechName());
+            if (fm == null)
+            {
+                return;
+            }
             fm.OnOverlay(float_list_list, this, overlay);
             overlay.MdiParent = this;
             overlay.Text = "overlay";
@@ -1087,8 +1092,8 @@ namespace SECMGUI
                 float_list_list.Add(list_float);
             }
             // Uses the overlay's technique, which the files match after the checks above (the
-            // current technique may have changed since). This also replaces the field fm.
-            fm = reflection_manager.get_experiment(of.getTech());
+            // current technique may have changed since). The controller is local, as in OnOverlay.
+            ExpControl fm = reflection_manager.get_experiment(of.getTech());
             fm.AddOverlay(float_list_list, this, of);
             of.Refresh();
         }
@@ -1272,7 +1277,7 @@ namespace SECMGUI
 
         private void findGuessPeakToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.ActiveMdiChild.GetType().Name == "SecmForm")
+            if (this.ActiveMdiChild != null && this.ActiveMdiChild.GetType().Name == "SecmForm")
             {
                 SecmForm secm_form = (SecmForm)this.ActiveMdiChild;
                 secm_form.find_guess_peak();
@@ -1282,7 +1287,7 @@ namespace SECMGUI
 
         private void findSPeakToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (this.ActiveMdiChild.GetType().Name == "SecmForm")
+            if (this.ActiveMdiChild != null && this.ActiveMdiChild.GetType().Name == "SecmForm")
             {
                 SecmForm secm_form = (SecmForm)this.ActiveMdiChild;
                 secm_form.find_s_peak();

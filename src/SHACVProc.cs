@@ -24,7 +24,8 @@ namespace SECMGUI
         Thread reading;
         SHACVDefault instance;
         float max_sensitivity = 1;
-        double[] senList = new double[14];
+        // The full-scale current of each sensitivity index; entry 0 is not used.
+        double[] senList = { 0, 0.1, 0.01, 0.001, 0.0001, 0.00001, 0.000001, 0.0000001, 0.00000001, 0.000000001, 0.0000000001, 0.00000000001, 0.000000000001, 0.0000000000001 };
         float V = 1.0f;
         Dictionary<float, float> frequence_sensitivity = new Dictionary<float, float>();
         Dictionary<string, float> dict;

@@ -211,12 +211,8 @@ namespace SECMGUI
 
                 SaveLoadConfig.ExpData = expData;
 
-                // For other techniques the ExpData2 already in SaveLoadConfig is kept, not
-                // cleared.
-                if (isY2 || tech.Equals("DDPA"))
-                {
-                    SaveLoadConfig.ExpData2 = expData2;
-                }
+                // For other techniques the second list is empty, so no earlier file's is kept.
+                SaveLoadConfig.ExpData2 = expData2;
 
                 br.Close();
             }

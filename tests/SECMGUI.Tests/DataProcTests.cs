@@ -174,6 +174,9 @@ namespace SECMGUI.Tests
             Ui.Run(() =>
             {
                 SECMMainForm main = Jobs.Start(ALLConfig.language_mode.EN);
+                // With no window open, the peak items do nothing.
+                Ui.Click(main, "findGuessPeakToolStripMenuItem_Click");
+                Ui.Click(main, "findSPeakToolStripMenuItem_Click");
                 SecmForm chart = FileTests.RunCv(main, 0.6f);
                 DefinePeak(main, "radioButton1");
                 DefinePeak(main, "radioButton2");

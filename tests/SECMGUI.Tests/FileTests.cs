@@ -103,7 +103,7 @@ namespace SECMGUI.Tests
         }
 
         [Fact]
-        public void Overlay_Plots_draws_CV_files_together_and_Add_Data_adds_more_but_refuses_another_technique()
+        public void Overlay_Plots_draws_CV_files_together_and_Add_Data_adds_more_but_refuses_another_technique_and_leaves_a_run_its_controls()
         {
             Ui.Run(() =>
             {
@@ -142,6 +142,20 @@ namespace SECMGUI.Tests
                 Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
                 Assert.Equal("实验类型不一致！", Ui.LastMessage());
                 Assert.Single(Ui.Open<OverlayForm>());
+
+                // An overlay opened during a run leaves pause, resume and stop to the run.
+                Jobs.Ok(Jobs.Choose(main, "CC"), "custom_textBox0", "0", "custom_textBox1", "0.5", "custom_textBox3", "20", "custom_textBox4", "1", "custom_textBox5", "0.001", "custom_textBox6", "0");
+                Ui.Click(main, "runResumeToolStripMenuItem_Click");
+                SecmForm chart = (SecmForm)Ui.Field<IForm>(main, "sf1");
+                AnswerFileDialog(cv[0]);
+                Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
+                Ui.Click(main, "pauseToolStripMenuItem_Click");
+                Ui.WaitFor(() => false, 300);
+                int paused = chart.getList().Count;
+                Ui.Click(main, "runResumeToolStripMenuItem_Click");
+                Assert.True(Ui.WaitFor(() => chart.getList().Count > paused + 100));
+                Ui.Click(main, "stopToolStripMenuItem_Click");
+                Assert.True(Ui.WaitFor(() => GlobalParameter.experiment_state.is_enable_closed()));
             });
         }
 
@@ -160,9 +174,17 @@ namespace SECMGUI.Tests
                     "Initial Potential(V)", "First Vertex Potential(V)", "Second Vertex Potential(V)", "Final Potential(V)", "Scan Rate(V/s)", "Sweep Segments", "Sample Interval(V)", "Quiet Time(s)", "Sensitivity", "Enable terminate potential" };
                 SaveLoadConfig.ParaValueList = new List<float> { 0, 0, 1, 5, 5, 0, 0, 0, 0, 0, 0, 0, -0.2f, 0.6f, -0.2f, 0, 0.05f, 2, 0.2f, 2, 4, 0 };
                 SaveLoadConfig.ExpData = new PointPairList(new double[] { -0.2, 0, 0.2, 0.4, 0.6 }, new double[] { -2e-5, 0, 2e-5, 4e-5, 6e-5 });
+                SaveLoadConfig.ExpData2 = SaveLoadConfig.ExpData;
+                SaveLoadConfig.IsY2 = true;
+                SaveLoad.save(Path.Combine(dir, "two.bin"));
                 SaveLoadConfig.ExpData2 = new PointPairList();
+                SaveLoadConfig.IsY2 = false;
                 string file = Path.Combine(dir, "first.bin");
                 SaveLoad.save(file);
+                // A single-curve file read after a two-curve one keeps no second curve.
+                SaveLoad.load(Path.Combine(dir, "two.bin"));
+                SaveLoad.load(file);
+                Assert.Empty(SaveLoadConfig.ExpData2);
 
                 Ui.Invoke(main, "load_one_file", file);
                 SecmForm loaded = (SecmForm)main.ActiveMdiChild;
@@ -197,7 +219,7 @@ namespace SECMGUI.Tests
         }
 
         [Fact]
-        public void A_file_of_a_technique_that_has_no_controller_opens_nothing()
+        public void A_file_of_a_technique_that_has_no_controller_opens_nothing_alone_or_in_an_overlay()
         {
             Ui.Run(() =>
             {
@@ -207,6 +229,8 @@ namespace SECMGUI.Tests
                 new FileSaveLoad().savedata(new List<List<float>> { new List<float> { 0, 0 } }, new List<float> { 0 }, unknown, Path.Combine(dir, "xyz.bin"));
 
                 Ui.Invoke(main, "load_one_file", Path.Combine(dir, "xyz.bin"));
+                AnswerFileDialog(Path.Combine(dir, "xyz.bin"));
+                Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
                 Assert.Empty(main.MdiChildren);
             });
         }

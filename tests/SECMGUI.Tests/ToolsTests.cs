@@ -67,7 +67,7 @@ namespace SECMGUI.Tests
         }
 
         [Fact]
-        public void IR1_and_IR2_time_the_decay_above_a_background_current()
+        public void IR1_and_IR2_time_the_decay_above_a_background_current_from_its_peak()
         {
             // 1000 samples of 25 uA before the step, then 100 uA more that decays with
             // tau = 1 ms (200 samples of 5 us).
@@ -78,6 +78,15 @@ namespace SECMGUI.Tests
             new IR1(trace).calculate(1, ref r, ref rc);
             Assert.InRange(rc, 0.00097, 0.00103);
             new IR2(trace).calculate(1, ref r, ref rc);
+            Assert.InRange(rc, 0.00097, 0.00103);
+
+            // A sample on the rise lies at the half level, and a 20 V step gives 200 kOhm, beyond
+            // the window table.
+            trace[1000] = 2.5e-5 + 5e-5;
+            for (int k = 1001; k < 2000; k++)
+                trace[k] = 2.5e-5 + 1e-4 * Math.Exp(-(k - 1001) / 200.0);
+            new IR1(trace).calculate(20, ref r, ref rc);
+            Assert.InRange(r, 190000, 210000);
             Assert.InRange(rc, 0.00097, 0.00103);
         }
 
