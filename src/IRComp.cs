@@ -85,16 +85,13 @@ namespace SECMGUI
 				// The sensitivity comes back as an index into senList, or -1 when even index 1 is
 				// overloaded.
 				float sen=this.lookup_sensitivity();
-				// 0 means a send or read failed, which OutTimeEvent has already reported.
+				// 0 means a send or read failed, which OutTimeEvent has already reported; so does an
+				// empty trace, since read_for_ir reports one.
 				if(sen==0)	return;
 				GlobalParameter.Sensitivity = sen;
 				if(!send_for_ir(sen))	return;
 				List<double> cur = read_for_ir();
-				if(cur.Count==0)
-				{
-					OutTimeEvent.Set();
-					return;
-				}
+				if(cur.Count==0)	return;
 				// Indexes 1 to 6 use IR1 and 7 and above use IR2. SentoN splits at the same 6.5
 				// boundary.
 				if(sen < 6.5)
@@ -218,6 +215,8 @@ namespace SECMGUI
 						byte_out.Add(temp);
 					}
 				}
+				// A trace with no samples is a failure too.
+				if(byte_out.Count==0)	OutTimeEvent.Set();
 				return byte_out;
 			}	
 			//the sensitivity is choosed based on 正负5%.look up 正负5%
@@ -229,7 +228,7 @@ namespace SECMGUI
 				// A failed send or read, or a trace with no samples, gives 0.
 				if(!send_for_ir(1.0f))	return 0;
 				List<double> cur=read_for_ir();
-				if(cur.Count==0){	OutTimeEvent.Set();	return 0;}
+				if(cur.Count==0)	return 0;
 				bool con1=condition1_for_choosing_sensitivity(cur,1);
 				bool con2=condition2_for_choosing_sensitivity(cur,1,test_fact);	
 				// If the widest range, index 1, already overloads, no sensitivity can work.
@@ -248,7 +247,7 @@ namespace SECMGUI
 				{
 					if(!send_for_ir(i))	return 0;
 					cur=read_for_ir();
-					if(cur.Count==0){	OutTimeEvent.Set();	return 0;}
+					if(cur.Count==0)	return 0;
 					//condition1 failed, the value of last i is what we
 					//want.
 					con1=condition1_for_choosing_sensitivity(cur,i);
