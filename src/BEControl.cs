@@ -243,7 +243,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream st = new Data_stream();
-            ConfigData.ic.ReadFile(ref st);
+            if (ConfigData.ic.ReadFile(ref st) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             BE_parameter_struct be_para = new BE_parameter_struct();
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();
             protocol.decode_BE_paramter_struct(ref be_para, st);

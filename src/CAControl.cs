@@ -331,7 +331,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream st = new Data_stream();
-            ConfigData.ic.ReadFile(ref st);
+            if (ConfigData.ic.ReadFile(ref st) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             CA_parameter_struct ca = new CA_parameter_struct();
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();
             protocol.decode_CA_paramter_struct(ref ca, st);

@@ -404,7 +404,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream ds = new Data_stream();
-            ConfigData.ic.ReadFile(ref ds);
+            if (ConfigData.ic.ReadFile(ref ds) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             CC_parameter_struct ccs = new CC_parameter_struct();
             Protocol_Analysis_up tempupp = new Protocol_Analysis_up();
             tempupp.decode_CC_paramter_struct(ref ccs, ds);

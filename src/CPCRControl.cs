@@ -456,13 +456,16 @@ namespace SECMGUI
 
         /// <summary>
         /// This blocks until the device replies. The decoded reply is kept in parameter_struct, and
-        /// its result field becomes the error code.
+        /// its result field becomes the error code. A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream protocol_data = new Data_stream();
             //读取ML605返回的信息
-            ConfigData.ic.ReadFile(ref protocol_data);
+            if (ConfigData.ic.ReadFile(ref protocol_data) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             CPCR_parameter_struct paras = new CPCR_parameter_struct();
             new Protocol_Analysis_up().decode_CPCR_paramter_struct(ref paras, protocol_data);
             parameter_struct = paras;

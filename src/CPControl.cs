@@ -359,7 +359,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream ds = new Data_stream();
-            ConfigData.ic.ReadFile(ref ds);
+            if (ConfigData.ic.ReadFile(ref ds) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             CP_parameter_struct ccs = new CP_parameter_struct();
             Protocol_Analysis_up tempupp = new Protocol_Analysis_up();
             tempupp.decode_CP_paramter_struct(ref ccs, ds);

@@ -482,7 +482,10 @@ namespace SECMGUI
         {
             Data_stream indata_stream = new Data_stream();
             Protocol_Analysis_up protocol_analysis = new Protocol_Analysis_up();
-            ConfigData.ic.ReadFile(ref indata_stream);
+            if (ConfigData.ic.ReadFile(ref indata_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             CV_parameter_struct output = new CV_parameter_struct();
             protocol_analysis.decode_CV_paramter_struct(ref output, indata_stream);
             parameter_struct = output;
@@ -492,7 +495,7 @@ namespace SECMGUI
 
         /// <summary>
         /// Sends the cyclic settings and returns the device result code, or a disconnected code if
-        /// the connection cannot be opened.
+        /// the connection cannot be opened or no reply is read.
         /// </summary>
         public Err_Code send_parameter()
         {

@@ -389,13 +389,17 @@ namespace SECMGUI
 
         /// <summary>
         /// Reads the instrument's reply to the parameter block and stores it. Xmax is published
-        /// globally for plotting, and the device result code is returned.
+        /// globally for plotting, and the device result code is returned. A failed read gives the
+        /// disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream indata_stream = new Data_stream();
             Protocol_Analysis_up protocol_analysis = new Protocol_Analysis_up();
-            ConfigData.ic.ReadFile(ref indata_stream);
+            if (ConfigData.ic.ReadFile(ref indata_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             DDPA_parameter_struct output = new DDPA_parameter_struct();
             protocol_analysis.decode_DDPA_paramter_struct(ref output, indata_stream);
             parameter_struct = output;

@@ -293,12 +293,16 @@ namespace SECMGUI
         }
         /// <summary>
         /// Decodes the device's reply to a parameter block. The whole struct is kept in
-        /// parameter_struct, and only its result field is returned as an int.
+        /// parameter_struct, and only its result field is returned as an int. A failed read gives
+        /// the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream data_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref data_stream);
+            if (ConfigData.ic.ReadFile(ref data_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             DNPV_parameter_struct out_struct = new DNPV_parameter_struct();
             Protocol_Analysis_up m_analysis = new Protocol_Analysis_up();
             m_analysis.decode_DNPV_paramter_struct(ref out_struct, data_stream);

@@ -262,7 +262,10 @@ namespace SECMGUI
         {
             Data_stream dpa_stream=new Data_stream ();
 
-            ConfigData.ic.ReadFile(ref dpa_stream);
+            if (ConfigData.ic.ReadFile(ref dpa_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             DPA_parameter_struct dpa_parameter=new DPA_parameter_struct ();
             new Protocol_Analysis_up().decode_DPA_paramter_struct(ref dpa_parameter,dpa_stream );
             this.parameter_struct = dpa_parameter;

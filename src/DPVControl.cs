@@ -261,7 +261,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream m_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref m_stream);
+            if (ConfigData.ic.ReadFile(ref m_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             DPV_parameter_struct dps = new DPV_parameter_struct();
             new Protocol_Analysis_up().decode_DPV_paramter_struct(ref dps, m_stream);
             parameter_struct = dps;

@@ -276,7 +276,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream ds = new Data_stream();
-            ConfigData.ic.ReadFile(ref ds);
+            if (ConfigData.ic.ReadFile(ref ds) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
 
             IPAD_parameter_struct ps = new IPAD_parameter_struct();
             new Protocol_Analysis_up().decode_IPAD_paramter_struct(ref ps, ds);

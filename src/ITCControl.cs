@@ -261,12 +261,16 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Besides the result code, stores the reply's Xmax in GlobalParameter for shared use.
+        /// Besides the result code, stores the reply's Xmax in GlobalParameter for shared use. A
+        /// failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream itc_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref itc_stream);
+            if (ConfigData.ic.ReadFile(ref itc_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             ITC_parameter_struct parameter_struct = new ITC_parameter_struct();
 
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();

@@ -505,12 +505,15 @@ namespace SECMGUI
 
         /// <summary>
         /// Reads the instrument's reply to the parameter block; its result field becomes the error
-        /// code.
+        /// code. A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream lsv_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref lsv_stream);
+            if (ConfigData.ic.ReadFile(ref lsv_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             LSV_parameter_struct parameter_struct = new LSV_parameter_struct();
 
             Protocol_Analysis_up protocol = new Protocol_Analysis_up();

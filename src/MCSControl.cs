@@ -387,7 +387,10 @@ namespace SECMGUI
         {
             Data_stream m_stream = new Data_stream();
             // Blocks until the instrument's reply to the parameters just written is read.
-            ConfigData.ic.ReadFile(ref m_stream);
+            if (ConfigData.ic.ReadFile(ref m_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             MCS_parameter_struct mps = new MCS_parameter_struct();
             new Protocol_Analysis_up().decode_MCS_paramter_struct(ref mps, m_stream);
             parameter_struct = mps;

@@ -322,12 +322,15 @@ namespace SECMGUI
 
         /// <summary>
         /// This blocks on a reply from the device and stores pa.Xmax globally. The decoded result
-        /// becomes the error code.
+        /// becomes the error code. A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream data_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref data_stream);
+            if (ConfigData.ic.ReadFile(ref data_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             MPS_parameter_struct pa = new MPS_parameter_struct();
             new Protocol_Analysis_up().decode_MPS_paramter_struct(ref pa, data_stream);
             parameter_struct = pa;

@@ -444,7 +444,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream npv_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref npv_stream);
+            if (ConfigData.ic.ReadFile(ref npv_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             NPV_parameter_struct loc_struct = new NPV_parameter_struct();
             Protocol_Analysis_up pu = new Protocol_Analysis_up();
 

@@ -319,7 +319,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream exp_data_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref exp_data_stream);
+            if (ConfigData.ic.ReadFile(ref exp_data_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
 
             OCV_parameter_struct ps = new OCV_parameter_struct();
             new Protocol_Analysis_up().decode_OCV_paramter_struct(ref ps, exp_data_stream);

@@ -275,7 +275,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream received_paramter = new Data_stream();
-            ConfigData.ic.ReadFile(ref received_paramter);
+            if (ConfigData.ic.ReadFile(ref received_paramter) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             PAC_parameter_struct PPS = new PAC_parameter_struct();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();
             pa.decode_PAC_paramter_struct(ref PPS, received_paramter);

@@ -344,7 +344,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream result_data = new Data_stream();
-            ConfigData.ic.ReadFile(ref result_data);
+            if (ConfigData.ic.ReadFile(ref result_data) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             PACU_parameter_struct pps = new PACU_parameter_struct();
             Protocol_Analysis_up pt = new Protocol_Analysis_up();
             pt.decode_PACU_paramter_struct(ref pps, result_data);

@@ -145,7 +145,12 @@ namespace SECMGUI
             // Reply floats are read at byte offsets in machine byte order: status at 8, current
             // X/Y/Z at 12, 16 and 20, crystal X/Y/Z at 24, 28 and 32.
             byte[] file_data = new byte[512];
-            ConfigData.ic.ReadFile(ref file_data);
+            if (ConfigData.ic.ReadFile(ref file_data) != 0)
+            {
+                MessageBox.Show(ResxConfig.getRM().GetString("link_error_1"));
+                ConfigData.ic.CloseFile();
+                return;
+            }
             int errorinfo = (int)(System.BitConverter.ToSingle(file_data, 8));
             // The status float is truncated toward zero, so 2.9 gives 2, and the result must be a
             // valid index into PMerrorlist.
@@ -182,7 +187,12 @@ namespace SECMGUI
             parameter.Add((float)CrystalDistance);
             ConfigData.ic.WriteFile(parameter);
             byte[] file_data = new byte[512];
-            ConfigData.ic.ReadFile(ref file_data);
+            if (ConfigData.ic.ReadFile(ref file_data) != 0)
+            {
+                MessageBox.Show(ResxConfig.getRM().GetString("link_error_1"));
+                ConfigData.ic.CloseFile();
+                return;
+            }
             // Same reply layout as in MoveProbe.
             int errorinfo = (int)(System.BitConverter.ToSingle(file_data, 8));
             PMStatus_txt.Text = GlobalParameter.PMerrorlist[errorinfo].errorinfo;
@@ -277,7 +287,12 @@ namespace SECMGUI
             ConfigData.ic.WriteFile(parameter);
            
             byte[] file_data = new byte[512];
-            ConfigData.ic.ReadFile(ref file_data);
+            if (ConfigData.ic.ReadFile(ref file_data) != 0)
+            {
+                MessageBox.Show(ResxConfig.getRM().GetString("link_error_1"));
+                ConfigData.ic.CloseFile();
+                return;
+            }
             x_txt.Text = BitConverter.ToSingle(file_data, 8).ToString();
             y_txt.Text = BitConverter.ToSingle(file_data, 12).ToString();
             z_txt.Text = BitConverter.ToSingle(file_data, 16).ToString();

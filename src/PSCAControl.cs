@@ -460,12 +460,15 @@ namespace SECMGUI
         /// <summary>
         /// Reads the instrument's reply to the parameter block synchronously and keeps it in
         /// parameter_struct. It returns the reply's result code, which send_parameter wraps in
-        /// Err_Code.
+        /// Err_Code. A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream temp = new Data_stream();
-            ConfigData.ic.ReadFile(ref temp);
+            if (ConfigData.ic.ReadFile(ref temp) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             PSCA_parameter_struct para_return = new PSCA_parameter_struct();
             Protocol_Analysis_up decoder_up = new Protocol_Analysis_up();
             decoder_up.decode_PSCA_paramter_struct(ref para_return, temp);

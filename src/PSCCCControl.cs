@@ -215,12 +215,16 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Waits for the device reply. Its result field is returned as the status code.
+        /// Waits for the device reply. Its result field is returned as the status code. A failed
+        /// read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream ds = new Data_stream();
-            ConfigData.ic.ReadFile(ref ds);
+            if (ConfigData.ic.ReadFile(ref ds) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
 
             PSCCC_parameter_struct psccc_ps = new PSCCC_parameter_struct();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();

@@ -221,7 +221,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref stream);
+            if (ConfigData.ic.ReadFile(ref stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             PSCP_parameter_struct para = new PSCP_parameter_struct();
             Protocol_Analysis_up pup = new Protocol_Analysis_up();
             pup.decode_PSCP_paramter_struct(ref para,stream);

@@ -435,7 +435,10 @@ namespace SECMGUI
             //读取流结构体
             Data_stream temp = new Data_stream();
             //接收命令至connect类
-            ConfigData.ic.ReadFile(ref temp);
+            if (ConfigData.ic.ReadFile(ref temp) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             //响应数据结构体
             SECMA_parameter_struct secma_parameter_struct = new SECMA_parameter_struct();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();

@@ -411,12 +411,15 @@ namespace SECMGUI
 
         /// <summary>
         /// Blocks on a reply read. The reply's result field becomes the error code, and the decoded
-        /// struct is kept in parameter_struct.
+        /// struct is kept in parameter_struct. A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream ds = new Data_stream();
-            ConfigData.ic.ReadFile(ref ds);
+            if (ConfigData.ic.ReadFile(ref ds) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
 
             SECMCC_parameter_struct psccc_ps = new SECMCC_parameter_struct();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();

@@ -485,13 +485,17 @@ namespace SECMGUI
 
         /// <summary>
         /// Blocks until the device replies. It keeps the decoded reply and returns its result code.
+        /// A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             //读取流结构体
             Data_stream temp = new Data_stream();
             //接收命令至connect类
-            ConfigData.ic.ReadFile(ref temp);
+            if (ConfigData.ic.ReadFile(ref temp) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             //响应数据结构体
             SECMP_parameter_struct secmp_parameter_struct = new SECMP_parameter_struct();
             Protocol_Analysis_up pa = new Protocol_Analysis_up();

@@ -218,7 +218,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream receive = new Data_stream();
-            ConfigData.ic.ReadFile(ref receive);
+            if (ConfigData.ic.ReadFile(ref receive) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             SV_parameter_struct tech_recieve = new SV_parameter_struct();
             Protocol_Analysis_up protocol_switch = new Protocol_Analysis_up();
             protocol_switch.decode_SV_paramter_struct(ref tech_recieve, receive);

@@ -352,13 +352,17 @@ namespace SECMGUI
             ConfigData.ic.WriteFile(swv_stream);
         }
         /// <summary>
-        /// Reads the instrument reply to the settings and returns its result code.
+        /// Reads the instrument reply to the settings and returns its result code. A failed read
+        /// gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
 
             Data_stream d_s = new Data_stream();
-            ConfigData.ic.ReadFile(ref d_s);
+            if (ConfigData.ic.ReadFile(ref d_s) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             SWV_parameter_struct swv_struct_r = new SWV_parameter_struct();
             Protocol_Analysis_up pau = new Protocol_Analysis_up();
             pau.decode_SWV_paramter_struct(ref swv_struct_r, d_s);

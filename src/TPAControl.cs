@@ -286,11 +286,15 @@ namespace SECMGUI
         /// <summary>
         /// Reads the device's reply to the parameter block and keeps the decoded struct. The
         /// returned int is the device result code, which send_parameter wraps in an Err_Code.
+        /// A failed read gives the disconnected code.
         /// </summary>
         public int read_for_protocol()
         {
             Data_stream read_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref read_stream);
+            if (ConfigData.ic.ReadFile(ref read_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             TPA_parameter_struct para_struct = new TPA_parameter_struct();
             Protocol_Analysis_up communication_protocol = new Protocol_Analysis_up();
             communication_protocol.decode_TPA_paramter_struct(ref para_struct, read_stream);

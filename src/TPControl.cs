@@ -306,7 +306,10 @@ namespace SECMGUI
         public int read_for_protocol()
         {
             Data_stream ds_stream = new Data_stream();
-            ConfigData.ic.ReadFile(ref ds_stream);
+            if (ConfigData.ic.ReadFile(ref ds_stream) != 0)
+            {
+                return Err_Code.create_code_disconnectted().get_code();
+            }
             TP_parameter_struct ps = new TP_parameter_struct();
             Protocol_Analysis_up pck = new Protocol_Analysis_up();
             pck.decode_TP_paramter_struct(ref ps, ds_stream);

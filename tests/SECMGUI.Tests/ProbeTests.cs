@@ -188,6 +188,8 @@ namespace SECMGUI.Tests
                 Assert.Equal(new List<double> { 0, 10, 20, 0, 10, 20 }, Steps(chart.getList(), false));
                 Check(chart.getList(), 0.215, 6);
                 AssertSavedCurveLoads(main, chart, "SECMP");
+                // A reply that never comes is the lost link, not the instrument's consent.
+                Assert.Equal(Err_Code.create_code_disconnectted().get_code(), new SECMPControl().read_for_protocol());
             });
         }
 
