@@ -342,13 +342,17 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Adds one empty curve. The data and the WE2 list are not used.
+        /// Adds one curve, the heights as filter_y1_data plots them. The WE2 list is not used.
         /// </summary>
         private void psccc_struct_to_draw_list(PSCCCParameter psccc, List<PSCCC_data_struct> in_data)
         {
        
             PointPairList point_list = new PointPairList();
             PointPairList point_list_we2 = new PointPairList();
+            for (int i = 0; i < in_data.Count; i++)
+            {
+                point_list.Add(in_data[i].Xaxis, in_data[i].Zaxis);
+            }
             draw_list.Add(point_list);
         }
 

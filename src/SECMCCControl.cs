@@ -183,13 +183,17 @@ namespace SECMGUI
         }
 
         /// <summary>
-        /// Adds one empty curve per file. in_data is not copied into it and point_list_we2 is
+        /// Adds one curve per file, the heights as filter_y1_data plots them. point_list_we2 is
         /// dropped.
         /// </summary>
         private void secmcc_struct_to_draw_list(SECMCCParameter secmcc,List<SECMCC_data_struct> in_data) 
         {
             PointPairList point_list = new PointPairList();
             PointPairList point_list_we2 = new PointPairList();
+            for (int i = 0; i < in_data.Count; i++)
+            {
+                point_list.Add(in_data[i].Xaxis, in_data[i].Zaxis);
+            }
             draw_list.Add(point_list);
         }
 

@@ -238,8 +238,10 @@ namespace SECMGUI
         {
             PointPairList pplist1 = new PointPairList();
             PointPairList pplist2 = new PointPairList();
-
-            
+            for (int i = 0; i < in_data.Count; i++)
+            {
+                pplist1.Add(in_data[i].Xaxis, in_data[i].current_1);
+            }
             draw_list.Add(pplist1);
         }
 

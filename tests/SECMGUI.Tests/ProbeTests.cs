@@ -46,6 +46,12 @@ namespace SECMGUI.Tests
             Assert.Equal(chart.getLable(), loaded.getLable());
             // The opened file saves its own points again.
             Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys(Jobs.SaveAndLoad(main, loaded, Bin(tech + "_again")).getList()));
+            // Overlay Plots draws the saved points.
+            FileTests.AnswerFileDialog(Bin(tech));
+            Ui.Click(main, "overlayPlotsToolStripMenuItem_Click");
+            CurveList curves = Ui.Field<ZedGraphControl>(main.ActiveMdiChild, "zedGraphControl1").GraphPane.CurveList;
+            Assert.Equal(chart.getList().Select(p => p.X), ((PointPairList)curves[0].Points).Select(p => p.X));
+            Assert.Equal(Jobs.Ys(chart.getList()), Jobs.Ys((PointPairList)curves[0].Points));
         }
 
         [Fact]
